@@ -1,0 +1,12 @@
+/*
+ * Lists the two kinds of list an import can write into.
+ */
+namespace TalsaNix
+{
+
+    internal enum importTargetType
+    {
+        AddressList = 0,
+        BlockList = 1
+    }
+}

@@ -1,0 +1,41 @@
+namespace ZalnoLin {
+    partial class C_FlyPanel {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent() {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(C_FlyPanel));
+            this.SuspendLayout();
+            // 
+            // C_FlyPanel
+            // 
+            resources.ApplyResources(this, "$this");
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "C_FlyPanel";
+            this.Leave += new System.EventHandler(this.C_FlyPanel_Leave);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
