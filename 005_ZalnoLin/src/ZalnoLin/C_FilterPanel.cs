@@ -250,7 +250,7 @@ namespace ZalnoLin
                     {
                         sql += " " + Global_FunLib.GetFieldValueString(row, "Not");
                     }
-                    sql += " " + String.Format(Global_FunLib.GetFieldValueString(row, "Condition"), Global_FunLib.GetFieldValueString(row, "FieldName"), Global_FunLib.GetFieldValueString(row, "Value"));
+                    sql += " " + String.Format(Global_FunLib.GetFieldValueString(row, "Condition"), Global_FunLib.GetFieldValueString(row, "FieldName"), Global_FunLib.GetFieldValueString(row, "Value").Replace("'", "''"));
                     sql += " ";
                 }
                 sql = sql.Trim();
