@@ -919,6 +919,12 @@ namespace HtmlEditorClassLibrary
         private void ExecuteCommandRange(string command, object data)
         {
             // A control selection gives a null text range, so the command is not executed at all.
+            // Without a browser document the image goes into the held source.
+            if (webBrowserEditor.Document == null && command == HTML_COMMAND_INSERT_IMAGE)
+            {
+                InsertHtml(string.Format("<img src=\"{0}\">", data));
+                return;
+            }
             IHTMLTxtRange range = GetTextRange();
             ExecuteCommandRange(range, command, data);
         }
@@ -978,8 +984,9 @@ namespace HtmlEditorClassLibrary
             get
             {
                 // Editable mode returns the live browser source including user edits; read-only
-                // mode returns the stored source, and never null.
-                if (!_readOnly)
+                // mode, or a browser without a document (no rendering engine, as under Mono),
+                // returns the stored source, and never null.
+                if (!_readOnly && webBrowserEditor.Document != null)
                 {
                     return webBrowserEditor.DocumentText;
                 }
@@ -1216,7 +1223,7 @@ namespace HtmlEditorClassLibrary
                 // mode the text box is read-only and the result is ignored.
                 FormTextEditor f = new FormTextEditor();
                 f.textBoxSource.ReadOnly = _readOnly;
-                f.textBoxSource.Text = webBrowserEditor.DocumentText;
+                f.textBoxSource.Text = webBrowserEditor.Document != null ? webBrowserEditor.DocumentText : _textHtml;
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     if (!_readOnly)
@@ -1244,7 +1251,7 @@ namespace HtmlEditorClassLibrary
                 {
                     if (_textHtml != null)
                     {
-                        _updated = !_originalText.Equals(webBrowserEditor.DocumentText);
+                        _updated = !_originalText.Equals(webBrowserEditor.Document != null ? webBrowserEditor.DocumentText : _textHtml);
                     }
                 }
                 catch { }
@@ -1505,10 +1512,15 @@ namespace HtmlEditorClassLibrary
 
         public void ExecCommand(string command, bool showUI, object value)
         {
-            // Forwards to the browser document's ExecCommand; ignored while no document is loaded.
+            // Forwards to the browser document's ExecCommand; while no document is loaded only
+            // CreateLink acts, putting the link, with its address as text, into the held source.
             if (this.webBrowserEditor.Document != null)
             {
                 this.webBrowserEditor.Document.ExecCommand(command, showUI, value);
+            }
+            else if (command == "CreateLink" && value != null)
+            {
+                InsertHtml(string.Format("<a href=\"{0}\">{0}</a>", value));
             }
         }
         //Methods of all visible tools in the HTML editor
@@ -1916,6 +1928,14 @@ namespace HtmlEditorClassLibrary
                 // Pastes raw markup over the current selection or at the caret. With a control
                 // selected the cast fails, and an exception carrying the resource message is
                 // thrown with the cast error inside. Other exceptions pass through unchanged.
+                if (webBrowserEditor.Document == null)
+                {
+                    // No browser document: the markup goes into the held source, at the end of its body.
+                    string text = _textHtml ?? string.Empty;
+                    int pos = text.LastIndexOf("</body>", StringComparison.OrdinalIgnoreCase);
+                    _textHtml = pos >= 0 ? text.Insert(pos, htmlText) : text + htmlText;
+                    return;
+                }
                 IHTMLTxtRange range = (IHTMLTxtRange)_ihtmlDocument.selection.createRange();
                 range.pasteHTML(htmlText);
             }
