@@ -1068,7 +1068,7 @@ namespace FenmeDor
 				string fieldValueString2 = Global_FunLib.GetFieldValueString(_currentRow, "Version");
 				if (fieldValueString != null)
 				{
-					fieldValueString = Global_FunLib.Replace(fieldValueString, "{version}", fieldValueString2.Replace('.', '_'), RegexOptions.IgnoreCase);
+					fieldValueString = Global_FunLib.Replace(fieldValueString, "{version}", fieldValueString2.Replace('.', '_'), true);
 					string[] array = fieldValueString.Split(new string[3] { ",", ";", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 					result = DownloadFiles(array, _installPath);
 				}

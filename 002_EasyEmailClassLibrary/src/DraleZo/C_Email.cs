@@ -25,7 +25,6 @@ using LumiSoft.Net;
 using LumiSoft.Net.Mail;
 using LumiSoft.Net.MIME;
 using LumiSoft.Net.IMAP;
-using LumiSoft.Net.SMTP;
 using LumiSoft.Net.IMAP.Client;
 using LumiSoft.Net.POP3.Client;
 
@@ -931,7 +930,8 @@ namespace DraleZo
             /// Message args get in EmailMessageEventArgs.
             /// </summary>
             Header,
-            Message
+            Message,
+            Head = Header
         }
 
         public enum AccountType
@@ -940,7 +940,8 @@ namespace DraleZo
             /// Notify(C_Account) picks NotifyIMAP4 for IMAP and NotifyPOP3 for any other value.
             /// </summary>
             POP3,
-            IMAP
+            IMAP,
+            IMAP4 = IMAP
         }
 
         public enum AuthenticationMethod
@@ -1149,9 +1150,10 @@ namespace DraleZo
         /// and 995, skipping the configured one; each port is tried with the configured SSL setting
         /// and then, for non-SSL accounts, with SSL. Example: if port 110 without SSL fails, port
         /// 143 fails both ways and port 993 with SSL connects, then PortIncomingAuto becomes 993.
-        /// It then tries up to five logins and throws the first recorded error if none succeeds.
+        /// It then tries up to five logins and throws the first recorded error if none succeeds,
+        /// unless throwErrors is false.
         /// </summary>
-        public POP3_Client ConnectClientPOP3(C_Account account, bool autoConnect = true)
+        public POP3_Client ConnectClientPOP3(C_Account account, bool autoConnect = true, bool throwErrors = true)
         {
             System.Exception exception = null;
             Pop3Connection pop3Connection = null;
@@ -1302,7 +1304,7 @@ namespace DraleZo
             // be returned unauthenticated when no attempt produced an exception.
             if (!account.IsAuthenticated)
             {
-                if (exception != null)
+                if (exception != null && throwErrors)
                 {
                     throw exception;
                 }
@@ -1438,9 +1440,9 @@ namespace DraleZo
         /// IMAP counterpart of ConnectClientPOP3. It connects on the configured port and SSL
         /// setting, with port fallbacks when autoConnect is on, logs in with LoginName and, on
         /// autoConnect, retries with LoginName followed by '@' and DomainIncoming. It throws the
-        /// first recorded error when login does not succeed.
+        /// first recorded error when login does not succeed, unless throwErrors is false.
         /// </summary>
-        public IMAP_Client ConnectClientIMAP(C_Account account, bool autoConnect = true)
+        public IMAP_Client ConnectClientIMAP(C_Account account, bool autoConnect = true, bool throwErrors = true)
         {
             System.Exception exception = null;
             int[] autoConnectPorts = new int[] { 110, 143, 993, 995 };
@@ -1552,7 +1554,7 @@ namespace DraleZo
 
             if (!account.IsAuthenticated)
             {
-                if (exception != null)
+                if (exception != null && throwErrors)
                 {
                     throw exception;
                 }

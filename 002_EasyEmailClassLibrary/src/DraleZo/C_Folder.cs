@@ -54,7 +54,7 @@ namespace DraleZo
         private long _uidNextServer = 1L;
         private List<string> _deletedMessageUid = new List<string>();
         //
-        public C_Folder(C_Account account, C_Folder parentFolder, int folderIndex, long folderId, string fullPath, string fullPathFriendly, char delimiter, string[] attributes)
+        public C_Folder(C_Account account, C_Folder parentFolder, int folderIndex, long folderId, string fullPath, string fullPathFriendly, char delimiter, string[] attributes = null)
         {
             // Linking into the parent happens here, so every constructed child is in its parent's
             // ChildFolders once. Setting ParentFolder later does not update either list.
@@ -257,7 +257,7 @@ namespace DraleZo
                 // Account must be set before assigning, or this throws. Only POP3 accounts derive
                 // the server count from the array length; other server types keep the count that
                 // was assigned directly.
-                if (Account.ServerTypeIncoming == C_Account.ServerType.POP3)
+                if (Account.ServerTypeIncoming == C_Email.AccountType.POP3)
                 {
                     if (_serverMessages != null)
                     {

@@ -362,7 +362,14 @@ namespace EasyEmailClassLibrary
                 NTLM,
                 GSSAPI,
                 IpAddress,
-                TLS_Cert
+                TLS_Cert,
+                None = none,
+                Password = passwordClearText,
+                EncryptedPassword = passwordEncrypted,
+                GssApi = GSSAPI,
+                CramMd5,
+                Google_Oauth,
+                Light
             }
 
             public enum TServerType
@@ -376,7 +383,10 @@ namespace EasyEmailClassLibrary
             {
                 plain,
                 SSL,
-                STARTTLS
+                STARTTLS,
+                None = plain,
+                Ssl = SSL,
+                SslTls = STARTTLS
             }
 
             private TServerType _serverType = TServerType.pop3;

@@ -153,6 +153,9 @@ namespace EasyEmailClassLibrary {
 
             Assembly _assembly = typeof(SmtpClient).Assembly;
             Type _mailWriterType =_assembly. GetType("System.Net.Mail.MailWriter");
+            // Mono's System.Net.Mail has no MailWriter: the pickup-directory path gives the MIME.
+            if (_mailWriterType == null)
+                return C_MimeMessage.ToMime(Message);
 
 
 

@@ -372,7 +372,7 @@ namespace EasyEmailClassLibrary
         /// Returns true for bounced mail. processMessageBody is set when a matched rule asks for
         /// the body to be examined; any exception just ends detection with the result found so far.
         /// </summary>
-        public bool IsReturnedMessage(out bool processMessageBody)
+        public bool IsReturnedMessage(ref bool processMessageBody)
         {
             bool isReturnedMessage = false;
             processMessageBody = false;

@@ -19,11 +19,11 @@ namespace SoldeDex
         public C_EmailEditorControl()
         {
             InitializeComponent();
-            _embededImagesUrl = new List<string>();
+            _embededImagesUrl = new SortedList<string, string>();
             this.AllowWebBrowserDrop = false;
             _tempPath = Path.GetTempPath() + @"EvraLia\EasyEmail\" + System.IO.Path.GetFileNameWithoutExtension(Path.GetRandomFileName());
         }
-        public List<string> EmbededImagesUrl
+        public SortedList<string, string> EmbededImagesUrl
         {
             get { return _embededImagesUrl; }
         }
@@ -64,6 +64,11 @@ namespace SoldeDex
             }
             this.Focus();
         }
+        public string WorkingDirectory
+        {
+            get { return workingDirectory; }
+            set { workingDirectory = value; }
+        }
         public string TempPath
         {
             get { return _tempPath; }
@@ -94,7 +99,7 @@ namespace SoldeDex
                 {
                 }
             }
-            _embededImagesUrl = new List<string>();
+            _embededImagesUrl = new SortedList<string, string>();
             foreach (Attachment embededAttach in _embededAttachments)
             {
                 try
@@ -130,7 +135,7 @@ namespace SoldeDex
                     {
                         this.InnerHtml = this.InnerHtml.Remove(ckeyIndex, ckey.Length);
                         this.InnerHtml = this.InnerHtml.Insert(ckeyIndex, "cid:" + embededFileName);
-                        _embededImagesUrl.Add(fname);
+                        _embededImagesUrl[fname.ToLower()] = embededAttach.ContentId;
                     }
                     else
                     {
@@ -154,9 +159,9 @@ namespace SoldeDex
         private List<Attachment> _embededAttachments = new List<Attachment>();
         private List<Attachment> _attachmentsNoEmbeded = new List<Attachment>();
         /// <summary>
-        /// Image file name.
+        /// Image file (lower-case path) and its content id.
         /// </summary>
-        private List<string> _embededImagesUrl = new List<string>();
+        private SortedList<string, string> _embededImagesUrl = new SortedList<string, string>();
         private static string AttachmentFileName(string name)
         {
             string fileName = System.IO.Path.GetFileName(name.Trim('<', '>'));
@@ -212,7 +217,7 @@ namespace SoldeDex
             ComponentResourceManager resources = new ComponentResourceManager(typeof(C_EmailEditorControl));
             this.SuspendLayout();
             resources.ApplyResources(this, "$this");
-            this.AutoScaleMode = DraleZo.Font;
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "C_EmailEditorControl";
             this.ResumeLayout(false);
             this.PerformLayout();

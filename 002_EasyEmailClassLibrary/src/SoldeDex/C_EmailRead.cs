@@ -350,7 +350,7 @@ namespace SoldeDex
 
 
         #region static
-        public enum TConnectionStatus {ConnectionOk,NotAuthenticated,NotConnected,ConnectioError};
+        public enum TConnectionStatus {ConnectionOk,NotAuthenticated,NotConnected,ConnectioError,Invalidfolder,Success=ConnectionOk,NoPassword=NotAuthenticated,Failed=ConnectioError};
         /// <summary>
         /// Tries to connect and log in to the incoming server, classifies the result and optionally
         /// shows it in a message box on the calling thread.

@@ -102,7 +102,9 @@ namespace SoldeDex
             /// <summary>
             /// MessageBody is Text and HTML.
             /// </summary>
-            TextHtml
+            TextHtml,
+            BodyHtml = Html,
+            Normal = TextHtml
         }
         #endregion
 
@@ -627,6 +629,8 @@ namespace SoldeDex
                                 // New images become linked resources of the HTML view, carrying
                                 // the encoded file name and an inline disposition parameter.
                                 LinkedResource imgAttachment = new LinkedResource(attrAsUri.LocalPath, "image/" + mediaType);
+                                // Mono leaves ContentId empty where .NET makes up a GUID on first read.
+                                imgAttachment.ContentId = Guid.NewGuid().ToString();
                                 imgAttachment.ContentType.Parameters.Add("name", EasyEmailClassLibrary.C_Mime.FileNameEncoded(Path.GetFileName(attrAsUri.LocalPath)));
                                 imgAttachment.ContentType.Parameters.Add("filename*", EasyEmailClassLibrary.C_Mime.FileNameEncoded(Path.GetFileName(attrAsUri.LocalPath)));
                                 imgAttachment.ContentType.Parameters.Add("disposition-type", "inline");

@@ -1,0 +1,5 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("FenmeDor")]
+[assembly: AssemblyDescription("Program updater")]
+[assembly: AssemblyVersion("1.0.0.0")]
