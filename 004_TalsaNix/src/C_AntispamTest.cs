@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using EaStore;
 using System.ServiceModel;
 
 namespace TalsaNix

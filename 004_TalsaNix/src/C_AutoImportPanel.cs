@@ -8,7 +8,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using C_AutoReader;
+using static TalsaNix.C_AutoReader;
 using System.Diagnostics;
 
 

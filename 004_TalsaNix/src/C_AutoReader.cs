@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Net.Mail;
 using System.Threading;
 using System.Windows.Forms;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using FirebirdSql.Data.FirebirdClient;
 using System.Collections.Generic;
 using System.ComponentModel;

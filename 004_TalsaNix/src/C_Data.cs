@@ -1151,7 +1151,7 @@ namespace TalsaNix
                                     C_Data.ConnectionString = connectionStringDeafult;
                                     if (_rememberPassword)
                                     {
-                                        C_Functions.SetUserValue("DefaultPassword", C_AesEncryption.Encrypt(formDBConnection.textBoxPassword.Text));
+                                        C_Functions.SetUserValue("DefaultPassword", SoldeDex.C_AesEncryption.Encrypt(formDBConnection.textBoxPassword.Text));
                                         C_Functions.SetUserValue("RememberPassword", true);
                                     }
 

@@ -27,8 +27,8 @@ namespace TalsaNix
     private static int _minConnectionTimeout = 90;
     private static int _testConnectionTimeout = 20;
 
-    public static event ServiceOutputEventHandler OnBackup;
-    public static event ServiceOutputEventHandler OnRestore;
+    public static event EventHandler<ServiceOutputEventArgs> OnBackup;
+    public static event EventHandler<ServiceOutputEventArgs> OnRestore;
 
 
     #region Constructors
@@ -2059,7 +2059,7 @@ CREATE DATABASE {1} ON
       try
       {
         C_XmlDbTemplate template = new C_XmlDbTemplate(dbConnection);
-        template.ImportFactoryXmlTables(Application.StartupPath + "\\Factory", false);
+        template.ImportFromXmlTables(Application.StartupPath + "\\Factory", false);
       }
       catch (Exception ex)
       {

@@ -82,7 +82,7 @@ namespace TalsaNix
                     // The GUID saved locally from an earlier run identifies this computer. If it
                     // is missing, empty or unparsable, a fresh GUID is used, so a new row is
                     // created.
-                    string guidString = C_Functions.GetUserValueString("ComputerGuid");
+                    string guidString = C_Functions.GetUserValueString("ComputerGuid", null);
                     if (guidString != null)
                     {
                         if (guidString != Guid.Empty.ToString("N"))

@@ -23,6 +23,15 @@ namespace TalsaNix
         }
 
         /// <summary>
+        /// Constructor for a module over another settings group
+        /// </summary>
+        protected C_DataModulScript(C_Settings settings, string groupName)
+        {
+            _settings = settings;
+            _groupName = groupName;
+        }
+
+        /// <summary>
         /// GroupName
         /// </summary>
         public string GroupName
@@ -39,7 +48,7 @@ namespace TalsaNix
         /// <returns></returns>
         public DataTable GetScript()
         {
-            return _settings.GetValues(_groupName);
+            return _settings.GetValues(_groupName, null);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Web;
 using FirebirdSql.Data.FirebirdClient;
 using System.Net.Mail;
-using UtilMixLib;
 using System.Globalization;
 using System.ComponentModel;
 using System.Threading;

@@ -155,7 +155,7 @@ namespace TalsaNix
         {
             int rows = 0;
             // When onlyUserTemplate is true, only rows with Eml_UserTemplate = 1 are deleted.
-            string sql = "Delete From Table_Template Where  Eml_TemplateName = '" + EscapeSql(templateName) + "' ";
+            string sql = "Delete From Table_Template Where  Eml_Name = '" + EscapeSql(templateName) + "' ";
             if (onlyUserTemplate)
             {
                 sql += " AND (Eml_UserTemplate = 1) ";

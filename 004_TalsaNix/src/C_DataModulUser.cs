@@ -74,6 +74,7 @@ namespace TalsaNix
                             {
                                 ret = C_UserRights.FromXml(Global_FunLib.GetFieldValueString(row, "User_Rights"));
                                 ret.UserLogin = Global_FunLib.GetFieldValueString(row, "User_Login");
+                                ret.UserGuid = Global_FunLib.GuidFromObject(row["User_Guid"]);
                                 ret.IsAuthenticated = true;
 
                                 try

@@ -54,7 +54,7 @@ namespace TalsaNix
             }
             catch (Exception ex)
             {
-                C_Exception.ShowException(ex, true);
+                C_Exception.ShowException(ex);
             }
         }
 
@@ -72,7 +72,7 @@ namespace TalsaNix
             }
             catch (Exception ex)
             {
-                C_Exception.ShowException(ex, true);
+                C_Exception.ShowException(ex);
             }
         }
 

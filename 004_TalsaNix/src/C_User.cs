@@ -292,6 +292,11 @@ namespace TalsaNix
 		}
 
 		/// <summary>
+		/// User_Guid of the logged-in user, the key of his own rows in Table_Setting
+		/// </summary>
+		public Guid UserGuid { get; set; }
+
+		/// <summary>
 		/// Editing application main and e-mail settings
 		/// </summary>
 		public bool SettingsEditEnabled

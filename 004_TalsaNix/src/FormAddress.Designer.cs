@@ -654,7 +654,7 @@ namespace TalsaNix
             this.c_FilterPanelSubscriber.ImageMinus = global::TalsaNix.Properties.Resources.MinusB16;
             this.c_FilterPanelSubscriber.ImagePlus = global::TalsaNix.Properties.Resources.PlusB16;
             this.c_FilterPanelSubscriber.Name = "c_FilterPanelSubscriber";
-            this.c_FilterPanelSubscriber.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.ANSI;
+            this.c_FilterPanelSubscriber.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.MsSql;
             // 
             // panelFilter
             // 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalnoLin;
 
 namespace TalsaNix
 {
@@ -62,7 +63,7 @@ namespace TalsaNix
                 }
                 else
                 {
-                    c_FilterPanelSubscriber.SqlMode = C_FilterBoxRow.TSqlMode.ANSI;
+                    c_FilterPanelSubscriber.SqlMode = C_FilterBoxRow.TSqlMode.MsSql;
                 }
             }
             catch (Exception exc)

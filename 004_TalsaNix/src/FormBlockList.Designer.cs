@@ -241,7 +241,7 @@ namespace TalsaNix
             this.c_FilterPanelBlock.ImageMinus = global::TalsaNix.Properties.Resources.MinusB16;
             this.c_FilterPanelBlock.ImagePlus = global::TalsaNix.Properties.Resources.PlusB16;
             ((System.Windows.Forms.Control)this.c_FilterPanelBlock).Name = "c_FilterPanelBlock";
-            this.c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.Standard;
+            this.c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.MsSql;
             // 
             // buttonFilterCancel
             // 

@@ -50,7 +50,7 @@ namespace TalsaNix
                 if (C_Data.DatabaseType == C_DataModul.DatabaseTypeEnum.Firebird)
                     c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.Firebird;
                 else
-                    c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.Standard;
+                    c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.MsSql;
 
             }
             catch (Exception ex)

@@ -16,11 +16,6 @@ using System.Text;
 
 using LanraLix;
 
-using LanraLix.ToastNotifications;
-using LanraLix.ToastNotifications.Core;
-using LanraLix.ToastNotifications.Lifetime;
-using LanraLix.ToastNotifications.Messages;
-using LanraLix.ToastNotifications.Position;
 
 namespace TalsaNix
 {

@@ -367,7 +367,7 @@ namespace TalsaNix {
             this.c_FilterPanelBlock.ImageMinus = global::TalsaNix.Properties.Resources.MinusB16;
             this.c_FilterPanelBlock.ImagePlus = global::TalsaNix.Properties.Resources.PlusB16;
             this.c_FilterPanelBlock.Name = "c_FilterPanelBlock";
-            this.c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.SqlServer;
+            this.c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.MsSql;
             // 
             // buttonFilterSet
             // 

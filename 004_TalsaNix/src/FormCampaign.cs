@@ -70,7 +70,7 @@ namespace TalsaNix {
           if (C_Data.DatabaseType == C_DataModul.DatabaseTypeEnum.Firebird) {
             c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.Firebird;
           } else {
-            c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.SqlServer;
+            c_FilterPanelBlock.SqlMode = ZalnoLin.C_FilterBoxRow.TSqlMode.MsSql;
           }
 
           #endregion now
@@ -784,7 +784,7 @@ namespace TalsaNix {
           "ADDRESS_LIST",
           "L.subsl_name",
           true,
-          StringComparison.CurrentCultureIgnoreCase,
+          1,
           -1);
       } catch { }
       #endregion

@@ -1,4 +1,3 @@
-using UsWinCtlLib;
 
 namespace TalsaNix
 {

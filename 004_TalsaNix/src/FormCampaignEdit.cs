@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using HtmlEditorClassLibrary;
 using EasyEmailClassLibrary;
-using I_FunLibrary;
 using MelreNoPublic;
 using ZalnoLin;
 using SoldeDex;
@@ -2261,11 +2260,11 @@ namespace TalsaNix
 
         private void buttonAddAttachment_Click(object sender, EventArgs e)
         {
-            // The Free edition is stopped here. Full and every other edition continue to the file
+            // The Free edition is stopped here. Professional and every other edition continue to the file
             // dialog.
             switch (C_Data.ApplicationType)
             {
-                case C_Data.ApplicationTypeEnum.Full:
+                case C_Data.ApplicationTypeEnum.Professional:
                     break;
                 case C_Data.ApplicationTypeEnum.Free:
                     FormLimitations.ShowFormDialog(this, TalsaNix.Properties.Resources.FunctionalityIsEnabledInProEd);

@@ -14,11 +14,6 @@ using System.Drawing.Drawing2D;
 
 using LanraLix;
 
-using LanraLix.ToastNotifications;
-using LanraLix.ToastNotifications.Core;
-using LanraLix.ToastNotifications.Lifetime;
-using LanraLix.ToastNotifications.Messages;
-using LanraLix.ToastNotifications.Position;
 
 namespace TalsaNix
 {

@@ -30,7 +30,7 @@ namespace TalsaNix
 			}
 			catch (Exception ex)
 			{
-				C_Exception.ShowException(ex, true);
+				C_Exception.ShowException(ex);
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace TalsaNix
 			catch (Exception ex)
 			{
                 this.DialogResult = DialogResult.Cancel;
-				C_Exception.ShowException(ex, true);
+				C_Exception.ShowException(ex);
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace TalsaNix
 			}
 			catch(Exception ex)
 			{
-				C_Exception.ShowException(ex, true);
+				C_Exception.ShowException(ex);
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace TalsaNix
             }
             catch (Exception exception)
             {
-                C_Exception.ShowException(exception, true);
+                C_Exception.ShowException(exception);
             }
         }
 
@@ -108,7 +108,7 @@ namespace TalsaNix
             }
             catch (Exception exception)
             {
-                C_Exception.ShowException(exception, true);
+                C_Exception.ShowException(exception);
             }
         }
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using C_UsLib;
 using FenmeDor;
 using TalsaNix.Properties;
-using I_UsLib;
 using MelreNoPublic;
 using LanraLix;
 
@@ -323,7 +322,7 @@ namespace TalsaNix
             this.c_MetroButtonCampaign.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonCampaign.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonCampaign.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Green;
-            this.c_MetroButtonCampaign.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonCampaign.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonCampaign.MouseOverBorderColor = System.Drawing.Color.FromArgb(96, 169, 23);
             this.c_MetroButtonCampaign.Name = "c_MetroButtonCampaign";
             this.c_MetroButtonCampaign.PictureBoxBigImage = Resources.CampaignW48;
@@ -351,7 +350,7 @@ namespace TalsaNix
             this.c_MetroButtonAddressList.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonAddressList.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonAddressList.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Blue;
-            this.c_MetroButtonAddressList.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonAddressList.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonAddressList.MouseOverBorderColor = System.Drawing.Color.FromArgb(42, 128, 238);
             this.c_MetroButtonAddressList.Name = "c_MetroButtonAddressList";
             this.c_MetroButtonAddressList.PictureBoxBigImage = Resources.SubscriberW48;
@@ -377,8 +376,8 @@ namespace TalsaNix
             this.c_MetroButtonIncomingData.LabelBottomAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.c_MetroButtonIncomingData.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonIncomingData.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.c_MetroButtonIncomingData.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Violet;
-            this.c_MetroButtonIncomingData.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonIncomingData.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Magenta;
+            this.c_MetroButtonIncomingData.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonIncomingData.MouseOverBorderColor = System.Drawing.Color.FromArgb(84, 53, 174);
             this.c_MetroButtonIncomingData.Name = "c_MetroButtonIncomingData";
             this.c_MetroButtonIncomingData.PictureBoxBigImage = Resources.Check2W48;
@@ -404,8 +403,8 @@ namespace TalsaNix
             this.c_MetroButtonBlockList.LabelBottomAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.c_MetroButtonBlockList.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonBlockList.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.c_MetroButtonBlockList.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Crimson;
-            this.c_MetroButtonBlockList.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonBlockList.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Fuchsia;
+            this.c_MetroButtonBlockList.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonBlockList.MouseOverBorderColor = System.Drawing.Color.FromArgb(181, 27, 68);
             this.c_MetroButtonBlockList.Name = "c_MetroButtonBlockList";
             this.c_MetroButtonBlockList.PictureBoxBigImage = Resources.BlockListW48;
@@ -432,8 +431,8 @@ namespace TalsaNix
             this.c_MetroButtonStatistics.LabelBottomAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.c_MetroButtonStatistics.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonStatistics.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.c_MetroButtonStatistics.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Plum;
-            this.c_MetroButtonStatistics.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonStatistics.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Purple2_1;
+            this.c_MetroButtonStatistics.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonStatistics.MouseOverBorderColor = System.Drawing.Color.FromArgb(33, 89, 103);
             this.c_MetroButtonStatistics.Name = "c_MetroButtonStatistics";
             this.c_MetroButtonStatistics.RememberLastSelected = false;
@@ -459,8 +458,8 @@ namespace TalsaNix
             this.c_MetroButtonScheduler.LabelBottomAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.c_MetroButtonScheduler.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonScheduler.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.c_MetroButtonScheduler.MetroColor = LanraLix.C_MetroButton.MetroColorNames.DarkPurple;
-            this.c_MetroButtonScheduler.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonScheduler.MetroColor = LanraLix.C_MetroButton.MetroColorNames.DarkPurple2;
+            this.c_MetroButtonScheduler.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonScheduler.MouseOverBorderColor = System.Drawing.Color.FromArgb(33, 89, 103);
             this.c_MetroButtonScheduler.Name = "c_MetroButtonScheduler";
             this.c_MetroButtonScheduler.RememberLastSelected = false;
@@ -487,7 +486,7 @@ namespace TalsaNix
             this.c_MetroButtonSettings.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonSettings.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonSettings.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Teal;
-            this.c_MetroButtonSettings.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonSettings.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonSettings.MouseOverBorderColor = System.Drawing.Color.FromArgb(33, 89, 103);
             this.c_MetroButtonSettings.Name = "c_MetroButtonSettings";
             this.c_MetroButtonSettings.RememberLastSelected = false;
@@ -514,7 +513,7 @@ namespace TalsaNix
             this.c_MetroButtonHelp.LabelDescriptionAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonHelp.LabelTitleAlign = System.Drawing.ContentAlignment.TopLeft;
             this.c_MetroButtonHelp.MetroColor = LanraLix.C_MetroButton.MetroColorNames.Teal;
-            this.c_MetroButtonHelp.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Wide;
+            this.c_MetroButtonHelp.MetroSizeType = LanraLix.C_MetroButton.MetroSizeMode.Big;
             this.c_MetroButtonHelp.MouseOverBorderColor = System.Drawing.Color.FromArgb(33, 89, 103);
             this.c_MetroButtonHelp.Name = "c_MetroButtonHelp";
             this.c_MetroButtonHelp.RememberLastSelected = false;

@@ -10,18 +10,14 @@ using System.Web;
 using System.Windows.Forms;
 using DraleZo;
 using HtmlEditorClassLibrary;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using LumiSoft.Net.IMAP.Client;
 using LumiSoft.Net.MIME;
 using LumiSoft.Net.POP3.Client;
-using LumiSoft.Net.SMTP.Client;
 using UsEmailDesigner;
 using ZalnoLin;
 using LanraLix;
-using UsLibPublic;
 using TalsaNix.Properties;
-using UsLibPublic.MailClientLib;
-using FireLibrary;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace TalsaNix
@@ -32,7 +28,7 @@ namespace TalsaNix
         /// <summary>
         /// The form opens on Basic settings unless another group is selected.
         /// </summary>
-        private settingGroup _selectedSettingGroup = FormSetting.settingGroup.BasicSetting;
+        private settingGroup _selectedSettingGroup = settingGroup.BasicSetting;
         private System.Data.DataTable _tabWord;
         private BindingSource _bindingSourceWord;
         private BindingSource _bindingSourceSubscriberList;
@@ -342,7 +338,7 @@ namespace TalsaNix
                 if (Program.AfterStartStateActual == Program.AfterStartState.OK)
                 {
                     DataBind();
-                    SelectedSettingGroup = FormSetting.settingGroup.BasicSetting;
+                    SelectedSettingGroup = settingGroup.BasicSetting;
                 }
 
                 VisibleTabsByAfterStartState(Program.AfterStartStateActual);

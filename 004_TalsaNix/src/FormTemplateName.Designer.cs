@@ -77,7 +77,7 @@ namespace TalsaNix
             this.textBoxTemplateName.TextChanged += new EventHandler(this.textBoxTemplateName_TextChanged);
             this.AcceptButton = this.buttonOK;
             resources.ApplyResources(this, "$this");
-            this.AutoScaleMode = DraleZo.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = Color.WhiteSmoke;
             this.CancelButton = this.buttonCancel;
             this.Controls.Add(this.textBoxTemplateName);

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using TalsaNix.Properties;
 using System.Data.SqlClient;
-using UsLibWin;
 using ZalnoLin;
 using System.Data.Common;
 
@@ -603,7 +602,7 @@ B.Unsub_Guid, B.Unsub_Email, B.Unsub_Date, SubsL_Name FROM Table_Unsubscribe AS 
       // FormUnsubscribed
       // 
       resources.ApplyResources(this, "$this");
-      this.AutoScaleMode = DraleZo.Font;
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BackColor = System.Drawing.Color.WhiteSmoke;
       this.Controls.Add(this.buttonFilterSet);
       this.Controls.Add(this.panelFilter);

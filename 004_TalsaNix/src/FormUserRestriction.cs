@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TalsaNix.Properties;
-using UsLibWin;
 
 namespace TalsaNix
 {
@@ -73,7 +72,7 @@ namespace TalsaNix
       // 
       this.AcceptButton = this.buttonClose;
       resources.ApplyResources(this, "$this");
-      this.AutoScaleMode = DraleZo.Font;
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.CancelButton = this.buttonClose;
       this.Controls.Add(this.buttonClose);
       this.Controls.Add(this.labelMessage);

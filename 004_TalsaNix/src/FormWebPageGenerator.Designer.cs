@@ -948,7 +948,7 @@ namespace TalsaNix
             this.Controls.Add(this.TabControlWPGenerator);
             this.Controls.Add(this.panelButtons);
             this.Name = "FormWebPageGenerator";
-            this.ShowFormFirst_IForm += new EvraLia.Forms.I_Form.ShowFormFirstFormHandler(this.FormWebPageGenerator_ShowFormFirst_IForm);
+            this.ShowFormFirst_IForm += new I_Form.ShowFormFirstFormHandler(this.FormWebPageGenerator_ShowFormFirst_IForm);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormWebPageGenerator_FormClosed);
             this.Load += new System.EventHandler(this.FormWebPageGenerator_Load);
             this.TabControlWPGenerator.ResumeLayout(false);

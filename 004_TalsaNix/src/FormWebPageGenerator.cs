@@ -7,14 +7,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Net;
-using Ionic.Utils.Zip;
-using UsDesigns;
+using Ionic.Zip;
 using FirebirdSql.Data.FirebirdClient;
 using System.Globalization;
 
 namespace TalsaNix
 {
-    public partial class FormWebPageGenerator : EvraLia.Forms.I_Form
+    public partial class FormWebPageGenerator : I_Form
     {
         string _pageTemplate = string.Empty;
         string _pageResult = string.Empty;
@@ -257,7 +256,7 @@ namespace TalsaNix
 
         }
 
-        private void FormWebPageGenerator_ShowFormFirst_IForm(EvraLia.Forms.I_Form form)
+        private void FormWebPageGenerator_ShowFormFirst_IForm(I_Form form)
         {
             LoadCustomColors();
         }
@@ -457,7 +456,7 @@ namespace TalsaNix
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            this.CloseForm();
+            I_FormUtils.CloseForm(this);
         }
 
         private void buttonCreatePage_Click(object sender, EventArgs e)
@@ -806,7 +805,7 @@ namespace TalsaNix
             {
                 using (ZipFile zip = ZipFile.Read(e.UserState.ToString()))
                 {
-                    zip.ExtractAll(_targetDir, true);
+                    zip.ExtractAll(_targetDir, ExtractExistingFileAction.OverwriteSilently);
                 }
 
                 ListDirectory();

@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 using FenmeDor;
 using FenmeDor.XmlData;
 using TalsaNix;
-using ContextMenus;
 
 namespace TalsaNix
 {

@@ -2,30 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using C_UserControls;
 
 namespace TalsaNix
 {
-    enum formOpenState
-    {
-        None,
-        Browse, // Prohlížení
-        New, // Nový
-        Edit, // Editace
-        Duplicate, // Duplikát
-        EditAgain, // Opakovaná editace
-    }
-
-    enum settingGroup
-    {
-        BasicSetting, // Základní nastavení
-        SMTPSetting, // Nastavení SMTP Serveru
-        SPAMSetting, // Nastavení Spamu
-        HTMLSetting, // Nastavení HTML
-        CampaignSetting, // Nastavení kampaní
-        NullSetting // Žádné nastavení
-    }
-
     class I_FormUtils
     {
         public static FormMain topForm = null;
@@ -526,7 +505,7 @@ namespace TalsaNix
         static I_Form wbFormImport = null;
         static I_Form wbFormStatistic = null;
         public static Guid lastViewAddressListGuid = Guid.Empty;
-        public static GlobClassLibrary.C_DataModuls.C_DataModulSubscriber.SubscribersViewType lastStateAddressListType = GlobClassLibrary.C_DataModuls.C_DataModulSubscriber.SubscribersViewType.SubscribedAddresses;
+        public static C_DataModulSubscriber.SubscribersViewType lastStateAddressListType = C_DataModulSubscriber.SubscribersViewType.SubscribedAddresses;
         public static ArrayList openFormsOrder = new ArrayList();
         private struct OpenFormStruct
         {

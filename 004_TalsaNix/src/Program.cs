@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using C_LanraLix;
+using LanraLix;
 using System.Globalization;
 using System.Threading;
 
@@ -57,15 +57,15 @@ namespace TalsaNix
             FormMain.c_UpdateProgram.AutoUpdate(true);
             switch (FormMain.c_UpdateProgram.UpdateStatus)
             {
-                case FenmeDor.C_UpdateProgram.UpdateStatEnum.noConnection:
+                case FenmeDor.C_UpdateProgram.UpdateStatEnum.NotConnected:
                     I_MessageBox.Show(TalsaNix.Properties.Resources.UpdateNoConnection);
                     break;
-                case FenmeDor.C_UpdateProgram.UpdateStatEnum.noVersionFound:
-                case FenmeDor.C_UpdateProgram.UpdateStatEnum.clientIsLater:
+                case FenmeDor.C_UpdateProgram.UpdateStatEnum.IsCurrentVersion:
+                case FenmeDor.C_UpdateProgram.UpdateStatEnum.IsNewest:
                     I_MessageBox.Show(TalsaNix.Properties.Resources.UpdateIsUpdated);
                     break;
-                case FenmeDor.C_UpdateProgram.UpdateStatEnum.done:
-                case FenmeDor.C_UpdateProgram.UpdateStatEnum.connecting:
+                case FenmeDor.C_UpdateProgram.UpdateStatEnum.NeedUpdate:
+                case FenmeDor.C_UpdateProgram.UpdateStatEnum.IsBusy:
                 default:
                     break;
             }
@@ -286,6 +286,7 @@ namespace TalsaNix
                                 _dataModul = new C_DataModul(C_Data.ConnectionString);
                                 _dataModul.DbConnection.Open();
                             }
+                            AfterStartStateActual = AfterStartState.OK;
                         }
                     }
 
@@ -463,6 +464,7 @@ namespace TalsaNix
 
         public enum AfterStartState
         {
+            UnknownError, // no start step has set a state yet
             OK,
             BadConnection,
             BadUpgradeDatabase

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 public static class Global_FunLib
 {
-    public static string GetFieldValueString(DataRow row, string fieldName)
+    public static string GetFieldValueString(this DataRow row, string fieldName)
     {
         string s = null;
         if (row.Table.Columns.Contains(fieldName))
@@ -97,7 +97,7 @@ public static class Global_FunLib
         }
     }
 
-    public static Guid GuidFromObject(object o)
+    public static Guid GuidFromObject(this object o)
     {
         Guid result = Guid.Empty;
         if (o != null)

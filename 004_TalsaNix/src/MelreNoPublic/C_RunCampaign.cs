@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using C_UsLib;
 using EasyEmailClassLibrary;
 using TalsaNix;
+using C_Data = TalsaNix.C_Data;
 using TalsaNix.Properties;
 using UsEmailDesigner;
 using SoldeDex;
@@ -561,6 +562,7 @@ namespace MelreNoPublic
             {
                 // The sending flag is cleared even when logging or the event handler throws.
                 _messageIsSending = false;
+                _enqueued--;
             }
         }
 
@@ -1729,6 +1731,7 @@ namespace MelreNoPublic
 
                     // Sending is asynchronous. Counting, the sent-message record and progress
                     // events happen in the completion handler, not here.
+                    _enqueued++;
                     _bulkMailsender.SendAsync(sentMessage);
                     sentMessage = (null);
 
@@ -1914,7 +1917,7 @@ namespace MelreNoPublic
 
                     SoldeDex.C_HtmlUrl htmlUrl = new SoldeDex.C_HtmlUrl();
 
-                    if (htmlUrl.GetUrlPos(source, selectedTxt, ref urlTextStartPos, ref urlTextEndPos, foundElementPos))
+                    if (htmlUrl.GetUrlPos(source, selectedTxt, out urlTextStartPos, out urlTextEndPos, foundElementPos))
                     {
                         string urlStr = source.Substring(urlTextStartPos, urlTextEndPos - urlTextStartPos);
 

@@ -414,6 +414,12 @@ namespace TalsaNix.Properties {
             }
         }
         
+        internal static string CidOrUidRequired {
+            get {
+                return ResourceManager.GetString("CidOrUidRequired", resourceCulture);
+            }
+        }
+        
         internal static string CharComma {
             get {
                 return ResourceManager.GetString("CharComma", resourceCulture);
@@ -2278,6 +2284,12 @@ namespace TalsaNix.Properties {
         internal static string UrlSpamAssassin {
             get {
                 return ResourceManager.GetString("UrlSpamAssassin", resourceCulture);
+            }
+        }
+        
+        internal static string UrlSpamAssassinRules {
+            get {
+                return ResourceManager.GetString("UrlSpamAssassinRules", resourceCulture);
             }
         }
         
