@@ -26,7 +26,7 @@ namespace TalsaNix
 
         private C_DataModul _dataModul;
         private DataTable _dataTableAutoImport = new DataTable("Table_ImportSet");
-        private BindingSource _bindingSourceAutoImport = new BindingSource();
+        private BindingSource _bindingSourceAutoImport = new C_BindingSource(new System.ComponentModel.Container());
 
         public C_DataModulAutoImport(C_DataModul dataModul)
         {

@@ -55,7 +55,7 @@ namespace TalsaNix
             string fileBase = (dir + name).Replace("'", "''");
 
             string script = string.Format(CreateScriptDatabase, sqlName, fileBase, name.Replace("'", "''"))
-                            + string.Format(CreateScriptTables, VersionOfCreateScript, Guid.NewGuid().ToString("N"));
+                            + string.Format(CreateScriptTables, VersionOfCreateScript, C_DataModul.VersionGuid);
             // The caller splits the batches on "\r\nGO", whatever line ends this source file has.
             return script.Replace("\r\n", "\n").Replace("\n", "\r\n");
         }

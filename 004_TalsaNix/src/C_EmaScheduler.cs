@@ -394,7 +394,7 @@ namespace TalsaNix
                     if (CurrentlySheduled != null)
                     {
                         // Who is responsible for scheduling
-                        Guid responsible = C_DataModulComputer.GetActiveSchedulerGuid(_tableComputer, this.ServerTime, timerGetTasks.Interval);
+                        Guid responsible = C_DataModulComputer.GetActiveSchedulerGuid(_tableComputer, this.ServerTime, timerGetTasks.Interval / 1000);
                         Guid myGuid = Guid.Empty;
 
                         if( CurrentComputerRow != null )

@@ -85,13 +85,9 @@ namespace TalsaNix
 			set
 			{
 				_enabled = value;
-				// This setter only ever starts the timer, and only when a positive interval is
-				// set. Assigning false changes the flag that ScheduledTime reads but leaves a
-				// running timer running.
-				if (( ScheduledMiliseconds > 0 ) && ( !timerSheduler.Enabled ))
-				{
-					timerSheduler.Enabled = true;
-				}
+				// The timer runs only while enabled and a positive interval is set; assigning
+				// false stops it.
+				timerSheduler.Enabled = _enabled && ( ScheduledMiliseconds > 0 );
 			}
 		}
 

@@ -519,8 +519,8 @@ AND SB.SubsB_SubscriberList_Guid = '{0}' {1}
 
         /// <summary>
         /// On return from a child form, the view type and list combo are restored from I_FormUtils
-        /// without reloading. The grid reloads only after an import, a list edit, or an address
-        /// edit that requested it.
+        /// without reloading. The grid reloads only after an import (file or web page), a list edit,
+        /// or an address edit that requested it.
         /// </summary>
         private void FormAddress_ReturnFromChildForm(I_Form form)
         {
@@ -539,7 +539,7 @@ AND SB.SubsB_SubscriberList_Guid = '{0}' {1}
                 catch
                 { }
 
-                if (form is FormImport || form is FormAddressList || (form is FormAddressEdit && (form as FormAddressEdit).RealoadSubscribers))
+                if (form is FormImport || form is FormIEBrowser || form is FormAddressList || (form is FormAddressEdit && (form as FormAddressEdit).RealoadSubscribers))
                 {
                     LoadDataSubscriber();
                     try

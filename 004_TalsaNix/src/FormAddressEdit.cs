@@ -69,8 +69,10 @@ namespace TalsaNix
                 foreach (DataRowView listRow in _tableSubscriberList.DefaultView)
                 {
                     bool selected = Global_FunLib.GetFieldValueString(listRow.Row, "SubsL_Select") == bool.TrueString;
-                    // A new subscriber goes into the list the address screen shows.
-                    if (FormOpenState == formOpenState.Insert && Global_FunLib.GuidFromObject(listRow["SubsL_GUID"]) == currentList)
+                    // A new subscriber (inserted, or a copy not stored yet) goes into the list the
+                    // address screen shows.
+                    bool isNew = FormOpenState == formOpenState.Insert || CurrentRow.IsNew || CurrentRow.Row.RowState == DataRowState.Added;
+                    if (isNew && Global_FunLib.GuidFromObject(listRow["SubsL_GUID"]) == currentList)
                     {
                         selected = true;
                     }

@@ -1749,7 +1749,8 @@ namespace TalsaNix
                         {
                             textfromhtml = c_EmailEditor.webBrowserEditor.Document.Body.InnerText;
                         }
-                        catch { }
+                        // Without a rendering engine (Mono) there is no document: the text of the HTML the editor holds.
+                        catch { textfromhtml = c_EmailEditor.InnerText; }
                     }
                     catch (Exception ex)
                     {

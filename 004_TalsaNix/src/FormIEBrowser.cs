@@ -131,6 +131,9 @@ namespace TalsaNix
             {
                 errmes = TalsaNix.Properties.Resources.WebpageDoesNotContainEmail;
                 AllText = webBrowser.DocumentText;
+                // Without a rendering engine (Mono) the browser holds no document: the page is read
+                // from the address typed.
+                if (webBrowser.Document == null && textBoxURL.Text != "") AllText = new System.Net.WebClient().DownloadString(textBoxURL.Text);
                 try
                 {
                     webBrowser.Document.ExecCommand("SelectAll", false, null);
@@ -177,7 +180,8 @@ namespace TalsaNix
 
         private void webBrowser_LocationChanged(object sender, EventArgs e)
         {
-            textBoxURL.Text = webBrowser.Document.Url.ToString();
+            // Without a rendering engine (Mono) there is no document, and the address stays as typed.
+            if (webBrowser.Document != null) textBoxURL.Text = webBrowser.Document.Url.ToString();
         }
 
         private void FormIEBrowser_ShowFormFirst_IForm(I_Form form)
@@ -233,7 +237,8 @@ namespace TalsaNix
                 // Sends a browser-like user-agent so the server returns the same kind of page the
                 // embedded browser showed.
                 client.Headers.Add("user-agent", "Mozilla/5.0 (compatible, MSIE 11, Windows NT 6.3; Trident/7.0; rv:11.0) like Gecko");
-                byte[] myDataBuffer = client.DownloadData(webBrowser.Url);
+                // Without a rendering engine (Mono) the browser has no address: the one typed is read.
+                byte[] myDataBuffer = client.DownloadData(webBrowser.Url ?? new Uri(textBoxURL.Text));
                 try
                 {
                     myEncoding = System.Text.Encoding.GetEncoding(webBrowser.Document.Encoding);

@@ -13,9 +13,16 @@ namespace TalsaNix
             base.Dispose(disposing);
         }
 
+        private System.Windows.Forms.RadioButton radioButtonFile;
+        private System.Windows.Forms.RadioButton radioButtonDatabase;
+        private TalsaNix.C_MsSqlTable c_MsSqlTable;
+
         private void InitializeComponent()
         {
             this.panelTop = new System.Windows.Forms.Panel();
+            this.radioButtonFile = new System.Windows.Forms.RadioButton();
+            this.radioButtonDatabase = new System.Windows.Forms.RadioButton();
+            this.c_MsSqlTable = new TalsaNix.C_MsSqlTable();
             this.labelFile = new System.Windows.Forms.Label();
             this.textBoxFile = new System.Windows.Forms.TextBox();
             this.buttonBrowse = new System.Windows.Forms.Button();
@@ -41,7 +48,18 @@ namespace TalsaNix
             this.SuspendLayout();
             // panelTop: file, delimiter, header line
             this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelTop.Size = new System.Drawing.Size(900, 70);
+            this.panelTop.Size = new System.Drawing.Size(900, 100);
+            this.radioButtonFile.Checked = true;
+            this.radioButtonFile.Location = new System.Drawing.Point(10, 74);
+            this.radioButtonFile.Size = new System.Drawing.Size(120, 20);
+            this.radioButtonFile.Text = "Text file";
+            this.radioButtonDatabase.Location = new System.Drawing.Point(140, 74);
+            this.radioButtonDatabase.Size = new System.Drawing.Size(180, 20);
+            this.radioButtonDatabase.Text = "SQL Server database";
+            this.radioButtonDatabase.CheckedChanged += new System.EventHandler(this.radioButtonDatabase_CheckedChanged);
+            this.c_MsSqlTable.Location = new System.Drawing.Point(690, 4);
+            this.c_MsSqlTable.Size = new System.Drawing.Size(205, 92);
+            this.c_MsSqlTable.Visible = false;
             this.labelFile.Location = new System.Drawing.Point(10, 13);
             this.labelFile.Size = new System.Drawing.Size(80, 20);
             this.labelFile.Text = "File:";
@@ -66,7 +84,7 @@ namespace TalsaNix
             this.buttonLoad.Text = "Read";
             this.buttonLoad.Click += new System.EventHandler(this.buttonLoad_Click);
             this.panelTop.Controls.AddRange(new System.Windows.Forms.Control[] { this.labelFile, this.textBoxFile, this.buttonBrowse, this.labelDelimiter,
-                this.comboBoxDelimiter, this.checkBoxHeader, this.buttonLoad });
+                this.comboBoxDelimiter, this.checkBoxHeader, this.buttonLoad, this.radioButtonFile, this.radioButtonDatabase, this.c_MsSqlTable });
             // dataGridViewPreview: the rows read
             this.dataGridViewPreview.AllowUserToAddRows = false;
             this.dataGridViewPreview.AllowUserToDeleteRows = false;

@@ -1,7 +1,8 @@
 /*
- * Imports a delimited text file (CSV) into the address lists or, when opened from the block list,
- * into the block list. The file is read with the delimiter chosen; the first line may hold the
- * column names. Each source column is paired with a target field (columns named like a field are
+ * Imports a delimited text file (CSV) or a table of a SQL Server database (a database of the
+ * program's server, chosen in C_MsSqlTable) into the address lists or, when opened from the block
+ * list, into the block list. The file is read with the delimiter chosen; the first line may hold
+ * the column names. Each source column is paired with a target field (columns named like a field are
  * paired at once). Subscribers go through C_DataModulSubscriber.ImportSubscribers into the lists
  * checked; block-list entries (addresses, or domains outside the free edition) are inserted one by
  * one, existing ones skipped. ImportIsBusy is true while an import runs.
@@ -10,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Data.SqlClient;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -151,7 +153,57 @@ namespace TalsaNix
 
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            LoadFile();
+            if (radioButtonDatabase.Checked)
+            {
+                LoadTable();
+            }
+            else
+            {
+                LoadFile();
+            }
+        }
+
+        /// <summary>
+        /// The database source shows the picker in place of the file fields; its databases are
+        /// read when it is first shown.
+        /// </summary>
+        private void radioButtonDatabase_CheckedChanged(object sender, EventArgs e)
+        {
+            bool database = radioButtonDatabase.Checked;
+            labelFile.Visible = textBoxFile.Visible = buttonBrowse.Visible = labelDelimiter.Visible = comboBoxDelimiter.Visible = checkBoxHeader.Visible = !database;
+            c_MsSqlTable.Visible = database;
+            if (database && c_MsSqlTable.ConnectionString == null)
+            {
+                c_MsSqlTable.ConnectionString = C_Data.ConnectionString;
+            }
+        }
+
+        /// <summary>
+        /// Reads the table chosen in the picker into the preview and offers its columns for pairing.
+        /// </summary>
+        private void LoadTable()
+        {
+            if (c_MsSqlTable.comboBoxDatabase.SelectedItem == null || c_MsSqlTable.comboBoxTableName.SelectedItem == null)
+            {
+                I_MessageBox.Show(Properties.Resources.Import_SelectSourceTable, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            try
+            {
+                _tableSource = new DataTable("Table_Source");
+                using (SqlConnection connection = new SqlConnection(C_Data.ConnectionString))
+                {
+                    connection.Open();
+                    connection.ChangeDatabase(c_MsSqlTable.comboBoxDatabase.SelectedItem.ToString());
+                    string table = c_MsSqlTable.comboBoxTableName.SelectedItem.ToString();
+                    new SqlDataAdapter("SELECT * FROM [" + table.Replace("]", "]]") + "]", connection).Fill(_tableSource);
+                }
+                ShowSource();
+            }
+            catch (Exception ex)
+            {
+                C_Exception.ShowException(ex);
+            }
         }
 
         /// <summary>
@@ -194,36 +246,44 @@ namespace TalsaNix
                     }
                     _tableSource.Rows.Add(row);
                 }
-                if (_tableSource.Rows.Count == 0)
-                {
-                    I_MessageBox.Show(Properties.Resources.Import_FileDoesntContainsData, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-                dataGridViewPreview.DataSource = _tableSource;
-
-                List<string> fields = (List<string>)ColumnField.DataSource;
-                dataGridViewMapping.Rows.Clear();
-                foreach (DataColumn column in _tableSource.Columns)
-                {
-                    string field = "";
-                    foreach (string candidate in fields)
-                    {
-                        if (candidate.Length > 0 && (string.Equals(candidate, column.ColumnName, StringComparison.OrdinalIgnoreCase)
-                            || string.Equals(candidate.Substring(candidate.IndexOf('_') + 1), column.ColumnName, StringComparison.OrdinalIgnoreCase)))
-                        {
-                            field = candidate;
-                        }
-                    }
-                    // A column of e-mail addresses goes to the address field when none is named.
-                    if (field == "" && _tableSource.Rows.Count > 0 && I_Functions.isEmailAddress(Global_FunLib.GetFieldValueString(_tableSource.Rows[0], column.ColumnName)))
-                    {
-                        field = _target == importTargetType.BlockList ? "Block_Address" : "Subs_Email";
-                    }
-                    dataGridViewMapping.Rows.Add(column.ColumnName, field);
-                }
+                ShowSource();
             }
             catch (Exception ex)
             {
                 C_Exception.ShowException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Shows the rows read and pairs each source column with the field of its name.
+        /// </summary>
+        private void ShowSource()
+        {
+            if (_tableSource.Rows.Count == 0)
+            {
+                I_MessageBox.Show(Properties.Resources.Import_FileDoesntContainsData, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            dataGridViewPreview.DataSource = _tableSource;
+
+            List<string> fields = (List<string>)ColumnField.DataSource;
+            dataGridViewMapping.Rows.Clear();
+            foreach (DataColumn column in _tableSource.Columns)
+            {
+                string field = "";
+                foreach (string candidate in fields)
+                {
+                    if (candidate.Length > 0 && (string.Equals(candidate, column.ColumnName, StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(candidate.Substring(candidate.IndexOf('_') + 1), column.ColumnName, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        field = candidate;
+                    }
+                }
+                // A column of e-mail addresses goes to the address field when none is named.
+                if (field == "" && _tableSource.Rows.Count > 0 && I_Functions.isEmailAddress(Global_FunLib.GetFieldValueString(_tableSource.Rows[0], column.ColumnName)))
+                {
+                    field = _target == importTargetType.BlockList ? "Block_Address" : "Subs_Email";
+                }
+                dataGridViewMapping.Rows.Add(column.ColumnName, field);
             }
         }
 

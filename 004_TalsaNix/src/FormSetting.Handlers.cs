@@ -265,6 +265,7 @@ namespace TalsaNix
 
         private void i_DataGridViewWord_CellErrorTextNeeded(object sender, DataGridViewCellErrorTextNeededEventArgs e)
         {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             System.Data.DataRowView row = i_DataGridViewWord.Rows[e.RowIndex].DataBoundItem as System.Data.DataRowView;
             string column = i_DataGridViewWord.Columns[e.ColumnIndex].DataPropertyName;
             if (row != null && !string.IsNullOrEmpty(column) && row.Row.Table.Columns.Contains(column))
@@ -275,6 +276,7 @@ namespace TalsaNix
 
         private void i_DataGridViewWord_RowErrorTextNeeded(object sender, DataGridViewRowErrorTextNeededEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             System.Data.DataRowView row = i_DataGridViewWord.Rows[e.RowIndex].DataBoundItem as System.Data.DataRowView;
             if (row != null)
             {

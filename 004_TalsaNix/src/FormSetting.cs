@@ -435,7 +435,7 @@ namespace TalsaNix
                 System.Data.DataTable tabSubscriberList = new System.Data.DataTable("Table_SubscriberList");
                 // All subscriber lists are loaded, with the row limit set to int.MaxValue.
                 Program.DataModul.Fill(tabSubscriberList, "Select * From Table_SubscriberList", null, 0, int.MaxValue);
-                _bindingSourceSubscriberList = new BindingSource(tabSubscriberList, null);
+                _bindingSourceSubscriberList = new C_BindingSource(components) { DataSource = tabSubscriberList };
                 // Attached before AddNew so the handler can shape the extra row added next.
                 _bindingSourceSubscriberList.AddingNew += new AddingNewEventHandler(bindingSourceSubscriberList_AddingNew);
                 _bindingSourceSubscriberList.AddNew();
@@ -448,7 +448,7 @@ namespace TalsaNix
                 ColumnSubscriberList.ValueMember = "SubsL_Guid";
 
                 _tabWord = new System.Data.DataTable("Table_Word");
-                _bindingSourceWord = new BindingSource(_tabWord, null);
+                _bindingSourceWord = new C_BindingSource(components) { DataSource = _tabWord };
                 // Handlers are attached before the table is filled, so the initial position change
                 // sets the word buttons and the prefix and suffix.
                 _bindingSourceWord.PositionChanged += new EventHandler(_bindingSourceWord_PositionChanged);
@@ -508,7 +508,10 @@ namespace TalsaNix
                 }
                 else
                 {
+                    // The reset raises PositionChanged again (still no current row): not handled twice.
+                    Program.FormMain.bindingSourceAccount.PositionChanged -= bindingSourceAccount_PositionChanged;
                     Program.FormMain.bindingSourceAccount.ResetBindings(false);
+                    Program.FormMain.bindingSourceAccount.PositionChanged += bindingSourceAccount_PositionChanged;
                     buttonIncServerDelete.Enabled = false;
                     buttonIncServerEdit.Enabled = false;
                     buttonIncServerTest.Enabled = false;
@@ -594,11 +597,10 @@ namespace TalsaNix
                         c_NBTabControlSettings.SelectedTab = tabPageBackupRestoreSetting;
                         break;
 
-                    // Shares the tools tab page with ToolsSetting but highlights the spam-control
-                    // button instead.
+                    // The spam-control button opens the page holding the spam and script settings.
                     case settingGroup.Tools:
                         buttonActive = buttonSpamControl;
-                        c_NBTabControlSettings.SelectedTab = tabPageToolsSetting;
+                        c_NBTabControlSettings.SelectedTab = tabPageAdvancedSetting;
                         break;
 
                     case settingGroup.Licence:
@@ -726,7 +728,10 @@ namespace TalsaNix
                 else
                 {
                     _selectedWordRowView = null;
+                    // The reset raises PositionChanged again (still no current row): not handled twice.
+                    _bindingSourceWord.PositionChanged -= _bindingSourceWord_PositionChanged;
                     _bindingSourceWord.ResetBindings(false);
+                    _bindingSourceWord.PositionChanged += _bindingSourceWord_PositionChanged;
                 }
                 // Despite its name, this local is true when the row is NOT marked Word_Unlocked.
                 // It also stays true when there is no row or the column cannot be converted, and

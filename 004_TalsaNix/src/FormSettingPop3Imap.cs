@@ -172,6 +172,9 @@ namespace TalsaNix {
             }
         }
         private void comboBoxServerType_SelectedIndexChanged(object sender, EventArgs e) {
+            // Mono's drop-down list raises no TextChanged for a chosen item, so its Text binding
+            // is written to the row here.
+            if (_rowAccount != null) _rowAccount["Pop_ServerType"] = comboBoxServerType.Text;
         }
         private void buttonSave_Click(object sender, EventArgs e) {
             SaveData();

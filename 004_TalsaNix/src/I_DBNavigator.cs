@@ -179,7 +179,9 @@ namespace TalsaNix
             {
                 recordOnPage = 20;
             }
-            this.RecordViewOnPage = recordOnPage;
+            // A grid not laid out yet (height 0 under Mono when the screen is first shown) gives a
+            // size below 1, which would turn the page number negative; one row is the least.
+            this.RecordViewOnPage = Math.Max(1, recordOnPage);
         }
 
         private int _PageCurrent = 1;

@@ -84,7 +84,9 @@ sealed class ColumnInfo
                     break;
             }
         }
-        if (!any) { Kind = ColKind.Int; return; }
+        // Nothing to go by (no rows, or only NULLs): text, which any later value of the column
+        // converts to; a DataSet filled again keeps the type the first result gave.
+        if (!any) { Kind = ColKind.NVarChar; Length = 4000; return; }
         if (anyBlob) { Kind = ColKind.VarBinaryMax; return; }
         if (allLong) { Kind = allInt32 ? ColKind.Int : ColKind.BigInt; return; }
         if (allNum) { Kind = ColKind.Float; return; }

@@ -67,7 +67,7 @@ namespace TalsaNix.Tests
             {
                 var editor = ShowEditor(form);
                 editor.TextHtml = Html;
-                AnswerDialog<FormTextEditor>(f => f.textBoxSource.Text = f.textBoxSource.Text.Replace("Hello", "Bye"));
+                AnswerDialog<HtmlEditorClassLibrary.FormTextEditor>(f => f.textBoxSource.Text = f.textBoxSource.Text.Replace("Hello", "Bye"));
                 editor.contextMenuStripMessage.Items["editHtmlSourceToolStripMenuItem"].PerformClick();
                 Assert.Equal("<html><body contenteditable=\"true\"><p>Bye</p></body></html>", editor.TextHtml);
                 Assert.True(editor.Updated);

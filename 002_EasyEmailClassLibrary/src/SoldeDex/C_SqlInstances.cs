@@ -11,13 +11,13 @@ namespace SoldeDex
         private const string InstanceNamesKey = @"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL";
 
         /// <summary>
-        /// Names such as "MACHINE\SQLEXPRESS" for each instance, "MACHINE" for the default
-        /// instance (MSSQLSERVER); 64-bit and 32-bit registry views both. Empty when none is installed.
+        /// Instance names such as "SQLEXPRESS" ("MSSQLSERVER" for the default instance); 64-bit and
+        /// 32-bit registry views both. Empty when none is installed. The caller
+        /// (C_Data.GetLocalServerInstances) qualifies them with the machine name.
         /// </summary>
         public static IList<string> GetLocalSqlServerInstanceNames()
         {
             List<string> names = new List<string>();
-            string machine = System.Environment.MachineName;
             foreach (RegistryView view in new RegistryView[] { RegistryView.Registry64, RegistryView.Registry32 })
             {
                 try
@@ -29,7 +29,7 @@ namespace SoldeDex
                             continue;
                         foreach (string instance in key.GetValueNames())
                         {
-                            string name = instance.ToUpperInvariant() == "MSSQLSERVER" ? machine : machine + "\\" + instance;
+                            string name = instance;
                             if (!names.Contains(name))
                                 names.Add(name);
                         }
