@@ -1297,6 +1297,14 @@ namespace TalsaNix
                         if (!ok)
                         {
                             string connectionStringMaster = C_Data.GetDefaultConnectionString("master");
+                            // A stored SQL Server login reaches master with that login, not with
+                            // Windows authentication.
+                            SqlConnectionStringBuilder scsbLogin = new SqlConnectionStringBuilder(ConnectionString);
+                            if (!String.IsNullOrEmpty(scsbLogin.UserID))
+                            {
+                                scsbLogin.InitialCatalog = "master";
+                                connectionStringMaster = scsbLogin.ConnectionString;
+                            }
 
                             // The fallback search and database creation run only when no earlier
                             // step has already set a startup state.

@@ -376,8 +376,6 @@ namespace TalsaNix.Tests
             _program.Ui(() =>
             {
                 FormMain main = Program.FormMain;
-                // The start-up key every Windows user has (Mono's registry starts without it).
-                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Close();
                 var asked = Dialogs.Answer(() => Handler(main, "c_MetroButtonScheduler_Click"), Dialogs.Press(DialogResult.Yes));
                 try
                 {
@@ -416,7 +414,6 @@ namespace TalsaNix.Tests
                 Scalar("INSERT INTO Table_Computer (Pc_Guid, Pc_ComputerGuid, Pc_SchedulingEnabled, Pc_CheckInterval, Pc_LastTimeCheck) VALUES (@p0, @p0, @p1, 180, @p2)",
                     stale, Program.DataModul.GetServerTime().AddMinutes(1), Program.DataModul.GetServerTime().AddMinutes(-10));
                 FormMain main = Program.FormMain;
-                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Close();
                 Dialogs.Answer(() => Handler(main, "c_MetroButtonScheduler_Click"), Dialogs.Press(DialogResult.Yes));
                 try
                 {

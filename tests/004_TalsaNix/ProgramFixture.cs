@@ -71,7 +71,6 @@ namespace TalsaNix.Tests
                 watch.Start();
                 try
                 {
-                    CreateDatabase();
                     Start();
                 }
                 catch (Exception e)
@@ -171,17 +170,6 @@ namespace TalsaNix.Tests
             return Program.AfterStartStateActual;
         }
 
-        // C_Data.CreateLocalConnection makes a missing database only once it reaches master, and it
-        // tries master with Windows authentication alone (the default connection string), which
-        // Mono's SqlClient cannot do (Kerberos). The step it takes there is taken here with the
-        // stored SQL login: C_Data.CreateDatabase on a connection to the server.
-        void CreateDatabase()
-        {
-            C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Professional;
-            if (!C_Data.CreateDatabase(new System.Data.SqlClient.SqlConnection(C_Data.ConnectionString)))
-                throw new Exception("C_Data.CreateDatabase failed: " + string.Join("; ", Dialogs));
-        }
-
         void StartSqlServer()
         {
             string dll = new[] { "Debug", "Release" }.Select(c => Path.Combine(_repo, "stubs/SqlServer/bin", c, "net10.0/SqlServer.dll")).First(File.Exists);
@@ -218,7 +206,7 @@ namespace TalsaNix.Tests
             AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, name.Name + ".exe"));
         }
 
-        // As SQL Server setup (the local instance, HKLM) and the user (the program's connection
+        // As Windows, SQL Server setup (the local instance, HKLM) and the user (the program's connection
         // string with a SQL login, its AES password, the licence server) would leave them.
         void WriteSettings()
         {
@@ -233,6 +221,8 @@ namespace TalsaNix.Tests
             C_Functions.SetUserValue("ConnectionString", "Data Source=127.0.0.1," + SqlPort + ";Initial Catalog=" + C_Data.DatabaseName + ";User ID=sa");
             C_Functions.SetUserValue("ConnectionPassword", SoldeDex.C_AesEncryption.Encrypt("x"));
             C_Functions.SetUserValue("LicenseServerUrl", "http://localhost:" + LicensePort + "/");
+            // Windows has this key; the program adds its scheduler's start there.
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Close();
         }
 
         readonly Dictionary<Form, DateTime> _dialogSeen = new Dictionary<Form, DateTime>();

@@ -37,6 +37,8 @@ namespace TalsaNix.Tests
             _program.Ui(() =>
             {
                 Assert.Equal(Program.AfterStartState.OK, Program.AfterStartStateActual);
+                // The first start on the empty stand-in asked to create the database.
+                Assert.Contains(_program.Dialogs, d => d.Contains(C_Data.DatabaseName));
                 Assert.Equal(C_Database.VersionRequiredByClient.ToString(), Scalar("SELECT MAX(VerDB_VersionDB) FROM Table_VersionDB"));
                 Assert.Equal("Admin", Scalar("SELECT User_Login FROM Table_User WHERE User_Admin = 1"));
                 Assert.True(Program.Options.UserRights.IsAuthenticated);
