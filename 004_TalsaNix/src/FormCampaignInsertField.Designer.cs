@@ -110,7 +110,6 @@ namespace TalsaNix {
 			this.tabPageFields.Controls.Add(this.textBoxScripText);
 			this.tabPageFields.Controls.Add(this.label4);
 			this.tabPageFields.Controls.Add(this.labelDataField);
-			this.errorProvider1.SetIconAlignment(this.tabPageFields, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageFields.IconAlignment"))));
 			resources.ApplyResources(this.tabPageFields, "tabPageFields");
 			this.tabPageFields.Name = "tabPageFields";
 			this.tabPageFields.Click += new System.EventHandler(this.tabPageFields_Click);
@@ -218,7 +217,6 @@ namespace TalsaNix {
 			this.tabPageScripts.Controls.Add(this.groupBoxSourceCode);
 			this.tabPageScripts.Controls.Add(this.labelChooseAScript);
 			this.tabPageScripts.Controls.Add(this.comboBoxCSScriptName);
-			this.errorProvider1.SetIconAlignment(this.tabPageScripts, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageScripts.IconAlignment"))));
 			resources.ApplyResources(this.tabPageScripts, "tabPageScripts");
 			this.tabPageScripts.Name = "tabPageScripts";
 			// 

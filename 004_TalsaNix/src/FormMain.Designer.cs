@@ -748,8 +748,8 @@ namespace TalsaNix
             // 
             // bindingSourceCampaignSubscriberListBind
             // 
-            this.bindingSourceCampaignSubscriberListBind.DataMember = "RelationCampaign_SubscriberListBind";
             this.bindingSourceCampaignSubscriberListBind.DataSource = this.bindingSourceCampaign;
+            this.bindingSourceCampaignSubscriberListBind.DataMember = "RelationCampaign_SubscriberListBind";
             // 
             // bindingSourceCampaign
             // 
@@ -769,8 +769,8 @@ namespace TalsaNix
             // bindingSourceCampaignSubscriberList
             // 
             this.bindingSourceCampaignSubscriberList.AllowNew = true;
-            this.bindingSourceCampaignSubscriberList.DataMember = "RelationCampaign_SubscriberList";
             this.bindingSourceCampaignSubscriberList.DataSource = this.bindingSourceCampaign;
+            this.bindingSourceCampaignSubscriberList.DataMember = "RelationCampaign_SubscriberList";
             // 
             // bindingSourceSubscriberList
             // 

@@ -33,7 +33,7 @@ namespace TalsaNix.Tests
 
         // ---- helpers -------------------------------------------------------------------------
 
-        static object Scalar(string sql, params object[] values)
+        internal static object Scalar(string sql, params object[] values)
         {
             var command = C_DataModul.CreateDbCommand(sql, Program.DataModul.DbConnection);
             for (int i = 0; i < values.Length; i++)
@@ -41,13 +41,13 @@ namespace TalsaNix.Tests
             return command.ExecuteScalar();
         }
 
-        static int Count(string sql, params object[] values) => Convert.ToInt32(Scalar(sql, values));
+        internal static int Count(string sql, params object[] values) => Convert.ToInt32(Scalar(sql, values));
 
-        static T Field<T>(object o, string name) =>
+        internal static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
         /// <summary>Runs a form's event handler as its control would.</summary>
-        static void Handler(object form, string name, EventArgs e = null)
+        internal static void Handler(object form, string name, EventArgs e = null)
         {
             try
             {
@@ -61,9 +61,9 @@ namespace TalsaNix.Tests
             Application.DoEvents();
         }
 
-        static void Click(object form, string button) => Handler(form, button + "_Click");
+        internal static void Click(object form, string button) => Handler(form, button + "_Click");
 
-        static void Pump(int ms)
+        internal static void Pump(int ms)
         {
             var watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < ms)
@@ -73,7 +73,7 @@ namespace TalsaNix.Tests
             }
         }
 
-        static I_Form Top
+        internal static I_Form Top
         {
             get
             {
@@ -84,15 +84,19 @@ namespace TalsaNix.Tests
         }
 
         /// <summary>Back to the tiles, then the Campaigns tile.</summary>
-        static FormCampaign OpenCampaigns()
+        internal static FormCampaign OpenCampaigns()
         {
-            while (I_FormUtils.openFormsOrder.Count > 0)
-                I_FormUtils.CloseActualForm();
+            // A screen left open (by a failed test) is closed without saving.
+            Dialogs.Answer(() =>
+            {
+                for (int i = 0; i < 5 && I_FormUtils.openFormsOrder.Count > 0; i++)
+                    I_FormUtils.CloseActualForm();
+            }, Dialogs.Press(DialogResult.No));
             Handler(Program.FormMain, "c_MetroButtonCampaign_Click");
             return (FormCampaign)Top;
         }
 
-        static Guid NewList(string name, params string[] emails)
+        internal static Guid NewList(string name, params string[] emails)
         {
             Guid list = Guid.NewGuid();
             Scalar("INSERT INTO Table_SubscriberList (SubsL_GUID, SubsL_Name) VALUES (@p0, @p1)", list.ToString("N"), name);
@@ -108,9 +112,9 @@ namespace TalsaNix.Tests
 
         /// <summary>
         /// J18 as a user does it: New on the campaign screen (the new-message wizard is answered),
-        /// name, subject, sender and body filled in, Save; then the address list attached.
+        /// name, subject, sender and body filled in, the address list attached, Save.
         /// </summary>
-        static string CreateCampaign(string name, Guid list)
+        internal static string CreateCampaign(string name, Guid list)
         {
             FormCampaign form = OpenCampaigns();
             Click(form, "buttonNew");
@@ -122,16 +126,30 @@ namespace TalsaNix.Tests
             row["Camp_Subject"] = "Subject of " + name;
             row["Camp_FromEmail"] = "sender@campaign.test";
             row["Camp_BodyText"] = "Hello";
+            AttachList(edit, list);
             Click(edit, "buttonSave");
             Assert.IsType<FormCampaign>(Top);
-            string campaign = (string)Scalar("SELECT Camp_GUID FROM Table_Campaign WHERE Camp_Name = @p0", name);
-            // The list is attached as J26 attaches it (its link row saved).
-            Scalar("INSERT INTO Table_SubscriberListBind (SubsLB_Campaign_GUID, SubsLB_SubscriberList_GUID) VALUES (@p0, @p1)", campaign, list.ToString("N"));
-            return campaign;
+            return (string)Scalar("SELECT Camp_GUID FROM Table_Campaign WHERE Camp_Name = @p0", name);
+        }
+
+        /// <summary>J26 as a user does it: the address lists opened from the editor, the list ticked, Select.</summary>
+        internal static void AttachList(FormCampaignEdit edit, Guid list)
+        {
+            Click(edit, "buttonAddSubscribeList");
+            var lists = (FormAddressList)Top;
+            DataGridView grid = Field<DataGridView>(lists, "dataGridViewSubscriberList");
+            var pages = Field<I_DBNavigator>(lists, "i_DBNavigator1");
+            DataGridViewRow row;
+            while ((row = grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => Convert.ToString(r.Cells["ColSubsL_GUID"].Value) == list.ToString("N"))) == null
+                && !pages.PageIsLast)
+                Click(pages, "buttonNext");
+            row.Cells["ColSelected"].Value = true;
+            Click(lists, "buttonSelection");
+            Assert.Same(edit, Top);
         }
 
         /// <summary>Makes the grid row of the campaign the current one.</summary>
-        static void Select(FormCampaign form, string campaign)
+        internal static void Select(FormCampaign form, string campaign)
         {
             var view = Program.FormMain.bindingSourceCampaignView;
             view.Position = view.Find("Camp_GUID", campaign);
