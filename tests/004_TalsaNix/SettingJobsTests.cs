@@ -679,6 +679,42 @@ namespace TalsaNix.Tests
             });
         }
 
+        // ---- J74 -----------------------------------------------------------------------------
+
+        [Fact]
+        public void J74_ThePageGeneratorWritesASubscribePageFromItsTemplate()
+        {
+            _program.Ui(() =>
+            {
+                // The AppData folder is installed beside the program (here: the test host exe).
+                string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppData");
+                foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(Application.StartupPath, "AppData", file.Substring(source.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target, true);
+                }
+                FormSetting setting = OpenSettings();
+                Click(setting, "buttonPageGenerator_Click");
+                var generator = (FormWebPageGenerator)TopScreen();
+                Field<ComboBox>(generator, "comboBoxWebPageType").SelectedIndex = 1;
+                Click(generator, "buttonNext_Click");
+                // The form's texts come from the template; changed ones go into the written page.
+                Assert.Equal("Newsletter", Field<TextBox>(generator, "textBox_pageTitle").Text);
+                Field<TextBox>(generator, "textBox_pageTitle").Text = "J74 news";
+                Field<TextBox>(generator, "textBox_recipientAddress").Text = "list@j74.test";
+                // What Create page writes to the file the user picks (its save dialog is left out).
+                Invoke(generator, "SaveTextToResultPage");
+                string page = Field<string>(generator, "_pageResult");
+                Assert.Contains("$pageTitle = \"J74 news\";", page);
+                Assert.Contains("$recipientAddress = \"list@j74.test\";", page);
+                Assert.Contains("include \"email_functions.php\";", page);
+                Click(generator, "buttonClose_Click");
+                Assert.Same(setting, TopScreen());
+                CloseScreens();
+            });
+        }
+
         // ---- J75 -----------------------------------------------------------------------------
 
         [Fact]
