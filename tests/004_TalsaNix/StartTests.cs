@@ -94,13 +94,12 @@ namespace TalsaNix.Tests
                 backup.Enabled = true;
                 try
                 {
-                    // The window's close: its questions (close the program? make the backup?, as the
-                    // options ask them) answered Yes.
+                    // The window's close: "close the program?" and "make the backup?" both answered Yes.
                     var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
                     var asked = Dialogs.Answer(() => typeof(FormMain).GetMethod("FormMain_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(Program.FormMain, new object[] { Program.FormMain, closing }), Dialogs.Press(DialogResult.Yes));
                     Assert.False(closing.Cancel);
-                    Assert.NotEmpty(asked);
+                    Assert.Equal(2, asked.Count);
                     Assert.Single(Directory.GetFiles(folder, "TalsaNixBackup_*.BAK"));
                 }
                 finally
