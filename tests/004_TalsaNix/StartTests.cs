@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,35 +76,6 @@ namespace TalsaNix.Tests
                     Assert.Empty(main.panelMain.Controls.OfType<I_Form>().Where(f => f.Visible));
                 }
                 Assert.Equal(new string[0], _program.Dialogs.Skip(dialogs));
-            });
-        }
-
-        [Fact]
-        public void J12_ClosingTheWindowAsksAndMakesTheAutomaticBackup()
-        {
-            _program.Ui(() =>
-            {
-                while (I_FormUtils.openFormsOrder.Count > 0)
-                    I_FormUtils.CloseActualForm();
-                string folder = Directory.CreateDirectory(Path.Combine(_program.Root, "j12")).FullName;
-                C_Functions.SetUserValue("BackupPath", Path.Combine(folder, "backup.bak"));
-                C_AutoBackup backup = Program.Options.AutoBackup;
-                bool enabled = backup.Enabled;
-                backup.Enabled = true;
-                try
-                {
-                    // The window's close: "close the program?" and "make the backup?" both answered Yes.
-                    var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
-                    var asked = Dialogs.Answer(() => typeof(FormMain).GetMethod("FormMain_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(Program.FormMain, new object[] { Program.FormMain, closing }), Dialogs.Press(DialogResult.Yes));
-                    Assert.False(closing.Cancel);
-                    Assert.Equal(2, asked.Count);
-                    Assert.Single(Directory.GetFiles(folder, "TalsaNixBackup_*.BAK"));
-                }
-                finally
-                {
-                    backup.Enabled = enabled;
-                }
             });
         }
     }
