@@ -289,7 +289,7 @@ namespace TalsaNix.Tests
             return process;
         }
 
-        static bool Listening(int port)
+        internal static bool Listening(int port)
         {
             try
             {
@@ -305,7 +305,7 @@ namespace TalsaNix.Tests
             }
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -413,7 +413,7 @@ namespace TalsaNix.Tests
             string installer = Path.Combine(Path.GetTempPath(), "EvraLia", "Download", "Update", Application.ProductName, setup);
             System.IO.File.Delete(installer);
 
-            int port = FreePort();
+            int port = ProgramFixture.FreePort();
             Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/UpdateServer/update_server.py")) + "\" " + port + " \"" + site + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             IWebProxy proxy = WebRequest.DefaultWebProxy;
@@ -470,12 +470,12 @@ namespace TalsaNix.Tests
         public void J66_SmtpSettingsSendTheTestMailAndAreSaved()
         {
             string maildir = Path.Combine(_program.Root, "smtp-" + Guid.NewGuid().ToString("N"));
-            int port = FreePort();
+            int port = ProgramFixture.FreePort();
             Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox \"" + maildir + "\"") { UseShellExecute = false });
             string saved = Program.Options.Settings.GetValue("SmtpServer");
             try
             {
-                for (int i = 0; i < 100 && !Listening(port); i++) Thread.Sleep(100);
+                for (int i = 0; i < 100 && !ProgramFixture.Listening(port); i++) Thread.Sleep(100);
                 _program.Ui(() =>
                 {
                     FormSetting form = OpenSettings("buttonSMTPSetting");
@@ -506,28 +506,6 @@ namespace TalsaNix.Tests
                     Program.Options.LoadOptions();
                     CloseScreens();
                 });
-            }
-        }
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        static bool Listening(int port)
-        {
-            try
-            {
-                using (var client = new TcpClient()) client.Connect(IPAddress.Loopback, port);
-                return true;
-            }
-            catch (SocketException)
-            {
-                return false;
             }
         }
 
