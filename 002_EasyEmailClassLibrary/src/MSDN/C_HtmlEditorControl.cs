@@ -9,11 +9,15 @@ namespace MSDN.Html.Editor
     /// The HTML editor with the document-level properties the e-mail editors use: the whole
     /// document, the body's HTML and text, a style sheet link, border, toolbar and context menu.
     /// Everything goes through the editor's TextHtml, so it works whether or not the browser
-    /// control has a rendering engine.
+    /// control has a rendering engine; it is read without the contenteditable attribute the
+    /// editor puts on the body tag (C_HtmlEditor.SetContentEditableAttribute), so the document
+    /// comes back as it was set and edited.
     /// </summary>
     public class C_HtmlEditorControl : C_HtmlEditor
     {
         private static readonly Regex _bodyRegex = new Regex(@"(<body[^>]*>)(.*?)(</body\s*>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex _editableRegex = new Regex(@"(?<=<body) contenteditable=(""true""|true)", RegexOptions.IgnoreCase);
+        private static readonly Regex _documentRegex = new Regex(@"<(html|body)[\s>]", RegexOptions.IgnoreCase);
         private string _stylesheetUrl;
         private bool _toolbarVisible = true;
 
@@ -22,7 +26,7 @@ namespace MSDN.Html.Editor
         /// </summary>
         public string DocumentHtml
         {
-            get { return TextHtml; }
+            get { return Html; }
             set { TextHtml = value; }
         }
 
@@ -31,19 +35,20 @@ namespace MSDN.Html.Editor
         /// </summary>
         public string BodyHtml
         {
-            get { return TextHtml; }
+            get { return Html; }
             set { TextHtml = value; }
         }
 
         /// <summary>
         /// The HTML inside the body element; null when the document is empty. A document
-        /// without a body element is taken as body content.
+        /// without a body element is taken as body content; a whole document set here replaces
+        /// the document.
         /// </summary>
         public string InnerHtml
         {
             get
             {
-                string html = TextHtml;
+                string html = Html;
                 if (string.IsNullOrEmpty(html))
                     return null;
                 Match match = _bodyRegex.Match(html);
@@ -51,9 +56,11 @@ namespace MSDN.Html.Editor
             }
             set
             {
-                string html = TextHtml;
+                string html = Html;
                 Match match = string.IsNullOrEmpty(html) ? Match.Empty : _bodyRegex.Match(html);
-                if (match.Success)
+                if (value != null && _documentRegex.IsMatch(value))
+                    TextHtml = value;
+                else if (match.Success)
                     TextHtml = html.Substring(0, match.Groups[2].Index) + value + html.Substring(match.Groups[3].Index);
                 else
                     TextHtml = "<html><body>" + value + "</body></html>";
@@ -82,7 +89,7 @@ namespace MSDN.Html.Editor
             set
             {
                 _stylesheetUrl = value;
-                string html = TextHtml;
+                string html = Html;
                 if (!string.IsNullOrEmpty(value) && !string.IsNullOrEmpty(html))
                 {
                     string link = "<link rel=\"stylesheet\" type=\"text/css\" href=\"" + value + "\">";
@@ -93,6 +100,14 @@ namespace MSDN.Html.Editor
                         TextHtml = Regex.Replace(html, @"<html[^>]*>", m => m.Value + "<head>" + link + "</head>", RegexOptions.IgnoreCase);
                 }
             }
+        }
+
+        /// <summary>
+        /// The held document without the editor's contenteditable attribute.
+        /// </summary>
+        private string Html
+        {
+            get { return _editableRegex.Replace(TextHtml, "", 1); }
         }
 
         /// <summary>
