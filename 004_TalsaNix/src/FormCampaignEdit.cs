@@ -259,6 +259,13 @@ namespace TalsaNix
 
                 listBoxSubscribeList.DataSource = Program.FormMain.bindingSourceCampaignSubscriberList;
                 listBoxSubscribeList.DisplayMember = "SubsL_Name";
+                // Mono's list box drops its selection when its list is reset (it selects again only
+                // a single row); Windows selects the current row, whose name the validation reads.
+                ((CurrencyManager)listBoxSubscribeList.BindingContext[listBoxSubscribeList.DataSource]).ItemChanged += (s, e) =>
+                {
+                    if (listBoxSubscribeList.SelectedIndex < 0 && listBoxSubscribeList.Items.Count > 0)
+                        listBoxSubscribeList.SelectedIndex = Math.Max(0, ((CurrencyManager)s).Position);
+                };
 
                 _lastTabIndexContent = tabControlContent.SelectedIndex;
 

@@ -66,6 +66,40 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void J25_J26_TheSavedCampaignReopensAsWrittenThreeTimes()
+        {
+            _program.Ui(() =>
+            {
+                const string html = "<html><head><title>News</title></head><body><p>Dear reader, our news.</p></body></html>";
+                var edit = Edit("J25 reopened", out string campaign);
+                AttachList(edit, NewList("J25 second", "bob@j25.test"));
+                // Typed where a user types them: the Number box and the HTML source.
+                Field<TabControl>(edit, "tabControlCampaig").SelectedTab = Field<TabPage>(edit, "tabPageEmailSetting");
+                Application.DoEvents();
+                Field<TextBox>(edit, "textBoxNumber").Text = "A-12";
+                Field<TabControl>(edit, "tabControlCampaig").SelectedTab = Field<TabPage>(edit, "tabPageEmailEditor");
+                Field<TabControl>(edit, "tabControlContent").SelectedTab = Field<TabPage>(edit, "tabPageHtmlSource");
+                Application.DoEvents();
+                Field<TextBox>(edit, "textBoxHtmlSource").Text = html;
+                for (int i = 0; i < 3; i++)
+                {
+                    // Save & Close: both lists attached, so it validates and closes.
+                    Click(edit, "buttonSave");
+                    Assert.IsType<FormCampaign>(Top);
+                    var stored = new EasyEmailClassLibrary.C_Mime((byte[])Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_GUID = @p0", campaign), System.Text.Encoding.UTF8);
+                    Assert.Equal(html, stored.BodyHtml.TrimEnd());
+                    Select(OpenCampaigns(), campaign);
+                    Click(Top, "buttonEdit");
+                    edit = (FormCampaignEdit)Top;
+                    Assert.Equal(html, Field<SoldeDex.C_EmailEditor>(edit, "c_EmailEditor").DocumentHtml.TrimEnd());
+                }
+                Assert.Equal("A-12", Camp("Camp_Number", campaign));
+                Assert.Equal(new[] { "J25 reopened", "J25 second" }, Field<ListBox>(edit, "listBoxSubscribeList").Items.Cast<DataRowView>().Select(r => r["SubsL_Name"].ToString()).OrderBy(n => n));
+                Leave(edit);
+            });
+        }
+
+        [Fact]
         public void J26_AListIsAttachedAndDetached()
         {
             _program.Ui(() =>
