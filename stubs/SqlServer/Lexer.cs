@@ -122,7 +122,8 @@ static class Lexer
     { "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "USE", "CREATE", "DROP", "ALTER", "BACKUP", "RESTORE", "DBCC", "MERGE", "TRUNCATE", "BEGIN", "COMMIT", "ROLLBACK", "WITH" };
 
     /// <summary>Splits a batch into statements: at ';', and where a new statement begins without one
-    /// (SET after SET or after a SELECT, as in "SET FMTONLY ON;select ... SET FMTONLY OFF").</summary>
+    /// (SET after SET or after a query, as in "SET FMTONLY ON;select ... SET FMTONLY OFF", also when the
+    /// query begins with WITH; the SET of a WITH ... UPDATE stays in its statement).</summary>
     public static List<List<Token>> Split(List<Token> tokens)
     {
         var result = new List<List<Token>>();
@@ -154,6 +155,8 @@ static class Lexer
             return cur.Count >= 2;
         if (f == "SELECT" && w == "SET")
             return true;
+        if (f == "WITH" && w == "SET")
+            return !cur.Exists(x => x.Is("UPDATE"));
         if ((f == "SELECT" || f == "INSERT" || f == "UPDATE" || f == "DELETE") && w is "USE" or "BACKUP" or "RESTORE" or "DBCC" or "DROP" or "CREATE" or "ALTER")
             return true;
         if ((f == "BEGIN" || f == "COMMIT" || f == "ROLLBACK") && w is not ("TRAN" or "TRANSACTION" or "WORK"))

@@ -305,6 +305,7 @@ namespace TalsaNix.Tests
                 var recipients = (FormCampaignAddressPrev)Top;
                 var grid = recipients.Controls.Find("dataGridViewSubscriber", true).OfType<DataGridView>().Single();
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == "ann@J37campaign.test"));
+                Assert.Equal("1", Field<Label>(recipients, "labelSubscriberCount").Text);
                 I_FormUtils.CloseActualForm();
                 Leave(edit);
             });
