@@ -37,7 +37,9 @@ namespace TalsaNix
             string result = string.Empty;
             try
             {
-                string mailFile = emlFilePath;
+                // The full path, as the system names it: under Mono a path built with backslashes
+                // is found by the program (MONO_IOMAP) but not by the checker it starts.
+                string mailFile = Path.GetFullPath(emlFilePath);
                 // Temporary files go next to the mail, e.g. C:\m\a.eml uses C:\m\a_output.tmp and
                 // C:\m\a_debug.tmp.
                 string outputFile = Path.GetDirectoryName(emlFilePath) + "\\"

@@ -312,6 +312,40 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void J39_TheSpamTestShowsTheCheckersScoreHigherForASpammyMessage()
+        {
+            _program.Ui(() =>
+            {
+                // Debian's spamassassin (CI installs it), put where the program looks for its checker.
+                string checker = Path.Combine(Application.StartupPath, "SpamAssassin", "spamassassin.exe");
+                Directory.CreateDirectory(Path.GetDirectoryName(checker));
+                string installed = Environment.GetEnvironmentVariable("PATH").Split(':').Select(d => Path.Combine(d, "spamassassin")).First(File.Exists);
+                System.Diagnostics.Process.Start("ln", "-sf \"" + installed + "\" \"" + checker + "\"").WaitForExit();
+                var edit = Edit("J39 campaign", out string campaign);
+                var scoreLine = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(Properties.Resources.AntispamScore).Replace(@"\{0}", @"(-?[0-9.,]+)"));
+                decimal Score(string subject, string text)
+                {
+                    Field<TextBox>(edit, "textBoxSubject").Text = subject;
+                    Field<TextBox>(edit, "textBoxPlainText").Text = text;
+                    string shown = null;
+                    Dialogs.Answer(() => Click(edit, "buttonSpamControl"), f =>
+                    {
+                        shown = f.Controls.Find("labelMessage", true).Single().Text;
+                        return DialogResult.OK;
+                    });
+                    var score = scoreLine.Match(shown ?? "");
+                    Assert.True(score.Success, shown);
+                    return decimal.Parse(score.Groups[1].Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                }
+                decimal plain = Score("Our news", "Hello, here is our news of the month.");
+                decimal spammy = Score("FREE MONEY!!! Act now, you WON", "You have been selected to receive $1,000,000 USD. 100% FREE, no risk!\r\n"
+                    + "Buy cheap viagra online, no prescription needed. Lowest price guaranteed!!!\r\nLose weight fast.");
+                Assert.True(spammy > plain + 3, plain + " / " + spammy);
+                Leave(edit);
+            });
+        }
+
+        [Fact]
         public void J40_TheSendTimeIsScheduledAndCleared()
         {
             _program.Ui(() =>
