@@ -33,6 +33,7 @@ namespace TalsaNix
             _dataModul = dataModul;
             _bindingSourceAutoImport.DataSource = _dataTableAutoImport;
             _dataTableAutoImport.TableNewRow += _dataTableAutoImport_TableNewRow;
+            _bindingSourceAutoImport.AddingNew += _bindingSourceAutoImport_AddingNew;
         }
 
         /// <summary>
@@ -49,6 +50,11 @@ namespace TalsaNix
         public BindingSource BindingSourceAutoImport
         {
             get { return _bindingSourceAutoImport; }
+        }
+
+        private void _bindingSourceAutoImport_AddingNew(object sender, System.ComponentModel.AddingNewEventArgs e)
+        {
+            e.NewObject = ((DataView)_bindingSourceAutoImport.List).AddNew();
         }
 
         private void _dataTableAutoImport_TableNewRow(object sender, DataTableNewRowEventArgs e)

@@ -91,7 +91,7 @@ namespace TalsaNix
             this.c_DataSetCampaignGroup = new C_DataSetCampaignGroup(this.components);
             this.bindingSourceCampaignGroup = new TalsaNix.C_BindingSource(this.components);
             this.c_DataSetBlockList = new C_DataSetBlockList(this.components);
-            this.bindingSourceBlockList = new System.Windows.Forms.BindingSource(this.components);
+            this.bindingSourceBlockList = new TalsaNix.C_BindingSource(this.components);
             this.bindingSourceUser = new TalsaNix.C_BindingSource(this.components);
             this.c_DataSetUser = new C_DataSetUser(this.components);
             this.c_DataSetAccount = new C_DataSetAccount(this.components);
@@ -804,6 +804,7 @@ namespace TalsaNix
             // 
             this.bindingSourceBlockList.DataMember = "Table_BlockList";
             this.bindingSourceBlockList.DataSource = this.c_DataSetBlockList;
+            this.bindingSourceBlockList.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.bindingSourceBlockList_AddingNew);
             // 
             // bindingSourceUser
             // 

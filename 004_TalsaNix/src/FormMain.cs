@@ -1249,6 +1249,13 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
             #endregion
         }
 
+        private void bindingSourceBlockList_AddingNew(object sender, AddingNewEventArgs e)
+        {
+            DataRowView newRow = ((DataView)bindingSourceBlockList.List).AddNew();
+            newRow["Block_GUID"] = Guid.NewGuid().ToString("N");
+            e.NewObject = newRow;
+        }
+
         private void bindingSourceSubscriber_AddingNew(object sender, AddingNewEventArgs e)
         {
             #region .

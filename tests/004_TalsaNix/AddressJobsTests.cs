@@ -392,8 +392,14 @@ namespace TalsaNix.Tests
 
         // ---- block list ----------------------------------------------------------------------
 
-        static void Block(string address, bool domain) =>
-            Scalar("INSERT INTO Table_BlockList (Block_GUID, Block_Address, Block_Domain) VALUES (@p0, @p1, @p2)", Guid.NewGuid().ToString("N"), address, domain);
+        static string Block(string address, bool domain)
+        {
+            string guid = Guid.NewGuid().ToString("N");
+            Scalar("INSERT INTO Table_BlockList (Block_GUID, Block_Address, Block_Domain) VALUES (@p0, @p1, @p2)", guid, address, domain);
+            return guid;
+        }
+
+        static object BlockGuid(string address) => Scalar("SELECT Block_GUID FROM Table_BlockList WHERE Block_Address = @p0", address);
 
         static int Blocked(string address) => Count("SELECT COUNT(*) FROM Table_BlockList WHERE Block_Address = @p0", address);
 
@@ -434,6 +440,7 @@ namespace TalsaNix.Tests
         {
             _program.Ui(() =>
             {
+                string one = Block("one@j57.test", false), two = Block("two@j57.test", false);
                 FormBlockList form = OpenBlockList("j57");
                 Click(form, "buttonNew");
                 var edit = (FormBlockListEdit)Top;
@@ -441,7 +448,20 @@ namespace TalsaNix.Tests
                 Click(edit, "buttonSave");
                 Assert.Same(form, Top);
                 Assert.Equal(1, Blocked("bad@j57.test"));
-                Assert.Equal("1", BlockCount(form));
+                Assert.Equal("3", BlockCount(form));
+
+                Click(form, "buttonNew");
+                edit = (FormBlockListEdit)Top;
+                foreach (string address in new[] { "four@j57.test", "five@j57.test" })
+                {
+                    Field<TextBox>(edit, "textBoxAddress").Text = address;
+                    Click(edit, "buttonSaveAndAdd");
+                    Assert.Equal(1, Blocked(address));
+                }
+                Click(edit, "buttonCancel");
+                Assert.Equal(one, BlockGuid("one@j57.test"));
+                Assert.Equal(two, BlockGuid("two@j57.test"));
+                Assert.Equal("5", BlockCount(form));
 
                 SelectRow(form.dataGridViewBlockList, "Block_Address", "bad@j57.test");
                 Click(form, "buttonEdit");

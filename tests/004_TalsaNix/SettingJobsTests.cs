@@ -543,16 +543,25 @@ namespace TalsaNix.Tests
         {
             _program.Ui(() =>
             {
+                string old = Guid.NewGuid().ToString("N");
+                Exec("INSERT INTO Table_ImportSet (IMP_GUID, IMP_TYPE, IMP_URI, IMP_CODEPAGE, IMP_ERRORBREAK, IMP_Enabled) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
+                    old, "txt", "http://www.example.test/j68-old.txt", 65001, false, false);
                 FormSetting form = OpenSettings("buttonAutoImport");
-                Click(form, "button4_Click");
-                I_Form edit = TopScreen();
-                Assert.IsType<FormAutoImport>(edit);
-                Field<TextBox>(edit, "textBoxUri").Text = "http://www.example.test/j68.txt";
-                Field<CheckBox>(edit, "checkBoxEnabled").Checked = true;
-                Click(edit, "buttonOK_Click");
-                Assert.Same(form, TopScreen());
+                // Two sources added one after the other, each in a new row.
+                foreach (var (uri, enabled) in new[] { ("http://www.example.test/j68.txt", true), ("http://www.example.test/j68-2.txt", false) })
+                {
+                    Click(form, "button4_Click");
+                    I_Form edit = TopScreen();
+                    Assert.IsType<FormAutoImport>(edit);
+                    Field<TextBox>(edit, "textBoxUri").Text = uri;
+                    Field<CheckBox>(edit, "checkBoxEnabled").Checked = enabled;
+                    Click(edit, "buttonOK_Click");
+                    Assert.Same(form, TopScreen());
+                }
                 Dialogs.Answer(() => Click(form, "buttonSave_Click"), Dialogs.Press(DialogResult.Cancel));
                 Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_ImportSet WHERE IMP_URI = @p0 AND IMP_Enabled = 1", "http://www.example.test/j68.txt")));
+                Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_ImportSet WHERE IMP_URI = @p0 AND IMP_Enabled = 0", "http://www.example.test/j68-2.txt")));
+                Assert.Equal("http://www.example.test/j68-old.txt", Scalar("SELECT IMP_URI FROM Table_ImportSet WHERE IMP_GUID = @p0", old));
                 CloseScreens();
             });
         }
