@@ -186,6 +186,8 @@ CREATE TABLE Table_SubscriberBind (
 GO
 CREATE INDEX IX_Table_SubscriberBind_Subscriber ON Table_SubscriberBind (SubsB_Subscriber_GUID)
 GO
+CREATE UNIQUE INDEX IX_Table_SubscriberBind_Unique ON Table_SubscriberBind (SubsB_SubscriberList_GUID, SubsB_Subscriber_GUID)
+GO
 CREATE TABLE Table_SubscriberListBind (
   SubsLB_ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
   SubsLB_Campaign_GUID nvarchar(32) NOT NULL,

@@ -242,7 +242,7 @@ sealed partial class Session
             }
         }
         else if (k == "CREATE" && (k2 is "INDEX" or "UNIQUE" or "CLUSTERED" or "NONCLUSTERED"))
-            sqls.Add(Translator.CreateIndex(st));
+            sqls.AddRange(Translator.CreateIndex(st));
         else if (k == "CREATE" && k2 == "VIEW")
         {
             int asAt = st.FindIndex(x => x.Is("AS"));
@@ -265,6 +265,8 @@ sealed partial class Session
             // DROP INDEX ix ON t | DROP INDEX t.ix
             string ix = st.Count > 4 && st[3].IsOp(".") ? st[4].Text : st[2].Text;
             sqls.Add("DROP INDEX " + Q(ix));
+            sqls.Add("DROP TRIGGER IF EXISTS " + Q("__null_" + ix));
+            sqls.Add("DROP TRIGGER IF EXISTS " + Q("__null_u_" + ix));
         }
         else if (k == "ALTER" && k2 == "TABLE")
         {
@@ -276,7 +278,7 @@ sealed partial class Session
                 var rest = st.GetRange(i + 4, st.Count - i - 4).Where(x => !x.Is("CLUSTERED") && !x.Is("NONCLUSTERED")).ToList();
                 var idx = new List<Token> { new(Tk.Word, "CREATE"), new(Tk.Word, "UNIQUE"), new(Tk.Word, "INDEX"), st[i + 2], new(Tk.Word, "ON"), st[2] };
                 idx.AddRange(rest);
-                sqls.Add(Translator.CreateIndex(idx));
+                sqls.AddRange(Translator.CreateIndex(idx));
             }
             else if (st[i].Is("ADD") && !st[i + 1].Is("CONSTRAINT") && !st[i + 1].Is("PRIMARY") && !st[i + 1].Is("FOREIGN"))
             {

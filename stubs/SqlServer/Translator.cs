@@ -493,21 +493,28 @@ static class Translator
         return res;
     }
 
-    /// <summary>CREATE [UNIQUE] [NON]CLUSTERED INDEX n ON t (c ASC, ...) [INCLUDE ...] [WITH ...] [ON [PRIMARY]]</summary>
-    public static string CreateIndex(List<Token> src)
+    /// <summary>CREATE [UNIQUE] [NON]CLUSTERED INDEX n ON t (c ASC, ...) [INCLUDE ...] [WITH ...] [ON [PRIMARY]].
+    /// A unique index without filter gets two triggers: SQL Server counts NULLs as equal in a unique
+    /// index, SQLite's lets any number through, so a row whose key holds a NULL is refused with the
+    /// index's own error when a row with the same key (IS) exists.</summary>
+    public static List<string> CreateIndex(List<Token> src)
     {
         var t = new List<Token>(src);
         StripDbo(t);
         var sb = new StringBuilder("CREATE ");
         int i = 1;
-        if (t[i].Is("UNIQUE")) { sb.Append("UNIQUE "); i++; }
+        bool unique = t[i].Is("UNIQUE");
+        if (unique) { sb.Append("UNIQUE "); i++; }
         if (t[i].Is("CLUSTERED") || t[i].Is("NONCLUSTERED")) i++;
         i++; // INDEX
-        sb.Append("INDEX ").Append(Q(t[i].Text)); i++;
-        sb.Append(" ON ").Append(Q(t[i + 1].Text)); i += 2;
+        string name = t[i].Text, table = t[i + 2].Text;
+        sb.Append("INDEX ").Append(Q(name)); i++;
+        sb.Append(" ON ").Append(Q(table)); i += 2;
         int e = Match(t, i);
-        var cols = Args(t, i, e).Select(a => string.Join(" ", a.Where(x => !x.Is("ASC")).Select(x => x.Emit())));
+        var args = Args(t, i, e);
+        var cols = args.Select(a => string.Join(" ", a.Where(x => !x.Is("ASC")).Select(x => x.Emit())));
         sb.Append(" (").Append(string.Join(", ", cols)).Append(')');
+        var sqls = new List<string>();
         int w = e + 1;
         if (w < t.Count && t[w].Is("WHERE"))
         {
@@ -515,7 +522,17 @@ static class Translator
             while (end < t.Count && !t[end].Is("WITH") && !t[end].Is("ON")) end++;
             sb.Append(" WHERE ").Append(Join(Query(t.GetRange(w + 1, end - w - 1), new())));
         }
-        return sb.ToString();
+        else if (unique)
+        {
+            var names = args.Select(a => Q(a[0].Text)).ToList();
+            string anyNull = string.Join(" OR ", names.Select(c => $"NEW.{c} IS NULL"));
+            string same = string.Join(" AND ", names.Select(c => $"{c} IS NEW.{c}"));
+            string raise = $"BEGIN SELECT RAISE(ABORT, 'UNIQUE constraint failed: index ''{name.Replace("'", "''")}'''); END";
+            sqls.Add($"CREATE TRIGGER {Q("__null_" + name)} BEFORE INSERT ON {Q(table)} WHEN ({anyNull}) AND EXISTS (SELECT 1 FROM {Q(table)} WHERE {same}) {raise}");
+            sqls.Add($"CREATE TRIGGER {Q("__null_u_" + name)} BEFORE UPDATE OF {string.Join(", ", names)} ON {Q(table)} WHEN ({anyNull}) AND EXISTS (SELECT 1 FROM {Q(table)} WHERE {same} AND rowid <> OLD.rowid) {raise}");
+        }
+        sqls.Insert(0, sb.ToString());
+        return sqls;
     }
 }
 

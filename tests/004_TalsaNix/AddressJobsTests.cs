@@ -560,9 +560,10 @@ namespace TalsaNix.Tests
 
         // ---- incoming data -------------------------------------------------------------------
 
+        /// <summary>A command word for the list (Guid.Empty: for all lists).</summary>
         static void Word(string word, string command, Guid list) =>
             Scalar("INSERT INTO Table_Word (Word_GUID, Word_Word, Word_Command, Word_SubjectFormat, Word_SubscriberListGuid, Word_Unlocked) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
-                Guid.NewGuid().ToString("N"), word, command, word, list.ToString("N"), true);
+                Guid.NewGuid().ToString("N"), word, command, word, list == Guid.Empty ? (object)DBNull.Value : list.ToString("N"), true);
 
         [Fact]
         public void J62_ReadIncomingMailCountsBouncesAndRunsCommandWords()
@@ -576,23 +577,38 @@ namespace TalsaNix.Tests
                     "--r1\r\nContent-Type: text/plain\r\n\r\nYour message could not be delivered.\r\n" +
                     "--r1\r\nContent-Type: message/delivery-status\r\n\r\nReporting-MTA: dns; mx.j62.test\r\n\r\n" +
                     "Final-Recipient: rfc822; gone@j62.test\r\nAction: failed\r\nStatus: 5.1.1\r\n--r1--\r\n",
-                    "From: leave@j62.test\r\nTo: news@j62.test\r\nSubject: J62OUT\r\nMessage-ID: <c1@j62.test>\r\n" + date + "\r\nPlease take me off.\r\n");
+                    "From: leave@j62.test\r\nTo: news@j62.test\r\nSubject: J62OUT\r\nMessage-ID: <c1@j62.test>\r\n" + date + "\r\nPlease take me off.\r\n",
+                    "From: quit@j62.test\r\nTo: news@j62.test\r\nSubject: J62ALL\r\nMessage-ID: <c2@j62.test>\r\n" + date + "\r\nNo more mail.\r\n",
+                    "From: join@j62.test\r\nTo: news@j62.test\r\nSubject: J62IN\r\nMessage-ID: <c3@j62.test>\r\n" + date + "\r\nPlease add me.\r\n");
                 _program.Ui(() =>
                 {
                     Guid list = NewList("J62", "gone@j62.test", "leave@j62.test");
                     Word("J62OUT", "U", list);
+                    Word("J62ALL", "U", Guid.Empty);
+                    Word("J62IN", "S", list);
                     Scalar("INSERT INTO Table_Pop (Pop_Guid, Pop_AccountName, Pop_Email, Pop_Server, Pop_LoginName, Pop_Password, Pop_Port, Pop_ServerType, Pop_Folder, Pop_Enabled) " +
                         "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)", Guid.NewGuid().ToString("N"), "J62", "news@j62.test", "127.0.0.1", user,
                         SoldeDex.C_AesEncryption.Encrypt(DovecotFixture.Password), dovecot.ImapPort.ToString(), "IMAP", "INBOX", true);
-                    Home();
-                    var shown = Dialogs.Answer(() => Click(Program.FormMain, "c_MetroButtonIncomingData"), f =>
+                    Func<List<string>> read = () =>
                     {
-                        ((FormEmailReader)f).checkBoxAutoImport.Checked = false;
-                        return DialogResult.OK;
-                    }, Dialogs.Press(DialogResult.OK));
+                        Home();
+                        return Dialogs.Answer(() => Click(Program.FormMain, "c_MetroButtonIncomingData"), f =>
+                        {
+                            ((FormEmailReader)f).checkBoxAutoImport.Checked = false;
+                            return DialogResult.OK;
+                        }, Dialogs.Press(DialogResult.OK));
+                    };
+                    var shown = read();
                     Assert.Equal(new[] { "FormEmailReader", "FormEmailReaderInfo" }, shown.Select(t => t.Substring(0, t.IndexOf(':'))));
                     Assert.Equal(1, Scalar("SELECT Subs_ReturnCount FROM Table_Subscriber WHERE Subs_Email = @p0", "gone@j62.test"));
-                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Table_Unsubscribe WHERE Unsub_Email = @p0 AND Unsub_SubsLGuid = @p1", "leave@j62.test", list.ToString("N")));
+                    for (int i = 0; i < 2; i++)
+                    {
+                        // A second read handles the command mails of the dialog's date window again: no row is added.
+                        if (i == 1) read();
+                        Assert.Equal(1, Count("SELECT COUNT(*) FROM Table_Unsubscribe WHERE Unsub_Email = @p0 AND Unsub_SubsLGuid = @p1", "leave@j62.test", list.ToString("N")));
+                        Assert.Equal(1, Count("SELECT COUNT(*) FROM Table_Unsubscribe WHERE Unsub_Email = @p0 AND Unsub_SubsLGuid IS NULL", "quit@j62.test"));
+                        Assert.Equal(3, Members(list));
+                    }
                     Scalar("DELETE FROM Table_Pop WHERE Pop_AccountName = @p0", "J62");
                 });
             }
