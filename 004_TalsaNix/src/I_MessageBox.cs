@@ -96,6 +96,11 @@ namespace TalsaNix
                 labelMessage.AutoSize = false;
                 labelMessage.Update();
                 labelMessage.AutoSize = true;
+                // Mono's auto-size keeps the text on one line cut at MaximumSize: wrap it at that
+                // width, and let the dialog grow when the wrapped text is taller than its room.
+                labelMessage.AutoSize = false;
+                labelMessage.Size = labelMessage.GetPreferredSize(new System.Drawing.Size(labelMessage.MaximumSize.Width, 0));
+                ClientSize = new System.Drawing.Size(ClientSize.Width, Math.Max(ClientSize.Height, labelMessage.Bottom + pnlShowMessage.Height + 12));
                 panelMessage.Height = labelMessage.Height;
             }
             catch (Exception ex)
