@@ -151,7 +151,7 @@ B.Unsub_Guid, B.Unsub_Email, B.Unsub_Date, SubsL_Name FROM Table_Unsubscribe AS 
 
     private void CountInfo()
     {
-      string sql = "SELECT Count(*) FROM Table_Unsubscribe " + GetUnsubscribeWhere();
+      string sql = "SELECT Count(*) FROM Table_Unsubscribe Left join Table_SubscriberList ON Unsub_SubsLGuid = SubsL_Guid " + GetUnsubscribeWhere();
       i_DBNavigator1.RecordTotalCount = (int)C_DataModul.GetRecCount(Program.DataModul.DbConnection, sql);
       labelCount.Text = i_DBNavigator1.RecordTotalCount.ToString();
     }

@@ -528,13 +528,15 @@ namespace TalsaNix.Tests
                 var form = (FormUnsubscribed)Top;
                 FilterLike(form, "c_FilterPanelUnsubscribe", "Unsub_Email", "j61");
                 Assert.Equal("2", Field<Label>(form, "labelCount").Text);
+                FilterLike(form, "c_FilterPanelUnsubscribe", "SubsL_Name", "J61"); // the list's column
+                Assert.Equal("1", Field<Label>(form, "labelCount").Text);
                 var grid = Field<DataGridView>(form, "dataGridViewUnsubscribe");
                 SelectRow(grid, "Unsub_Email", "a@j61.test");
                 Assert.Equal("J61", grid.CurrentRow.Cells["ColumnAdressList"].Value);
 
                 Dialogs.Answer(() => Click(form, "buttonDelete"), Dialogs.Press(DialogResult.Yes));
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM Table_Unsubscribe WHERE Unsub_Email = @p0", "a@j61.test"));
-                Assert.Equal("1", Field<Label>(form, "labelCount").Text);
+                Assert.Equal("0", Field<Label>(form, "labelCount").Text);
             });
         }
 
