@@ -412,6 +412,10 @@ namespace TalsaNix
                 ShowHideThreadsCountPanel();
 
                 dataGridViewAccount.AutoGenerateColumns = false;
+                // The position may still be on the account chosen in an earlier visit (FillAccounts
+                // below starts again at the first). Mono's grid, bound before its page shows any
+                // row, fails scrolling to a later row, so it is bound on the first.
+                Program.FormMain.bindingSourceAccount.Position = 0;
                 dataGridViewAccount.DataSource = Program.FormMain.bindingSourceAccount;
                 // The account binding source belongs to the main form and outlives this window.
                 // Removing the handler before adding it keeps a reopened settings form from

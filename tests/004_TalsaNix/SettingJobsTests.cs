@@ -536,6 +536,33 @@ namespace TalsaNix.Tests
             });
         }
 
+        [Fact]
+        public void J67_SettingsOpenWithoutErrorAfterTheSecondAccountWasSelected()
+        {
+            _program.Ui(() =>
+            {
+                FormSetting form = OpenSettings("buttonPopImapSetting");
+                while (Program.FormMain.bindingSourceAccount.Count < 3)
+                {
+                    Click(form, "buttonIncServerAdd_Click");
+                    var account = (FormSettingPop3Imap)TopScreen();
+                    Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
+                    Field<TextBox>(account, "textBoxLoginName").Text = "j67-" + Program.FormMain.bindingSourceAccount.Count;
+                    Press(account, "buttonSave", "buttonSave_Click");
+                }
+                // The user selects the second of three accounts (not the last) and goes back.
+                var grid = Field<DataGridView>(form, "dataGridViewAccount");
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Assert.Equal(1, Program.FormMain.bindingSourceAccount.Position);
+                CloseScreens();
+
+                var shown = Dialogs.Answer(() => form = OpenSettings("buttonPopImapSetting"));
+                Assert.Empty(shown);
+                Assert.NotEqual(0, Field<DataGridView>(form, "i_DataGridViewWord").RowCount);
+                CloseScreens();
+            });
+        }
+
         // ---- J68 -----------------------------------------------------------------------------
 
         [Fact]
@@ -589,6 +616,14 @@ namespace TalsaNix.Tests
                 var shown = Dialogs.Answer(() => form.ChoiceSettingGroup(Field<Button>(form, "buttonUserSetting")));
                 Assert.StartsWith("FormLimitations", Assert.Single(shown));
                 Assert.NotEqual(settingGroup.UserSetting, form.SelectedSettingGroup);
+
+                // The pages' tab headers are no way round the button: a click on the header's place
+                // leaves the page unselected.
+                var tabs = Field<TabControl>(form, "c_NBTabControlSettings");
+                var users = Field<TabPage>(form, "tabPageUserSetting");
+                System.Drawing.Rectangle header = tabs.GetTabRect(tabs.TabPages.IndexOf(users));
+                Invoke(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0));
+                Assert.NotSame(users, tabs.SelectedTab);
                 CloseScreens();
             });
         }
@@ -735,10 +770,10 @@ namespace TalsaNix.Tests
             {
                 FormSetting form = OpenSettings("buttonLicense");
                 var hidden = Field<GroupBox>(form, "groupBoxHiddenFeatures");
-                bool visible = hidden.Visible;
+                Assert.False(hidden.Visible);
                 Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.S));
                 Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.T));
-                Assert.NotEqual(visible, hidden.Visible);
+                Assert.True(hidden.Visible);
 
                 string template = Guid.NewGuid().ToString("N");
                 Exec("INSERT INTO Table_Template (Eml_Guid, Eml_Name) VALUES (@p0, @p1)", template, "J76 template");
