@@ -147,6 +147,14 @@ namespace TalsaNix
           }
         Program.DataModul.Fill(tableLog, sqlCommand);
 
+        // The first fill gives the table its columns. Mono's grid binds its columns to them only
+        // when its data source is set, so it is set again once they exist.
+        if (!ColumnLogDate.IsDataBound)
+          {
+          dataGridViewLog.DataSource = null;
+          dataGridViewLog.DataSource = bindingSourceLog;
+          }
+
         // The total count is refreshed after each load so that the navigator and the label follow
         // the current filter and any deletions.
         CountInfo();

@@ -384,6 +384,7 @@ namespace TalsaNix.Tests
                 I_Form log = TopScreen();
                 Assert.IsType<FormLog>(log);
                 Assert.Contains(Field<DataTable>(log, "tableLog").Rows.Cast<DataRow>(), r => (string)r["Log_Message"] == "J73 entry");
+                Assert.Contains(Field<DataGridView>(log, "dataGridViewLog").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["ColumnLogCommand"].Value == "J73");
 
                 Dialogs.Answer(() => Click(log, "buttonDelete_Click"), Dialogs.Press(DialogResult.Yes));
                 Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Log")));
