@@ -30,37 +30,34 @@ namespace TalsaNix
             // 
             // listBoxScripts
             // 
-            this.listBoxScripts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
+            this.listBoxScripts.Dock = System.Windows.Forms.DockStyle.Left;
             this.listBoxScripts.IntegralHeight = false;
-            this.listBoxScripts.Location = new System.Drawing.Point(12, 12);
             this.listBoxScripts.Name = "listBoxScripts";
             this.listBoxScripts.Size = new System.Drawing.Size(200, 376);
             // 
             // labelName
             // 
-            this.labelName.Location = new System.Drawing.Point(224, 12);
+            this.labelName.Dock = System.Windows.Forms.DockStyle.Top;
             this.labelName.Name = "labelName";
             this.labelName.Size = new System.Drawing.Size(100, 20);
             this.labelName.Text = "Name:";
             // 
             // textBoxName
             // 
-            this.textBoxName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxName.Location = new System.Drawing.Point(224, 34);
+            this.textBoxName.Dock = System.Windows.Forms.DockStyle.Top;
             this.textBoxName.Name = "textBoxName";
             this.textBoxName.Size = new System.Drawing.Size(464, 20);
             // 
             // labelValue
             // 
-            this.labelValue.Location = new System.Drawing.Point(224, 62);
+            this.labelValue.Dock = System.Windows.Forms.DockStyle.Top;
             this.labelValue.Name = "labelValue";
             this.labelValue.Size = new System.Drawing.Size(200, 20);
             this.labelValue.Text = "Text inserted into the message:";
             // 
             // textBoxValue
             // 
-            this.textBoxValue.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxValue.Location = new System.Drawing.Point(224, 84);
+            this.textBoxValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textBoxValue.Multiline = true;
             this.textBoxValue.Name = "textBoxValue";
             this.textBoxValue.ScrollBars = System.Windows.Forms.ScrollBars.Both;
@@ -112,6 +109,7 @@ namespace TalsaNix
             // FormScriptSetting
             // 
             this.ClientSize = new System.Drawing.Size(700, 444);
+            this.Padding = new System.Windows.Forms.Padding(12, 12, 12, 0);
             this.Controls.Add(this.textBoxValue);
             this.Controls.Add(this.labelValue);
             this.Controls.Add(this.textBoxName);
