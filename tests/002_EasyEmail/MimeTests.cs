@@ -14,10 +14,10 @@ namespace TalsaNix.Tests
     public class MimeTests
     {
         const string Ordinary =
-            "From: Sender <sender@example.test>\r\nTo: list@example.test\r\nSubject: =?windows-1250?Q?=DAdr=9Eba?=\r\n" +
+            "From: Sender <sender@example.test>\r\nTo: list@example.test\r\nSubject: =?windows-1250?Q?=DAdr=9Eba_dnes?=\r\n" +
             "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b1\"\r\n\r\n" +
             "--b1\r\nContent-Type: text/plain; charset=windows-1250\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\n" +
-            "P=F8=EDli=9A =9Elu=9Dou=E8k=FD k=F9=F2\r\n" +
+            "P=F8=EDli=9A =9Elu=9Dou=E8k=FD k=F9=F2 [[Address_Name]]\r\n" +
             "--b1\r\nContent-Type: application/octet-stream; name=\"report.txt\"\r\n" +
             "Content-Disposition: attachment; filename=\"report.txt\"\r\nContent-Transfer-Encoding: base64\r\n\r\n" +
             "SGVsbG8gYXR0YWNobWVudA==\r\n--b1--\r\n";
@@ -39,7 +39,9 @@ namespace TalsaNix.Tests
         {
             C_Mime mime = Parse(Ordinary);
 
-            Assert.Contains("Příliš žluťoučký kůň", mime.BodyText);
+            // "_" is a space only in an encoded header word, not in a quoted-printable body.
+            Assert.Contains("Příliš žluťoučký kůň [[Address_Name]]", mime.BodyText);
+            Assert.Equal("Údržba dnes", mime.MimeParts[0].GetContentValue("Subject"));
             Attachment attachment = Assert.Single(mime.Attachments);
             Assert.Equal("report.txt", C_Attachment.GetAttachmentFileName(attachment));
             Assert.Equal("Hello attachment", new StreamReader(attachment.ContentStream).ReadToEnd());
@@ -77,7 +79,7 @@ namespace TalsaNix.Tests
             Assert.Contains("src=\"cid:" + logo.ContentId + "\"", content.BodyEmbeded);
 
             C_Mime mime = new C_Mime(new C_MimeFromHtml().MimeFromHtml(html, new SortedList<string, string>()), Encoding.UTF8);
-            Assert.Contains("<p>Hello</p><img src=\"cid:", mime.BodyHtml);
+            Assert.Contains("<p>Hello</p><img src=\"cid:" + Assert.Single(mime.Attachments).ContentId + "\"", mime.BodyHtml);
             Directory.Delete(dir, true);
         }
     }

@@ -153,9 +153,19 @@ namespace EasyEmailClassLibrary {
 
             Assembly _assembly = typeof(SmtpClient).Assembly;
             Type _mailWriterType =_assembly. GetType("System.Net.Mail.MailWriter");
-            // Mono's System.Net.Mail has no MailWriter: the pickup-directory path gives the MIME.
+            // Mono's System.Net.Mail has no MailWriter, and its pickup-directory path drops the
+            // linked images of an HTML-only message: MimeKit writes the MIME, each linked image
+            // as a related part.
             if (_mailWriterType == null)
-                return C_MimeMessage.ToMime(Message);
+            {
+                MimeKit.FormatOptions options = MimeKit.FormatOptions.Default.Clone();
+                options.NewLineFormat = MimeKit.NewLineFormat.Dos;
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    MimeKit.MimeMessage.CreateFromMailMessage(Message).WriteTo(options, stream);
+                    return stream.ToArray();
+                }
+            }
 
 
 

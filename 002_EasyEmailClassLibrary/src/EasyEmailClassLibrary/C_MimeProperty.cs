@@ -85,7 +85,7 @@ namespace EasyEmailClassLibrary
                             {
                                 if (myOldStringParts[1].ToUpper() == "Q")
                                 {
-                                    newString = C_QuotedPrintable.DecodeQuotedPrintable(myOldStringParts[2], propertyEncoding);
+                                    newString = C_QuotedPrintable.DecodeQuotedPrintable(myOldStringParts[2], propertyEncoding, true);
                                 }
                                 if (myOldStringParts[1].ToUpper() == "B")
                                 {

@@ -50,10 +50,10 @@ namespace EasyEmailClassLibrary
         }
         public static string DecodeQuotedPrintable(string charset, string value)
         {
-            return DecodeQuotedPrintable(value, Encoding.GetEncoding(charset));
+            return DecodeQuotedPrintable(value, Encoding.GetEncoding(charset), true);
         }
 
-        public static string DecodeQuotedPrintable(string value, Encoding encoding)
+        public static string DecodeQuotedPrintable(string value, Encoding encoding, bool encodedWord = false)
         {
             int index = 0;
             List<byte> bytes = new List<byte>();
@@ -119,9 +119,9 @@ namespace EasyEmailClassLibrary
                 else
                 {
                     // Q encoding ( http://tools.ietf.org/html/rfc2047 )
-                    // A SPACE character in the text MUST be represented by an "_" (underscore).
+                    // In an encoded word (not in a body) a SPACE is represented by an "_" (underscore).
                     char c = value[index];
-                    if (c == '_')
+                    if (c == '_' && encodedWord)
                     {
                         try
                         {
