@@ -48,6 +48,7 @@ namespace LumiSoft.Net.POP3.Client
     {
         private readonly POP3_Client _owner;
         private readonly List<POP3_ClientMessage> _messages = new List<POP3_ClientMessage>();
+        private IList<string> _uids;
 
         internal POP3_ClientMessageCollection(POP3_Client owner)
         {
@@ -69,13 +70,17 @@ namespace LumiSoft.Net.POP3.Client
             get { return _messages[index]; }
         }
 
-        /// <summary>The message with the given UID, or null.</summary>
+        /// <summary>The message with the given UID, or null; the UID list (UIDL) is read once per session,
+        /// as the message list is, so the numbers stay those of the session after a DELE.</summary>
         public POP3_ClientMessage this[string uid]
         {
             get
             {
-                IList<string> uids = _owner.Client.GetMessageUids();
-                int index = uids.IndexOf(uid);
+                if (_uids == null)
+                {
+                    _uids = _owner.Client.GetMessageUids();
+                }
+                int index = _uids.IndexOf(uid);
                 return index < 0 ? null : _messages[index];
             }
         }

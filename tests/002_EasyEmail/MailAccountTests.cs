@@ -44,14 +44,14 @@ namespace TalsaNix.Tests
             Assert.Equal(C_EmailRead.TConnectionStatus.NotAuthenticated, C_EmailRead.TestConnection(Inbox(type, user, "wrong").Account, false));
         }
 
-        // The reader gets every header, asks for the bodies, and the read message is then deleted on
+        // The reader gets every header, asks for the bodies, and the read messages are then deleted on
         // the server, as the program's incoming-mail reader does.
         [Theory]
         [InlineData(C_Email.AccountType.IMAP)]
         [InlineData(C_Email.AccountType.POP3)]
         public void ReadEmailAccounts_ReadsHeadersAndBodies_AndReadMailIsDeletedOnServer(C_Email.AccountType type)
         {
-            string user = _server.AddUser(Message(1), Message(2));
+            string user = _server.AddUser(Message(1), Message(2), Message(3));
             C_Folder inbox = Inbox(type, user);
             List<string> subjects = new List<string>();
             List<string> uids = new List<string>();
@@ -71,15 +71,15 @@ namespace TalsaNix.Tests
             reader.ReadEmailAccounts(new List<C_Folder> { inbox });
 
             Assert.True(done.WaitOne(30000));
-            Assert.Equal(new[] { "Message 1", "Message 2" }, subjects.ToArray());
-            Assert.Equal(new[] { "Body of message 1", "Body of message 2" }, bodies.ToArray());
+            Assert.Equal(new[] { "Message 1", "Message 2", "Message 3" }, subjects.ToArray());
+            Assert.Equal(new[] { "Body of message 1", "Body of message 2", "Body of message 3" }, bodies.ToArray());
 
             C_Email email = new C_Email();
             if (type == C_Email.AccountType.IMAP)
-                email.DeleteMessageIMAP(inbox, true, uids[0], true);
+                uids.ForEach(uid => email.DeleteMessageIMAP(inbox, true, uid, true));
             else
-                email.DeleteMessagesPOP3(inbox, new List<string> { uids[0] });
-            Assert.Equal(1, _server.MessageCount(user));
+                email.DeleteMessagesPOP3(inbox, uids);
+            Assert.Equal(0, _server.MessageCount(user));
         }
     }
 }
