@@ -1,7 +1,9 @@
 /*
- * Sending queue of a campaign run: messages handed to SendAsync go out over SMTP (System.Net.Mail)
- * with the server, port, SSL, credentials and timeout of the SMTP options, through at most
- * ThreadsCount connections at once (or one by one, synchronously, when the options say so). Each
+ * Sending queue of a campaign run: messages handed to SendAsync go out over SMTP with the server,
+ * port, SSL, credentials and timeout of the SMTP options (held by a System.Net.Mail SmtpClient),
+ * through at most ThreadsCount connections at once (or one by one, synchronously, when the options
+ * say so). MimeKit writes each MailMessage and MailKit sends it: Mono's SmtpClient drops the linked
+ * images of an HTML-only message. Each
  * message is reported once through OnMessageSent, with the C_SentMessage as user state and the
  * error or cancellation, and is disposed afterwards. Setting Cancel drops the messages still
  * waiting, each reported as cancelled.
@@ -12,6 +14,7 @@ using System.ComponentModel;
 using System.Net;
 using System.Net.Mail;
 using System.Threading;
+using MailKit.Security;
 
 namespace TalsaNix
 {
@@ -64,14 +67,7 @@ namespace TalsaNix
                 Exception error = null;
                 using (SmtpClient client = CreateClient())
                 {
-                    try
-                    {
-                        client.Send(sentMessage.MailMessage);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                    }
+                    error = Send(client, sentMessage.MailMessage);
                 }
                 Completed(sentMessage, error, false);
                 return;
@@ -89,7 +85,6 @@ namespace TalsaNix
                 else if (_clientCount < _smtpOptions.ThreadsCount)
                 {
                     idle = CreateClient();
-                    idle.SendCompleted += Client_SendCompleted;
                     _clientCount++;
                 }
             }
@@ -116,32 +111,58 @@ namespace TalsaNix
         }
 
         /// <summary>
+        /// Sends the message with the client's server, port, SSL (STARTTLS), timeout and credentials;
+        /// returns the error, or null.
+        /// </summary>
+        private static Exception Send(SmtpClient settings, MailMessage mailMessage)
+        {
+            try
+            {
+                using (MailKit.Net.Smtp.SmtpClient client = new MailKit.Net.Smtp.SmtpClient())
+                {
+                    client.Timeout = settings.Timeout;
+                    client.Connect(settings.Host, settings.Port, settings.EnableSsl ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
+                    if (settings.Credentials != null)
+                    {
+                        client.Authenticate((ICredentials)settings.Credentials);
+                    }
+                    client.Send(MimeKit.MimeMessage.CreateFromMailMessage(mailMessage));
+                    client.Disconnect(true);
+                }
+                return null;
+            }
+            catch (Exception ex)
+            {
+                return ex;
+            }
+        }
+
+        /// <summary>
         /// Starts the next waiting message on the client, or parks the client when none waits.
         /// </summary>
         private void SendNext(SmtpClient client)
         {
-            while (true)
+            C_SentMessage sentMessage;
+            lock (_lock)
             {
-                C_SentMessage sentMessage;
-                lock (_lock)
+                if (_queue.Count == 0)
                 {
-                    if (_queue.Count == 0)
-                    {
-                        _idleClients.Add(client);
-                        return;
-                    }
-                    sentMessage = _queue.Dequeue();
-                }
-                try
-                {
-                    client.SendAsync(sentMessage.MailMessage, sentMessage);
+                    _idleClients.Add(client);
                     return;
                 }
-                catch (Exception ex)
-                {
-                    Completed(sentMessage, ex, false);
-                }
+                sentMessage = _queue.Dequeue();
             }
+            // Sent on a pool thread; the completion is handled where SmtpClient.SendAsync raises
+            // SendCompleted: on this thread's synchronization context, if it has one.
+            SynchronizationContext context = SynchronizationContext.Current;
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                var e = new AsyncCompletedEventArgs(Send(client, sentMessage.MailMessage), false, sentMessage);
+                if (context != null)
+                    context.Post(s => Client_SendCompleted(client, e), null);
+                else
+                    Client_SendCompleted(client, e);
+            });
         }
 
         private void Client_SendCompleted(object sender, AsyncCompletedEventArgs e)
