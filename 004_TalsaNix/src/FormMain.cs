@@ -2703,7 +2703,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
 
                     if(isHtml)
                     {
-                        if(indexText<=0)
+                        if(indexText > 0)
                         {
                             isError = false;
                         }
@@ -2712,7 +2712,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
-                            if (indexText <= 0)
+                            if (indexText > 0)
                             {
                                 isError = false;
                             }

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -325,28 +328,63 @@ namespace TalsaNix.Tests
         static int Sent(string campaign, string type) =>
             Count("SELECT COUNT(*) FROM Table_SentMessage WHERE SentM_CampaignGUID = @p0 AND SentM_SentType = @p1", campaign, type);
 
+        /// <summary>A received message: merge fields filled with the recipient's address in subject and
+        /// both bodies, the inserted image as a related part the HTML refers to, a List-Unsubscribe header.</summary>
+        static void AssertMessageFor(string received, string email)
+        {
+            var mail = MimeKit.MimeMessage.Load(new MemoryStream(Encoding.UTF8.GetBytes(received)));
+            Assert.Equal("News for " + email, mail.Subject);
+            Assert.Contains("Hello " + email, mail.TextBody);
+            Assert.Contains("Hello " + email, mail.HtmlBody);
+            Func<MimeKit.MimeEntity, IEnumerable<MimeKit.MimeEntity>> all = null;
+            all = e => new[] { e }.Concat(e is MimeKit.Multipart m ? m.SelectMany(all) : Enumerable.Empty<MimeKit.MimeEntity>());
+            var image = Assert.Single(all(mail.Body).OfType<MimeKit.MultipartRelated>().Single().OfType<MimeKit.MimePart>(), p => p.ContentType.MediaType == "image");
+            Assert.Contains("cid:" + image.ContentId, mail.HtmlBody);
+            Assert.Contains("UnsubscribeWord=STOP", mail.Headers["List-Unsubscribe"]);
+        }
+
         [Fact]
         public void J24_SendACampaignAndATestOverSmtp()
         {
             _program.Ui(() =>
             {
                 StartSmtp();
+                Program.Options.SmtpOptions.ListUnsubscribe = true;
                 string campaign = CreateCampaign("J24 campaign", NewList("J24", "ann@j24.test", "bob@j24.test"));
+                // The message (J25) with merge fields, an inserted image (J34) and the unsubscribe link (J33).
+                FormCampaign form = OpenCampaigns();
+                Select(form, campaign);
+                Click(form, "buttonEdit");
+                var edit = (FormCampaignEdit)Top;
+                ((DataRowView)edit.BindingSourceCampaign.Current)["Camp_Subject"] = "News for [[Address_Email]]";
+                string image = Path.Combine(_program.Root, "j24.png");
+                using (var bitmap = new System.Drawing.Bitmap(4, 4))
+                    bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                Field<SoldeDex.C_EmailEditor>(edit, "c_EmailEditor").BodyHtml = "<html><body><p>Hello [[Address_Email]]</p>" +
+                    "<a href=\"http://unsubscribe.test/?UnsubscribeEmail=[[Address_Email]]&UnsubscribeWord=STOP\">Leave</a></body></html>";
+                Dialogs.Answer(() => Click(edit, "buttonInsertImage"), f => { ((FormInsertImage)f).textBoxPath.Text = image; return DialogResult.OK; });
+                Field<TabControl>(edit, "tabControlContent").SelectedTab = Field<TabPage>(edit, "tabPagePlainText");
+                var text = Field<TextBox>(edit, "textBoxPlainText");
+                text.Text = "Hello [[Address_Email]] ";
+                text.SelectionStart = text.Text.Length;
+                Dialogs.Answer(() => Click(edit, "buttonTvitter"), f => { ((FormUnsubscribe)f).comboBoxUnsubscribeWord.Text = "STOP"; return DialogResult.OK; });
+                Click(edit, "buttonSave");
 
                 var shown = Send(campaign, DialogResult.OK);
                 Assert.Contains(shown, d => d.StartsWith("FormCampaignStart"));
                 Assert.Contains(shown, d => d.StartsWith("FormLimitations")); // the Free edition's daily quota
+                Assert.DoesNotContain(shown, d => d.StartsWith("I_MessageBox")); // both bodies hold the unsubscribe link
                 string[] mails = Received(2);
                 Assert.Equal(2, mails.Length);
-                Assert.All(mails, m => Assert.Contains("Subject of J24 campaign", m));
-                Assert.Contains(mails, m => m.Contains("bob@j24.test"));
+                foreach (string email in new[] { "ann@j24.test", "bob@j24.test" })
+                    AssertMessageFor(mails.Single(m => m.Contains("\nTo: " + email)), email);
                 Assert.Equal(2, Sent(campaign, "F"));
                 Assert.NotEqual(DBNull.Value, Scalar("SELECT Camp_DateLastRun FROM Table_Campaign WHERE Camp_GUID = @p0", campaign));
 
                 Send(campaign, DialogResult.Yes);
                 mails = Received(3);
                 Assert.Equal(3, mails.Length);
-                Assert.Contains(mails, m => m.Contains("tester@campaign.test"));
+                AssertMessageFor(mails.Single(m => m.Contains("\nTo: tester@campaign.test")), "ann@j24.test"); // the first recipient's values
                 Assert.Equal(1, Sent(campaign, "T"));
             });
         }
