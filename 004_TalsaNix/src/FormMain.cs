@@ -2710,7 +2710,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
 
                     if(isHtml)
                     {
-                        if(indexText<=0)
+                        if(indexText > 0)
                         {
                             isError = false;
                         }
@@ -2719,7 +2719,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
-                            if (indexText <= 0)
+                            if (indexText > 0)
                             {
                                 isError = false;
                             }
