@@ -488,10 +488,11 @@ namespace TalsaNix
         {
             try
             {
+                Directory.CreateDirectory(targetPath);
                 foreach (string dirPath in Directory.GetDirectories(sourcePath, "*", SearchOption.AllDirectories))
-                    Directory.CreateDirectory(dirPath.Replace(sourcePath, targetPath));
+                    Directory.CreateDirectory(targetPath + dirPath.Substring(sourcePath.Length));
                 foreach (string filePath in Directory.GetFiles(sourcePath, mask, SearchOption.AllDirectories))
-                    File.Copy(filePath, filePath.Replace(sourcePath, targetPath), true);
+                    File.Copy(filePath, targetPath + filePath.Substring(sourcePath.Length), true);
             }
             catch (Exception ex)
             {
@@ -512,7 +513,7 @@ namespace TalsaNix
                 try
                 {
                     SaveTextToResultPage();
-                    File.WriteAllText(saveFileDialog.FileName, _pageResult, Encoding.UTF8);
+                    File.WriteAllText(saveFileDialog.FileName, _pageResult, new UTF8Encoding(false));
                     _targetDir = Path.GetDirectoryName(saveFileDialog.FileName);
                 }
                 catch (Exception ex)
@@ -628,7 +629,7 @@ namespace TalsaNix
                 }
 
                 // Save new css style
-                File.WriteAllText(Path.GetDirectoryName(saveFileDialog.FileName) + "\\" + _cssFileName, _pageResult, Encoding.UTF8);
+                File.WriteAllText(Path.GetDirectoryName(saveFileDialog.FileName) + "\\" + _cssFileName, _pageResult, new UTF8Encoding(false));
             }
             catch (Exception)
             {
