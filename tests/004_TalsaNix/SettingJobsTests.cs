@@ -18,7 +18,7 @@ namespace TalsaNix.Tests
     // Jobs of the start-up services (J02, J07-J11, J13, J14), the statistics screen (J64) and the
     // settings screen (J65-J73, J75, J76), run through the program's screens on the stand-ins.
     // J16 has no test: its links go to Process.Start(url) alone, and Mono here has no browser to
-    // hand them to. J74 has none: its page templates (AppData\Web) are missing.
+    // hand them to.
     [Collection("Program")]
     public class SettingJobsTests : IClassFixture<DovecotFixture>
     {
@@ -77,7 +77,7 @@ namespace TalsaNix.Tests
         {
             return f =>
             {
-                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(")).Text = path;
+                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                 return DialogResult.OK;
             };
@@ -696,6 +696,16 @@ namespace TalsaNix.Tests
                 Assert.Contains("$pageTitle = \"J74 news\";", page);
                 Assert.Contains("$recipientAddress = \"list@j74.test\";", page);
                 Assert.Contains("include \"email_functions.php\";", page);
+                // Create page into a new folder: the page without a byte-order mark (PHP would print
+                // it), beside it the shared files and the picture code's folder.
+                string folder = Path.Combine(_program.Root, "web");
+                Directory.CreateDirectory(folder);
+                Field<SaveFileDialog>(generator, "saveFileDialog").InitialDirectory = folder; // the folder the user goes to
+                var shown = Dialogs.Answer(() => Click(generator, "buttonCreatePage_Click"), FileAnswer(Path.Combine(folder, "en_subscribe.php")));
+                Assert.Single(shown);
+                Assert.Equal((byte)'<', File.ReadAllBytes(Path.Combine(folder, "en_subscribe.php"))[0]);
+                Assert.True(File.Exists(Path.Combine(folder, "inc_captcha.php")), "inc_captcha.php");
+                Assert.True(File.Exists(Path.Combine(folder, "captcha", "captcha.php")), "captcha/captcha.php");
                 Click(generator, "buttonClose_Click");
                 Assert.Same(setting, TopScreen());
                 CloseScreens();
@@ -760,6 +770,43 @@ namespace TalsaNix.Tests
                 Exec("DELETE FROM Table_Word");
                 Click(form, "buttonImportFactory_Click");
                 Assert.NotEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Word")));
+                CloseScreens();
+            });
+        }
+
+        [Fact]
+        public void J76_CreateDbRunsItsShippedScript()
+        {
+            _program.Ui(() =>
+            {
+                // The shipped script is the program's own create script for a new database beside the
+                // open one, each statement ended with ";" as the button sends it in one batch.
+                string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Sql", "CreateDb.sql"));
+                string name = C_Data.DatabaseName;
+                C_Data.DatabaseName = "EvraLiaEmaDBNew";
+                string own = C_Database.CreateDatabaseSql("").Replace("\r\nGO\r\n", ";\r\nGO\r\n");
+                C_Data.DatabaseName = name;
+                Assert.Equal(own.Substring(own.IndexOf(";\r\nGO")), script.Substring(script.IndexOf(";\r\nGO")));
+
+                FormSetting form = OpenSettings("buttonLicense");
+                Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.S));
+                Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.T));
+                string folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; // as ./start runs the exe
+                try
+                {
+                    Assert.Empty(Dialogs.Answer(() => Click(form, "buttonCreateDb_Click")));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = folder;
+                }
+                var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(Program.DataModul.DbConnection.ConnectionString) { InitialCatalog = "EvraLiaEmaDBNew" };
+                using (var connection = new System.Data.SqlClient.SqlConnection(builder.ConnectionString))
+                {
+                    connection.Open();
+                    Assert.Equal(C_Database.VersionOfCreateScript.ToString(), new System.Data.SqlClient.SqlCommand("SELECT VerDB_VersionDB FROM Table_VersionDB", connection).ExecuteScalar());
+                }
                 CloseScreens();
             });
         }
