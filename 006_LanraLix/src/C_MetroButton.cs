@@ -726,13 +726,6 @@ namespace LanraLix
 
         private void C_MetroButton_Click(object sender, EventArgs e)
         {
-            // A click on one of the panels, labels or pictures covering the tile is the tile's click.
-            if (sender != this)
-            {
-                if (_focusOnClick)
-                    this.Focus();
-                this.OnClick(e);
-            }
         }
 
         /// <summary>

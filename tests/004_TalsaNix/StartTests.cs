@@ -31,6 +31,18 @@ namespace TalsaNix.Tests
             Application.DoEvents();
         }
 
+        // A mouse click on a tile's text: the title label gets MouseDown (the tile opens its screen
+        // there), and the label's Click of the mouse-up comes as the next message, handled when the
+        // program next pumps messages (the Address List's first open does, while it saves the default list).
+        static void ClickTileText(FormMain main, string tile)
+        {
+            var title = ((Control)typeof(FormMain).GetField(tile, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Controls.Find("_labelTitle", true)[0];
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            title.BeginInvoke((Action)(() => onClick.Invoke(title, new object[] { EventArgs.Empty })));
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(title, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Application.DoEvents();
+        }
+
         [Fact]
         public void StartCreatesTheDatabaseAndTheNextStartShowsTheBoundWindow()
         {
@@ -52,15 +64,19 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void EachTileOpensItsScreenInTheMainWindowAndBackClosesIt()
+        public void EachTileOpensItsScreenOnceByItsTextAndBackClosesIt()
         {
             _program.Ui(() =>
             {
+                // As on a new database, no address list yet: the Address List screen makes the default one.
+                Scalar("DELETE FROM Table_SubscriberListBind");
+                Scalar("DELETE FROM Table_SubscriberBind");
+                Scalar("DELETE FROM Table_SubscriberList");
                 FormMain main = Program.FormMain;
                 var tiles = new[]
                 {
-                    Tuple.Create("c_MetroButtonCampaign", typeof(FormCampaign)),
                     Tuple.Create("c_MetroButtonAddressList", typeof(FormAddress)),
+                    Tuple.Create("c_MetroButtonCampaign", typeof(FormCampaign)),
                     Tuple.Create("c_MetroButtonBlockList", typeof(FormBlockList)),
                     Tuple.Create("c_MetroButtonStatistics", typeof(FormStatistics)),
                     Tuple.Create("c_MetroButtonSettings", typeof(FormSetting)),
@@ -68,9 +84,15 @@ namespace TalsaNix.Tests
                 int dialogs = _program.Dialogs.Count;
                 foreach (var tile in tiles)
                 {
-                    Click(main, tile.Item1);
-                    Assert.True(I_FormUtils.openFormsOrder.Count == 1, tile.Item1 + ": " + string.Join(" || ", _program.Dialogs.Skip(dialogs)));
+                    var button = (Control)typeof(FormMain).GetField(tile.Item1, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    int clicks = 0;
+                    EventHandler count = (s, e) => clicks++;
+                    button.Click += count;
+                    ClickTileText(main, tile.Item1);
+                    button.Click -= count;
+                    Assert.True(clicks == 1 && I_FormUtils.openFormsOrder.Count == 1, tile.Item1 + ": " + clicks + " clicks; " + string.Join(" || ", _program.Dialogs.Skip(dialogs)));
                     Assert.IsType(tile.Item2, main.panelMain.Controls.OfType<I_Form>().Single(f => f.Visible));
+                    Assert.DoesNotContain(main.Controls.OfType<FormLoadWait>(), f => f.Visible);
                     Click(main, "buttonTopBack");
                     Assert.Empty(I_FormUtils.openFormsOrder);
                     Assert.Empty(main.panelMain.Controls.OfType<I_Form>().Where(f => f.Visible));

@@ -10,7 +10,7 @@ namespace TalsaNix.Tests
     public class MetroTests
     {
         [Fact]
-        public void MetroButtonPaintsInItsColourAndSizeAndClicksFromItsLabels()
+        public void MetroButtonPaintsInItsColourAndSizeAndClicksOnceFromItsLabels()
         {
             using (var form = new Form())
             {
@@ -21,7 +21,9 @@ namespace TalsaNix.Tests
                 form.Show();
                 int clicks = 0;
                 button.Click += (s, e) => clicks++;
+                // A press and release on the title label: the label gets MouseDown, then its Click.
                 Control title = button.Controls.Find("_labelTitle", true)[0];
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(title, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(title, new object[] { EventArgs.Empty });
 
                 Assert.Equal(new Size(247, 119), button.Size);
