@@ -402,6 +402,9 @@ namespace TalsaNix.Tests
                     Assert.False(main.Visible);
                     Assert.IsType<DateTime>(SchedulingEnabled());
                     Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormScheduledTasks && f.Visible);
+                    // The tray icon that carries the menu (Windows shows no NotifyIcon without an Icon).
+                    var tray = (NotifyIcon)typeof(FormMain).GetField("notifyIconEma", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    Assert.True(tray.Visible && tray.Icon != null);
 
                     // Tray menu: hide the task list, then back to normal mode.
                     Handler(main, "showHideScheduledCampaignsToolStripMenuItem_Click");
