@@ -1249,6 +1249,13 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
             #endregion
         }
 
+        private void bindingSourceBlockList_AddingNew(object sender, AddingNewEventArgs e)
+        {
+            DataRowView newRow = ((DataView)bindingSourceBlockList.List).AddNew();
+            newRow["Block_GUID"] = Guid.NewGuid().ToString("N");
+            e.NewObject = newRow;
+        }
+
         private void bindingSourceSubscriber_AddingNew(object sender, AddingNewEventArgs e)
         {
             #region .
@@ -2703,7 +2710,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
 
                     if(isHtml)
                     {
-                        if(indexText<=0)
+                        if(indexText > 0)
                         {
                             isError = false;
                         }
@@ -2712,7 +2719,7 @@ SELECT COUNT(*) CNT FROM table_unsubscribe
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
-                            if (indexText <= 0)
+                            if (indexText > 0)
                             {
                                 isError = false;
                             }

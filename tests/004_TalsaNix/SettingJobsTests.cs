@@ -18,7 +18,7 @@ namespace TalsaNix.Tests
     // Jobs of the start-up services (J02, J07-J11, J13, J14), the statistics screen (J64) and the
     // settings screen (J65-J73, J75, J76), run through the program's screens on the stand-ins.
     // J16 has no test: its links go to Process.Start(url) alone, and Mono here has no browser to
-    // hand them to. J74 has none: its page templates (AppData\Web) are missing.
+    // hand them to.
     [Collection("Program")]
     public class SettingJobsTests : IClassFixture<DovecotFixture>
     {
@@ -77,7 +77,7 @@ namespace TalsaNix.Tests
         {
             return f =>
             {
-                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(")).Text = path;
+                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                 return DialogResult.OK;
             };
@@ -384,6 +384,7 @@ namespace TalsaNix.Tests
                 I_Form log = TopScreen();
                 Assert.IsType<FormLog>(log);
                 Assert.Contains(Field<DataTable>(log, "tableLog").Rows.Cast<DataRow>(), r => (string)r["Log_Message"] == "J73 entry");
+                Assert.Contains(Field<DataGridView>(log, "dataGridViewLog").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["ColumnLogCommand"].Value == "J73");
 
                 Dialogs.Answer(() => Click(log, "buttonDelete_Click"), Dialogs.Press(DialogResult.Yes));
                 Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Log")));
@@ -536,6 +537,33 @@ namespace TalsaNix.Tests
             });
         }
 
+        [Fact]
+        public void J67_SettingsOpenWithoutErrorAfterTheSecondAccountWasSelected()
+        {
+            _program.Ui(() =>
+            {
+                FormSetting form = OpenSettings("buttonPopImapSetting");
+                while (Program.FormMain.bindingSourceAccount.Count < 3)
+                {
+                    Click(form, "buttonIncServerAdd_Click");
+                    var account = (FormSettingPop3Imap)TopScreen();
+                    Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
+                    Field<TextBox>(account, "textBoxLoginName").Text = "j67-" + Program.FormMain.bindingSourceAccount.Count;
+                    Press(account, "buttonSave", "buttonSave_Click");
+                }
+                // The user selects the second of three accounts (not the last) and goes back.
+                var grid = Field<DataGridView>(form, "dataGridViewAccount");
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Assert.Equal(1, Program.FormMain.bindingSourceAccount.Position);
+                CloseScreens();
+
+                var shown = Dialogs.Answer(() => form = OpenSettings("buttonPopImapSetting"));
+                Assert.Empty(shown);
+                Assert.NotEqual(0, Field<DataGridView>(form, "i_DataGridViewWord").RowCount);
+                CloseScreens();
+            });
+        }
+
         // ---- J68 -----------------------------------------------------------------------------
 
         [Fact]
@@ -543,16 +571,25 @@ namespace TalsaNix.Tests
         {
             _program.Ui(() =>
             {
+                string old = Guid.NewGuid().ToString("N");
+                Exec("INSERT INTO Table_ImportSet (IMP_GUID, IMP_TYPE, IMP_URI, IMP_CODEPAGE, IMP_ERRORBREAK, IMP_Enabled) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
+                    old, "txt", "http://www.example.test/j68-old.txt", 65001, false, false);
                 FormSetting form = OpenSettings("buttonAutoImport");
-                Click(form, "button4_Click");
-                I_Form edit = TopScreen();
-                Assert.IsType<FormAutoImport>(edit);
-                Field<TextBox>(edit, "textBoxUri").Text = "http://www.example.test/j68.txt";
-                Field<CheckBox>(edit, "checkBoxEnabled").Checked = true;
-                Click(edit, "buttonOK_Click");
-                Assert.Same(form, TopScreen());
+                // Two sources added one after the other, each in a new row.
+                foreach (var (uri, enabled) in new[] { ("http://www.example.test/j68.txt", true), ("http://www.example.test/j68-2.txt", false) })
+                {
+                    Click(form, "button4_Click");
+                    I_Form edit = TopScreen();
+                    Assert.IsType<FormAutoImport>(edit);
+                    Field<TextBox>(edit, "textBoxUri").Text = uri;
+                    Field<CheckBox>(edit, "checkBoxEnabled").Checked = enabled;
+                    Click(edit, "buttonOK_Click");
+                    Assert.Same(form, TopScreen());
+                }
                 Dialogs.Answer(() => Click(form, "buttonSave_Click"), Dialogs.Press(DialogResult.Cancel));
                 Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_ImportSet WHERE IMP_URI = @p0 AND IMP_Enabled = 1", "http://www.example.test/j68.txt")));
+                Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_ImportSet WHERE IMP_URI = @p0 AND IMP_Enabled = 0", "http://www.example.test/j68-2.txt")));
+                Assert.Equal("http://www.example.test/j68-old.txt", Scalar("SELECT IMP_URI FROM Table_ImportSet WHERE IMP_GUID = @p0", old));
                 CloseScreens();
             });
         }
@@ -589,6 +626,14 @@ namespace TalsaNix.Tests
                 var shown = Dialogs.Answer(() => form.ChoiceSettingGroup(Field<Button>(form, "buttonUserSetting")));
                 Assert.StartsWith("FormLimitations", Assert.Single(shown));
                 Assert.NotEqual(settingGroup.UserSetting, form.SelectedSettingGroup);
+
+                // The pages' tab headers are no way round the button: a click on the header's place
+                // leaves the page unselected.
+                var tabs = Field<TabControl>(form, "c_NBTabControlSettings");
+                var users = Field<TabPage>(form, "tabPageUserSetting");
+                System.Drawing.Rectangle header = tabs.GetTabRect(tabs.TabPages.IndexOf(users));
+                Invoke(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0));
+                Assert.NotSame(users, tabs.SelectedTab);
                 CloseScreens();
             });
         }
@@ -687,6 +732,16 @@ namespace TalsaNix.Tests
                 Assert.Contains("$pageTitle = \"J74 news\";", page);
                 Assert.Contains("$recipientAddress = \"list@j74.test\";", page);
                 Assert.Contains("include \"email_functions.php\";", page);
+                // Create page into a new folder: the page without a byte-order mark (PHP would print
+                // it), beside it the shared files and the picture code's folder.
+                string folder = Path.Combine(_program.Root, "web");
+                Directory.CreateDirectory(folder);
+                Field<SaveFileDialog>(generator, "saveFileDialog").InitialDirectory = folder; // the folder the user goes to
+                var shown = Dialogs.Answer(() => Click(generator, "buttonCreatePage_Click"), FileAnswer(Path.Combine(folder, "en_subscribe.php")));
+                Assert.Single(shown);
+                Assert.Equal((byte)'<', File.ReadAllBytes(Path.Combine(folder, "en_subscribe.php"))[0]);
+                Assert.True(File.Exists(Path.Combine(folder, "inc_captcha.php")), "inc_captcha.php");
+                Assert.True(File.Exists(Path.Combine(folder, "captcha", "captcha.php")), "captcha/captcha.php");
                 Click(generator, "buttonClose_Click");
                 Assert.Same(setting, TopScreen());
                 CloseScreens();
@@ -735,10 +790,10 @@ namespace TalsaNix.Tests
             {
                 FormSetting form = OpenSettings("buttonLicense");
                 var hidden = Field<GroupBox>(form, "groupBoxHiddenFeatures");
-                bool visible = hidden.Visible;
+                Assert.False(hidden.Visible);
                 Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.S));
                 Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.T));
-                Assert.NotEqual(visible, hidden.Visible);
+                Assert.True(hidden.Visible);
 
                 string template = Guid.NewGuid().ToString("N");
                 Exec("INSERT INTO Table_Template (Eml_Guid, Eml_Name) VALUES (@p0, @p1)", template, "J76 template");
@@ -751,6 +806,43 @@ namespace TalsaNix.Tests
                 Exec("DELETE FROM Table_Word");
                 Click(form, "buttonImportFactory_Click");
                 Assert.NotEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Word")));
+                CloseScreens();
+            });
+        }
+
+        [Fact]
+        public void J76_CreateDbRunsItsShippedScript()
+        {
+            _program.Ui(() =>
+            {
+                // The shipped script is the program's own create script for a new database beside the
+                // open one, each statement ended with ";" as the button sends it in one batch.
+                string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Sql", "CreateDb.sql"));
+                string name = C_Data.DatabaseName;
+                C_Data.DatabaseName = "EvraLiaEmaDBNew";
+                string own = C_Database.CreateDatabaseSql("").Replace("\r\nGO\r\n", ";\r\nGO\r\n");
+                C_Data.DatabaseName = name;
+                Assert.Equal(own.Substring(own.IndexOf(";\r\nGO")), script.Substring(script.IndexOf(";\r\nGO")));
+
+                FormSetting form = OpenSettings("buttonLicense");
+                Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.S));
+                Invoke(form, "FormSetting_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.T));
+                string folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; // as ./start runs the exe
+                try
+                {
+                    Assert.Empty(Dialogs.Answer(() => Click(form, "buttonCreateDb_Click")));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = folder;
+                }
+                var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(Program.DataModul.DbConnection.ConnectionString) { InitialCatalog = "EvraLiaEmaDBNew" };
+                using (var connection = new System.Data.SqlClient.SqlConnection(builder.ConnectionString))
+                {
+                    connection.Open();
+                    Assert.Equal(C_Database.VersionOfCreateScript.ToString(), new System.Data.SqlClient.SqlCommand("SELECT VerDB_VersionDB FROM Table_VersionDB", connection).ExecuteScalar());
+                }
                 CloseScreens();
             });
         }
