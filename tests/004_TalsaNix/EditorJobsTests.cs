@@ -70,7 +70,7 @@ namespace TalsaNix.Tests
         {
             _program.Ui(() =>
             {
-                const string html = "<html><head><title>News</title></head><body><p>Dear reader, our news.</p></body></html>";
+                const string html = "<html><head><title>News</title></head><body><p>Dear [[Address_Name]], our news.</p></body></html>";
                 var edit = Edit("J25 reopened", out string campaign);
                 AttachList(edit, NewList("J25 second", "bob@j25.test"));
                 // Typed where a user types them: the Number box and the HTML source.

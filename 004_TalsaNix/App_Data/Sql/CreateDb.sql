@@ -141,7 +141,7 @@ CREATE TABLE Table_Campaign (
   Camp_FromName nvarchar(200) NULL,
   Camp_FromEmail nvarchar(254) NULL,
   Camp_TestEmail nvarchar(254) NULL,
-  Camp_Number int NULL,
+  Camp_Number nvarchar(200) NULL,
   Camp_GroupId int NULL,
   Camp_DateCreated datetime NULL,
   Camp_DateModified datetime NULL,
