@@ -201,8 +201,8 @@ namespace TalsaNix
 
                 try
                 {
-                    // The resource holds one "FieldName=Caption" pair per CRLF-separated line, for
-                    // example "Subs_City=City".
+                    // The resource holds one "Caption=FieldName" pair per CRLF-separated line, for
+                    // example "City=Subs_City": the panel shows the caption and filters on the field.
                     string filterRsources = TalsaNix.Properties.Resources.FilterCampaign;
                     if (filterRsources != null)
                     {
@@ -3188,6 +3188,10 @@ namespace TalsaNix
             // Test values.
             BindingSourceCampaign.EndEdit();
             Program.FormMain.bindingSourceCampaignSubscriberList.EndEdit();
+            // Mono validates every child before closing (Windows only the focused one) and starts
+            // with e.Cancel set when one fails: closing is decided here, as on Windows.
+            e.Cancel = false;
+            ValidatingMessage = "";
 
             // Cancel and Ignore close without asking. buttonSaveClose carries Ignore because it
             // has already saved, and buttonCancel carries Cancel because it has already cancelled

@@ -171,6 +171,15 @@ namespace TalsaNix.Tests
                 Assert.Equal("Subject of J18 campaign", Scalar("SELECT Camp_Subject FROM Table_Campaign WHERE Camp_GUID = @p0", campaign));
                 Assert.Equal("sender@campaign.test", Scalar("SELECT Camp_FromEmail FROM Table_Campaign WHERE Camp_GUID = @p0", campaign));
                 Assert.NotNull(Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_GUID = @p0", campaign) as byte[]);
+
+                // New, then Cancel with nothing filled in: the editor closes and nothing is stored.
+                int before = Count("SELECT COUNT(*) FROM Table_Campaign");
+                Click(OpenCampaigns(), "buttonNew");
+                var edit = (FormCampaignEdit)Top;
+                Pump(500);
+                Field<Button>(edit, "buttonCancel").PerformClick();
+                Assert.IsType<FormCampaign>(Top);
+                Assert.Equal(before, Count("SELECT COUNT(*) FROM Table_Campaign"));
             });
         }
 

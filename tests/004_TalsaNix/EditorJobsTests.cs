@@ -307,6 +307,15 @@ namespace TalsaNix.Tests
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == "ann@J37campaign.test"));
                 Assert.Equal("1", Field<Label>(recipients, "labelSubscriberCount").Text);
                 I_FormUtils.CloseActualForm();
+
+                // The recipient filter (Email Setting tab) on the e-mail field leaves no one.
+                var row = (ZalnoLin.C_FilterBoxRow)Field<ZalnoLin.C_FilterPanel>(edit, "c_FilterPanelEmail").Controls[0];
+                row.comboBoxFields.SelectedIndex = row.comboBoxFields.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(i => i.Value == "Subs_Email");
+                row.comboBoxCondition.SelectedValue = "{0} LIKE '%{1}%'";
+                row.textBoxValue.Text = "bob@";
+                Click(edit, "buttonPreview");
+                Assert.Equal("0", Field<Label>(Top, "labelSubscriberCount").Text);
+                I_FormUtils.CloseActualForm();
                 Leave(edit);
             });
         }
