@@ -349,7 +349,7 @@ namespace TalsaNix.Tests
             all = e => new[] { e }.Concat(e is MimeKit.Multipart m ? m.SelectMany(all) : Enumerable.Empty<MimeKit.MimeEntity>());
             var image = Assert.Single(all(mail.Body).OfType<MimeKit.MultipartRelated>().Single().OfType<MimeKit.MimePart>(), p => p.ContentType.MediaType == "image");
             Assert.Contains("cid:" + image.ContentId, mail.HtmlBody);
-            Assert.Contains("UnsubscribeWord=STOP", mail.Headers["List-Unsubscribe"]);
+            Assert.Equal("<http://unsubscribe.test/?UnsubscribeEmail=" + email + "&UnsubscribeWord=STOP>", mail.Headers["List-Unsubscribe"]);
         }
 
         [Fact]
@@ -360,7 +360,7 @@ namespace TalsaNix.Tests
                 StartSmtp();
                 Program.Options.SmtpOptions.ListUnsubscribe = true;
                 string campaign = CreateCampaign("J24 campaign", NewList("J24", "ann@j24.test", "bob@j24.test"));
-                // The message (J25) with merge fields, an inserted image (J34) and the unsubscribe link (J33).
+                // The message (J25) with merge fields, an inserted image (J34) and the unsubscribe link in both bodies.
                 FormCampaign form = OpenCampaigns();
                 Select(form, campaign);
                 Click(form, "buttonEdit");
@@ -373,10 +373,8 @@ namespace TalsaNix.Tests
                     "<a href=\"http://unsubscribe.test/?UnsubscribeEmail=[[Address_Email]]&UnsubscribeWord=STOP\">Leave</a></body></html>";
                 Dialogs.Answer(() => Click(edit, "buttonInsertImage"), f => { ((FormInsertImage)f).textBoxPath.Text = image; return DialogResult.OK; });
                 Field<TabControl>(edit, "tabControlContent").SelectedTab = Field<TabPage>(edit, "tabPagePlainText");
-                var text = Field<TextBox>(edit, "textBoxPlainText");
-                text.Text = "Hello [[Address_Email]] ";
-                text.SelectionStart = text.Text.Length;
-                Dialogs.Answer(() => Click(edit, "buttonTvitter"), f => { ((FormUnsubscribe)f).comboBoxUnsubscribeWord.Text = "STOP"; return DialogResult.OK; });
+                // The plain text holds the link as a bare URL, with no href before it.
+                Field<TextBox>(edit, "textBoxPlainText").Text = "Hello [[Address_Email]] http://unsubscribe.test/?UnsubscribeEmail=[[Address_Email]]&UnsubscribeWord=STOP";
                 Click(edit, "buttonSave");
 
                 var shown = Send(campaign, DialogResult.OK);

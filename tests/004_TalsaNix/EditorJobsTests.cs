@@ -214,12 +214,8 @@ namespace TalsaNix.Tests
                 Assert.Equal(inserted, text.Text);
 
                 text.Text = "";
-                Dialogs.Answer(() => Handler(edit, "insertLinkForUnsubscribeToolStripMenuItem_Click"), f =>
-                {
-                    ((FormUnsubscribe)f).textBoxUnsubscribeText.Text = "Leave the list";
-                    return DialogResult.OK;
-                });
-                Assert.Contains("Leave the list", text.Text);
+                Dialogs.Answer(() => Handler(edit, "insertLinkForUnsubscribeToolStripMenuItem_Click"), Dialogs.Press(DialogResult.OK));
+                Assert.EndsWith("\">Unsubscribe</a>", text.Text); // the default link text is the word
                 Leave(edit);
             });
         }
@@ -257,7 +253,7 @@ namespace TalsaNix.Tests
                 using (var bitmap = new System.Drawing.Bitmap(4, 4))
                     bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
                 var editor = Field<SoldeDex.C_EmailEditor>(edit, "c_EmailEditor");
-                editor.BodyHtml = "<html><body><p>Shop news</p></body></html>";
+                editor.BodyHtml = "<html><body><p>Shop news</p><p>Spring  sale</p></body></html>";
                 Dialogs.Answer(() => Click(edit, "buttonInsertImage"), f =>
                 {
                     ((FormInsertImage)f).textBoxPath.Text = image;
@@ -266,7 +262,7 @@ namespace TalsaNix.Tests
                 Assert.Contains("<img", editor.BodyHtml, StringComparison.OrdinalIgnoreCase);
 
                 Dialogs.Answer(() => Click(edit, "buttonTextFromHtml"), Dialogs.Press(DialogResult.Yes));
-                Assert.Contains("Shop news", Text(edit, "textBoxPlainText"));
+                Assert.Equal(new[] { "Shop news", "Spring sale" }, Text(edit, "textBoxPlainText").Split('\n').Select(line => line.TrimEnd('\r'))); // one line a paragraph
                 Leave(edit);
             });
         }

@@ -18,6 +18,7 @@ namespace MSDN.Html.Editor
         private static readonly Regex _bodyRegex = new Regex(@"(<body[^>]*>)(.*?)(</body\s*>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex _editableRegex = new Regex(@"(?<=<body) contenteditable=(""true""|true)", RegexOptions.IgnoreCase);
         private static readonly Regex _documentRegex = new Regex(@"<(html|body)[\s>]", RegexOptions.IgnoreCase);
+        private static readonly Regex _blockEndRegex = new Regex(@"<br\s*/?>|</(p|div|li|tr|h[1-6])\s*>", RegexOptions.IgnoreCase);
         private string _stylesheetUrl;
         private bool _toolbarVisible = true;
 
@@ -68,14 +69,20 @@ namespace MSDN.Html.Editor
         }
 
         /// <summary>
-        /// The text of the body without tags; setting it puts the HTML-encoded text in the body.
+        /// The text of the body without tags, as a document's innerText: white space runs are one
+        /// space and each block (p, div, br, li, tr, heading) ends its line; setting it puts the
+        /// HTML-encoded text in the body.
         /// </summary>
         public string InnerText
         {
             get
             {
                 string html = InnerHtml;
-                return html == null ? null : System.Net.WebUtility.HtmlDecode(C_HtmlRemoval.StripTagsRegex(html));
+                if (html == null)
+                    return null;
+                string text = _blockEndRegex.Replace(Regex.Replace(html, @"\s+", " "), "$0\r\n");
+                text = Regex.Replace(C_HtmlRemoval.StripTagsRegex(text), @" *\r\n *", "\r\n");
+                return System.Net.WebUtility.HtmlDecode(text).Trim();
             }
             set { InnerHtml = System.Net.WebUtility.HtmlEncode(value); }
         }

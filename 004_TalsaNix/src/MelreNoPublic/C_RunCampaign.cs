@@ -1888,7 +1888,7 @@ namespace MelreNoPublic
 
                 // Only the first unsubscribe marker in a text is used, and a marker at position 0
                 // is ignored. Of "href=" and "src=", whichever appears last before the marker is
-                // taken as the attribute that holds the URL.
+                // taken as the attribute that holds the URL; a text with neither (plain text) adds none.
                 if (pos > 0)
                 {
                     List<string> aTxtList = new List<string>();
@@ -1917,7 +1917,7 @@ namespace MelreNoPublic
 
                     SoldeDex.C_HtmlUrl htmlUrl = new SoldeDex.C_HtmlUrl();
 
-                    if (htmlUrl.GetUrlPos(source, selectedTxt, out urlTextStartPos, out urlTextEndPos, foundElementPos))
+                    if (selectedTxt != null && htmlUrl.GetUrlPos(source, selectedTxt, out urlTextStartPos, out urlTextEndPos, foundElementPos))
                     {
                         string urlStr = source.Substring(urlTextStartPos, urlTextEndPos - urlTextStartPos);
 
