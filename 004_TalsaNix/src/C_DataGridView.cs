@@ -361,6 +361,20 @@ namespace TalsaNix
             }
         }
 
+        /// <summary>
+        /// A closed screen's grid lets go of its source, as .NET's grid does when disposed. Mono's
+        /// keeps listening to the main window's binding source: a later change then fails in it
+        /// and never reaches the grid of the screen open now.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DataSource = null;
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseClick(e);

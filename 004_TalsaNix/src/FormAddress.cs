@@ -346,9 +346,9 @@ namespace TalsaNix
                         dataRowView = dataGridViewRow.DataBoundItem as DataRowView;
                         subscriberGuid = Global_FunLib.GuidFromObject(dataRowView["Subs_Guid"]);
                         lst.Add(subscriberGuid);
-                        dataGridViewSubscriber.Rows.Remove(dataGridViewRow);
+                        dataRowView.Delete();
                     }
-                    // The rows are removed from the grid first and then deleted from the database
+                    // The rows are removed from the bound view first and then deleted from the database
                     // in one call for the current list. The returned count is used to adjust the
                     // label.
                     int count = Program.FormMain.DataModulSubscriber.DeleteSubscribers(Program.DataModul.DbConnection, selectedSubscriberListGuid, lst);

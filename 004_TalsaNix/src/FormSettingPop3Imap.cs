@@ -108,8 +108,8 @@ namespace TalsaNix {
 
                 // Decrypt before show to the user
                 textBoxPassword.Text = SoldeDex.C_AesEncryption.Decrypt(Global_FunLib.GetFieldValueString(_rowAccount, "Pop_Password"));
-                // Selects index 0 (POP3) and hides the IMAP folder controls.
-                IsIMAP = false;
+                // Selects the account's own type and shows the IMAP folder controls only for IMAP.
+                IsIMAP = Global_FunLib.GetFieldValueString(_rowAccount, "Pop_ServerType") == "IMAP";
             } catch (Exception ex) {
                 C_Exception.ShowException(ex);
             }

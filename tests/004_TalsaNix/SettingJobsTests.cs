@@ -484,7 +484,9 @@ namespace TalsaNix.Tests
                     Field<ComboBox>(form, "comboBoxSMTPPort").Text = port.ToString();
                     Field<TextBox>(form, "textBoxEmailFrom").Text = "sender@example.test";
                     Field<TextBox>(form, "textBoxToEmail").Text = "tester@example.test";
-                    Field<NumericUpDown>(form, "numericUpDownInterval").Value = 3;
+                    // Pace numbers typed into the boxes, as a user types them.
+                    Field<NumericUpDown>(form, "numericUpDownInterval").Text = "3";
+                    Field<NumericUpDown>(form, "numericUpDownGroupInterval").Text = "5";
                     var shown = Dialogs.Answer(() => Click(form, "buttonTestEmail_Click"));
                     Assert.StartsWith("I_MessageBox", Assert.Single(shown));
                     Dialogs.Answer(() => Click(form, "buttonSave_Click"), Dialogs.Press(DialogResult.Cancel));
@@ -492,6 +494,7 @@ namespace TalsaNix.Tests
                     Assert.Equal("127.0.0.1", Program.Options.SmtpOptions.Host);
                     Assert.Equal(port, Program.Options.SmtpOptions.Port);
                     Assert.Equal(3, Program.Options.SmtpOptions.MessageSendInterval);
+                    Assert.Equal(5, Program.Options.SmtpOptions.GroupInterval);
                     Assert.Equal("tester@example.test", Program.Options.TestEmailAddress);
                 });
                 string mail = System.IO.File.ReadAllText(Directory.GetFiles(Path.Combine(maildir, "new")).Single());
@@ -533,6 +536,49 @@ namespace TalsaNix.Tests
 
                 Assert.Equal("IMAP", Scalar("SELECT Pop_ServerType FROM Table_Pop WHERE Pop_LoginName = @p0", user));
                 Assert.Equal(DovecotFixture.Password, SoldeDex.C_AesEncryption.Decrypt((string)Scalar("SELECT Pop_Password FROM Table_Pop WHERE Pop_LoginName = @p0", user)));
+                CloseScreens();
+            });
+        }
+
+        static string[] AccountLogins(DataGridView grid) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Pop_LoginName"] as string).ToArray();
+
+        [Fact]
+        public void J67_AnImapAccountStaysImapAndADeletedAccountLeavesTheGrid()
+        {
+            _program.Ui(() =>
+            {
+                FormSetting form = OpenSettings("buttonPopImapSetting");
+                var grid = Field<DataGridView>(form, "dataGridViewAccount");
+                foreach (var (login, type) in new[] { ("j67-imap", 1), ("j67-pop", 0) })
+                {
+                    Click(form, "buttonIncServerAdd_Click");
+                    var account = (FormSettingPop3Imap)TopScreen();
+                    Field<ComboBox>(account, "comboBoxServerType").SelectedIndex = type;
+                    Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
+                    Field<TextBox>(account, "textBoxLoginName").Text = login;
+                    Press(account, "buttonSave", "buttonSave_Click");
+                }
+                // Edit on the IMAP account shows IMAP; Cancel, then Save keeps it.
+                grid.CurrentCell = grid.Rows[Array.IndexOf(AccountLogins(grid), "j67-imap")].Cells[1];
+                Click(form, "buttonIncServerEdit_Click");
+                var edit = (FormSettingPop3Imap)TopScreen();
+                Assert.Equal("IMAP", Field<ComboBox>(edit, "comboBoxServerType").Text);
+                Press(edit, "buttonCancel", "buttonCancel_Click");
+                Dialogs.Answer(() => Click(form, "buttonSave_Click"), Dialogs.Press(DialogResult.Cancel));
+                Assert.Equal("IMAP", Scalar("SELECT Pop_ServerType FROM Table_Pop WHERE Pop_LoginName = @p0", "j67-imap"));
+
+                // Delete removes the selected account from the grid too; a second Delete removes only the other.
+                form = OpenSettings("buttonPopImapSetting");
+                grid = Field<DataGridView>(form, "dataGridViewAccount");
+                foreach (string login in new[] { "j67-imap", "j67-pop" })
+                {
+                    grid.CurrentCell = grid.Rows[Array.IndexOf(AccountLogins(grid), login)].Cells[1];
+                    string[] kept = AccountLogins(grid).Where(l => l != login).ToArray();
+                    Dialogs.Answer(() => Click(form, "buttonIncServerDelete_Click"), Dialogs.Press(DialogResult.Yes));
+                    Assert.Equal(kept, AccountLogins(grid));
+                    Assert.Equal(kept, Program.FormMain.bindingSourceAccount.List.Cast<DataRowView>().Select(r => r["Pop_LoginName"] as string));
+                }
                 CloseScreens();
             });
         }
