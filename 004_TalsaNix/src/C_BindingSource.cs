@@ -4,7 +4,8 @@
  * handler has already put in the list; Mono's adds it a second time, which a DataView refuses
  * ("Cannot add external objects to this list"). AddNew here keeps it, as .NET does.
  * Mono's DataView also announces that row as added a second time when it is committed, and a bound
- * grid then shows it twice; .NET announces the commit as a change, so the repeat goes on as one.
+ * grid then shows it twice (.NET announces it once); the repeat goes on as a reset, after which
+ * bound grids and related sources read the list again.
  */
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -38,7 +39,7 @@ namespace TalsaNix
             if (e.ListChangedType == ListChangedType.ItemAdded && _addedNew != null && e.NewIndex >= 0 && e.NewIndex < List.Count && List[e.NewIndex] == _addedNew)
             {
                 _addedNew = null;
-                e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex);
+                e = new ListChangedEventArgs(ListChangedType.Reset, -1);
             }
             base.OnListChanged(e);
         }
