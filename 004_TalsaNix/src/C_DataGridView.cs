@@ -362,6 +362,21 @@ namespace TalsaNix
         }
 
         /// <summary>
+        /// Mono's grid moves its current row before it removes a bound row, so the source stays on the
+        /// next row's old index while the grid shows the row after it as current; the source is set
+        /// back to the row shown (.NET keeps the two together).
+        /// </summary>
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            base.OnRowsRemoved(e);
+            CurrencyManager manager = (DataSource != null && CurrentCell != null) ? BindingContext[DataSource, DataMember] as CurrencyManager : null;
+            if (manager != null && CurrentCell.RowIndex < manager.Count && manager.Position != CurrentCell.RowIndex)
+            {
+                manager.Position = CurrentCell.RowIndex;
+            }
+        }
+
+        /// <summary>
         /// A closed screen's grid lets go of its source, as .NET's grid does when disposed. Mono's
         /// keeps listening to the main window's binding source: a later change then fails in it
         /// and never reaches the grid of the screen open now.

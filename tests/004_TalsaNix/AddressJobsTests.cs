@@ -193,13 +193,13 @@ namespace TalsaNix.Tests
                 Assert.Equal(3, Members(list));
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_Email = @p0", "ann@j49.test"));
                 Assert.Equal("3", form.labelSubscriberCount.Text);
-                // The grid shows the kept three, and Edit opens the selected one.
+                // The grid shows the kept three, and Edit opens the one it shows as current.
                 Assert.Equal(new[] { "bob@j49.test", "cid@j49.test", "dan@j49.test" },
                     form.dataGridViewSubscriber.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Subs_Email"].Value).OrderBy(e => e));
-                SelectRow(form.dataGridViewSubscriber, "Subs_Email", "cid@j49.test");
+                string current = (string)form.dataGridViewSubscriber.CurrentRow.Cells["Subs_Email"].Value;
                 Click(form, "buttonEdit");
                 var edit = (FormAddressEdit)Top;
-                Assert.Equal("cid@j49.test", Field<TextBox>(edit, "textBoxEmail").Text);
+                Assert.Equal(current, Field<TextBox>(edit, "textBoxEmail").Text);
                 Click(edit, "buttonCancel");
 
                 FilterLike(form, "c_FilterPanelSubscriber", "Subs_Email", "b");

@@ -571,9 +571,11 @@ namespace TalsaNix.Tests
                 // Delete removes the selected account from the grid too; a second Delete removes only the other.
                 form = OpenSettings("buttonPopImapSetting");
                 grid = Field<DataGridView>(form, "dataGridViewAccount");
+                grid.CurrentCell = grid.Rows[Array.IndexOf(AccountLogins(grid), "j67-imap")].Cells[1];
+                // The second Delete acts on the row the grid shows as current after the first.
                 foreach (string login in new[] { "j67-imap", "j67-pop" })
                 {
-                    grid.CurrentCell = grid.Rows[Array.IndexOf(AccountLogins(grid), login)].Cells[1];
+                    Assert.Equal(login, AccountLogins(grid)[grid.CurrentCell.RowIndex]);
                     string[] kept = AccountLogins(grid).Where(l => l != login).ToArray();
                     Dialogs.Answer(() => Click(form, "buttonIncServerDelete_Click"), Dialogs.Press(DialogResult.Yes));
                     Assert.Equal(kept, AccountLogins(grid));
