@@ -515,6 +515,16 @@ namespace TalsaNix.Tests
 
         // ---- J67 -----------------------------------------------------------------------------
 
+        /// <summary>Inc Server Add on the account page: the new account's screen with server 127.0.0.1 and the login typed.</summary>
+        static FormSettingPop3Imap AddAccount(FormSetting form, string login)
+        {
+            Click(form, "buttonIncServerAdd_Click");
+            var account = (FormSettingPop3Imap)TopScreen();
+            Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
+            Field<TextBox>(account, "textBoxLoginName").Text = login;
+            return account;
+        }
+
         [Fact]
         public void J67_AddedImapAccountTestsItsLoginAndIsSaved()
         {
@@ -522,12 +532,9 @@ namespace TalsaNix.Tests
             _program.Ui(() =>
             {
                 FormSetting form = OpenSettings("buttonPopImapSetting");
-                Click(form, "buttonIncServerAdd_Click");
-                var account = (FormSettingPop3Imap)TopScreen();
+                var account = AddAccount(form, user);
                 Field<ComboBox>(account, "comboBoxServerType").SelectedIndex = 1;
-                Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
                 Field<ComboBox>(account, "comboBoxPort").Text = _mail.ImapPort.ToString();
-                Field<TextBox>(account, "textBoxLoginName").Text = user;
                 Field<TextBox>(account, "textBoxPassword").Text = DovecotFixture.Password;
                 Assert.Equal(SoldeDex.C_EmailRead.TConnectionStatus.ConnectionOk, Invoke(account, "TestConnection", false));
                 Press(account, "buttonSave", "buttonSave_Click");
@@ -552,11 +559,8 @@ namespace TalsaNix.Tests
                 var grid = Field<DataGridView>(form, "dataGridViewAccount");
                 foreach (var (login, type) in new[] { ("j67-imap", 1), ("j67-pop", 0) })
                 {
-                    Click(form, "buttonIncServerAdd_Click");
-                    var account = (FormSettingPop3Imap)TopScreen();
+                    var account = AddAccount(form, login);
                     Field<ComboBox>(account, "comboBoxServerType").SelectedIndex = type;
-                    Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
-                    Field<TextBox>(account, "textBoxLoginName").Text = login;
                     Press(account, "buttonSave", "buttonSave_Click");
                 }
                 // Edit on the IMAP account shows IMAP; Cancel, then Save keeps it.
@@ -593,11 +597,7 @@ namespace TalsaNix.Tests
                 FormSetting form = OpenSettings("buttonPopImapSetting");
                 while (Program.FormMain.bindingSourceAccount.Count < 3)
                 {
-                    Click(form, "buttonIncServerAdd_Click");
-                    var account = (FormSettingPop3Imap)TopScreen();
-                    Field<TextBox>(account, "textBoxServer").Text = "127.0.0.1";
-                    Field<TextBox>(account, "textBoxLoginName").Text = "j67-" + Program.FormMain.bindingSourceAccount.Count;
-                    Press(account, "buttonSave", "buttonSave_Click");
+                    Press(AddAccount(form, "j67-" + Program.FormMain.bindingSourceAccount.Count), "buttonSave", "buttonSave_Click");
                 }
                 // The user selects the second of three accounts (not the last) and goes back.
                 var grid = Field<DataGridView>(form, "dataGridViewAccount");
