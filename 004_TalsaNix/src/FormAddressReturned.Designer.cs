@@ -19,11 +19,11 @@ namespace TalsaNix
             this.labelList = new System.Windows.Forms.Label();
             this.labelListValue = new System.Windows.Forms.Label();
             this.labelStartCount = new System.Windows.Forms.Label();
-            this.numericUpDownStartCount = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownStartCount = new TalsaNix.C_NumericUpDown();
             this.labelCount = new System.Windows.Forms.Label();
             this.labelCountValue = new System.Windows.Forms.Label();
             this.labelNewValue = new System.Windows.Forms.Label();
-            this.numericUpDownNewValue = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownNewValue = new TalsaNix.C_NumericUpDown();
             this.buttonSetValue = new System.Windows.Forms.Button();
             this.buttonDelete = new System.Windows.Forms.Button();
             this.buttonClose = new System.Windows.Forms.Button();

@@ -30,7 +30,7 @@ namespace TalsaNix
             this.textBoxUri = new System.Windows.Forms.TextBox();
             this.textBoxLogin = new System.Windows.Forms.TextBox();
             this.textBoxPassword = new System.Windows.Forms.TextBox();
-            this.numericUpDownCodePage = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownCodePage = new TalsaNix.C_NumericUpDown();
             this.checkBoxErrorBreak = new System.Windows.Forms.CheckBox();
             this.checkBoxEnabled = new System.Windows.Forms.CheckBox();
             this.buttonOK = new System.Windows.Forms.Button();

@@ -26,8 +26,8 @@ namespace TalsaNix
 
         private void InitializeComponent()
         {
-            this.numericUpDownBlockSize = new System.Windows.Forms.NumericUpDown();
-            this.numericUpDownTestMaximum = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownBlockSize = new TalsaNix.C_NumericUpDown();
+            this.numericUpDownTestMaximum = new TalsaNix.C_NumericUpDown();
             this.checkBoxCheckAddresses = new System.Windows.Forms.CheckBox();
             this.buttonSend = new System.Windows.Forms.Button();
             this.buttonTest = new System.Windows.Forms.Button();

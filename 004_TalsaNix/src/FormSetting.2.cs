@@ -69,14 +69,14 @@ namespace TalsaNix
             this.label7 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.numericUpDownGroupInterval = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownGroupInterval = new TalsaNix.C_NumericUpDown();
             this.label4 = new System.Windows.Forms.Label();
             this.panelThreadsCount = new System.Windows.Forms.Panel();
             this.label3 = new System.Windows.Forms.Label();
-            this.numericUpDownThreadsCount = new System.Windows.Forms.NumericUpDown();
-            this.numericUpDownGroupSize = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownThreadsCount = new TalsaNix.C_NumericUpDown();
+            this.numericUpDownGroupSize = new TalsaNix.C_NumericUpDown();
             this.labelInterval = new System.Windows.Forms.Label();
-            this.numericUpDownInterval = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownInterval = new TalsaNix.C_NumericUpDown();
             this.radioButtonAsynchronous = new System.Windows.Forms.RadioButton();
             this.radioButtonSynchronous = new System.Windows.Forms.RadioButton();
             this.tabPageEmailHeader = new System.Windows.Forms.TabPage();
@@ -154,7 +154,7 @@ namespace TalsaNix
             this.buttonRestore = new System.Windows.Forms.Button();
             this.buttonFolder = new System.Windows.Forms.Button();
             this.groupBoxAutoBackup = new System.Windows.Forms.GroupBox();
-            this.numericUpDownBackupLimit = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownBackupLimit = new TalsaNix.C_NumericUpDown();
             this.checkBoxBackupLimit = new System.Windows.Forms.CheckBox();
             this.checkBoxBackupDay = new System.Windows.Forms.CheckBox();
             this.checkBoxAutoBackupQuestion = new System.Windows.Forms.CheckBox();

@@ -100,11 +100,6 @@ namespace TalsaNix {
                 // !!!Toto je jediný způsob jak zabránit uložení bad dat.
                 this.dataGridViewHeader.EndEdit();
                 // *****************************************************
-                // Mono's number box keeps a number typed over its first value as text only: the shown text is its value.
-                foreach (System.Windows.Forms.NumericUpDown box in new[] { numericUpDownInterval, numericUpDownThreadsCount, numericUpDownGroupSize, numericUpDownGroupInterval }) {
-                    decimal typed;
-                    if (decimal.TryParse(box.Text, out typed)) box.Value = System.Math.Max(box.Minimum, System.Math.Min(box.Maximum, typed));
-                }
 
                 if (Program.AfterStartStateActual == Program.AfterStartState.OK) {
 

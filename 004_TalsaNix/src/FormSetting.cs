@@ -382,8 +382,8 @@ namespace TalsaNix
             {
                 textBoxSMTPServerName.DataBindings.Add("Text", c_Options.SmtpOptions, "Host", false, DataSourceUpdateMode.OnPropertyChanged);
                 // The port is bound through the combo's Text, so the user can type a value or pick
-                // a listed one.
-                comboBoxSMTPPort.DataBindings.Add("Text", c_Options.SmtpOptions, "Port", false, DataSourceUpdateMode.OnPropertyChanged);
+                // a listed one; a text that is not a number leaves the port as it was.
+                comboBoxSMTPPort.DataBindings.Add("Text", c_Options.SmtpOptions, "Port", true, DataSourceUpdateMode.OnPropertyChanged);
                 textBoxSMTPLogin.DataBindings.Add("Text", c_Options.SmtpOptions, "UserName", false, DataSourceUpdateMode.OnPropertyChanged);
                 textBoxSMTPPassword.DataBindings.Add("Text", c_Options.SmtpOptions, "Password", false, DataSourceUpdateMode.OnPropertyChanged);
                 checkBoxOutgoingAuthentication.DataBindings.Add("Checked", c_Options.SmtpOptions, "RequireAuthentication", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -305,19 +305,21 @@ namespace TalsaNix.Tests
                 FormAddress form = OpenAddress(list);
                 Click(form, "returnedMessagesToolStripMenuItem");
                 var returned = (FormAddressReturned)Top;
-                Field<NumericUpDown>(returned, "numericUpDownStartCount").Value = 1;
+                // Numbers typed over the boxes' 0, as a user types them.
+                Field<NumericUpDown>(returned, "numericUpDownStartCount").Text = "1";
                 Application.DoEvents();
                 Assert.Equal("2", Field<Label>(returned, "labelCountValue").Text);
 
-                Field<NumericUpDown>(returned, "numericUpDownNewValue").Value = 0;
+                Field<NumericUpDown>(returned, "numericUpDownNewValue").Text = "5";
                 Click(returned, "buttonSetValue");
-                Assert.Equal("0", Field<Label>(returned, "labelCountValue").Text);
-                Assert.Equal(0, Scalar("SELECT Subs_ReturnCount FROM Table_Subscriber WHERE Subs_Email = @p0", "d@j54.test"));
+                Assert.Equal("2", Field<Label>(returned, "labelCountValue").Text);
+                Assert.Equal(5, Scalar("SELECT Subs_ReturnCount FROM Table_Subscriber WHERE Subs_Email = @p0", "d@j54.test"));
+                Assert.Equal(1, Scalar("SELECT Subs_ReturnCount FROM Table_Subscriber WHERE Subs_Email = @p0", "b@j54.test"));
 
-                Field<NumericUpDown>(returned, "numericUpDownStartCount").Value = 0;
                 Dialogs.Answer(() => Click(returned, "buttonDelete"), Dialogs.Press(DialogResult.Yes));
-                Assert.Equal(3, Members(list));
-                Assert.Equal(0, Count("SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_Email = @p0", "b@j54.test"));
+                Assert.Equal(2, Members(list));
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_Email = @p0", "c@j54.test"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_Email = @p0", "b@j54.test"));
             });
         }
 

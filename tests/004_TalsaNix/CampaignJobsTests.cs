@@ -319,8 +319,9 @@ namespace TalsaNix.Tests
         }
 
         /// <summary>Start on the campaign screen, the start dialog answered with button (OK = send,
-        /// Yes = test), incoming mail not read first; other questions answered Yes.</summary>
-        static System.Collections.Generic.List<string> Send(string campaign, DialogResult button)
+        /// Yes = test), incoming mail not read first, blockSize typed as the messages to send;
+        /// other questions answered Yes.</summary>
+        static System.Collections.Generic.List<string> Send(string campaign, DialogResult button, string blockSize = null)
         {
             FormCampaign form = OpenCampaigns();
             Select(form, campaign);
@@ -330,6 +331,8 @@ namespace TalsaNix.Tests
                 if (start == null)
                     return DialogResult.Yes;
                 start.checkBoxCheckAddresses.Checked = false;
+                if (blockSize != null)
+                    start.numericUpDownBlockSize.Text = blockSize;
                 return button;
             });
         }
@@ -359,7 +362,7 @@ namespace TalsaNix.Tests
             {
                 StartSmtp();
                 Program.Options.SmtpOptions.ListUnsubscribe = true;
-                string campaign = CreateCampaign("J24 campaign", NewList("J24", "ann@j24.test", "bob@j24.test"));
+                string campaign = CreateCampaign("J24 campaign", NewList("J24", "ann@j24.test", "bob@j24.test", "cy@j24.test"));
                 // The message (J25) with merge fields, an inserted image (J34) and the unsubscribe link in both bodies.
                 FormCampaign form = OpenCampaigns();
                 Select(form, campaign);
@@ -377,13 +380,15 @@ namespace TalsaNix.Tests
                 Field<TextBox>(edit, "textBoxPlainText").Text = "Hello [[Address_Email]] http://unsubscribe.test/?UnsubscribeEmail=[[Address_Email]]&UnsubscribeWord=STOP";
                 Click(edit, "buttonSave");
 
-                var shown = Send(campaign, DialogResult.OK);
+                var shown = Send(campaign, DialogResult.OK, "2"); // two of the three, typed over the 0
                 Assert.Contains(shown, d => d.StartsWith("FormCampaignStart"));
                 Assert.Contains(shown, d => d.StartsWith("FormLimitations")); // the Free edition's daily quota
                 Assert.DoesNotContain(shown, d => d.StartsWith("I_MessageBox")); // both bodies hold the unsubscribe link
                 string[] mails = Received(2);
                 Assert.Equal(2, mails.Length);
-                foreach (string email in new[] { "ann@j24.test", "bob@j24.test" })
+                string[] to = new[] { "ann@j24.test", "bob@j24.test", "cy@j24.test" }.Where(e => mails.Any(m => m.Contains("\nTo: " + e))).ToArray();
+                Assert.Equal(2, to.Length);
+                foreach (string email in to)
                     AssertMessageFor(mails.Single(m => m.Contains("\nTo: " + email)), email);
                 Assert.Equal(2, Sent(campaign, "F"));
                 Assert.NotEqual(DBNull.Value, Scalar("SELECT Camp_DateLastRun FROM Table_Campaign WHERE Camp_GUID = @p0", campaign));

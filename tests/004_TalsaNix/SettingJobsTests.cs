@@ -481,6 +481,7 @@ namespace TalsaNix.Tests
                 {
                     FormSetting form = OpenSettings("buttonSMTPSetting");
                     Field<TextBox>(form, "textBoxSMTPServerName").Text = "127.0.0.1";
+                    Field<ComboBox>(form, "comboBoxSMTPPort").Text = ""; // emptied before the port is typed
                     Field<ComboBox>(form, "comboBoxSMTPPort").Text = port.ToString();
                     Field<TextBox>(form, "textBoxEmailFrom").Text = "sender@example.test";
                     Field<TextBox>(form, "textBoxToEmail").Text = "tester@example.test";
