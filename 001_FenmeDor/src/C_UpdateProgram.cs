@@ -506,7 +506,7 @@ namespace FenmeDor
 						{
 						}
 						DownloadFileAsyncWait(targetPath, uri2);
-						if (!DownloadFileIsOk)
+						if (!DownloadFileIsOk && !_cancel)
 						{
 							try
 							{
@@ -523,6 +523,7 @@ namespace FenmeDor
 				}
 				catch
 				{
+					_downloadIsBusy = false;
 				}
 			}
 			_webClient = null;
@@ -669,6 +670,7 @@ namespace FenmeDor
 			}
 			OnDownloadCompleted += C_UpdateProgram_OnDownloadCompletedXml;
 			DownloadFile(url, _installPath + "\\" + _xmlFileName);
+			OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
 			if (_dsUpdate != null && _dsUpdate.Tables.Count > 0)
 			{
 				return _dsUpdate.Tables[0];
@@ -678,7 +680,10 @@ namespace FenmeDor
 
 		private void C_UpdateProgram_OnDownloadCompletedXml(object sender, AsyncCompletedEventArgs e)
 		{
-			OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
+			if (e.Error == null)
+			{
+				OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
+			}
 			_tableUpdate = null;
 			try
 			{
@@ -727,7 +732,7 @@ namespace FenmeDor
 			}
 			_cancel = false;
 			string productCode = (_productCode ?? "").Replace("'", "''");
-			Version version = new Version(Application.ProductVersion);
+			Version version = _currentVersion ?? new Version(Application.ProductVersion);
 			UpdateStatEnum updateStatEnum = UpdateStatEnum.NotConnected;
 			_currentRow = null;
 			_tableUpdate = ReadXmlFromUrl(_updateXmlUrl);
@@ -766,7 +771,7 @@ namespace FenmeDor
 						{
 							netVersionText = netVersion.ToString().Substring(0, text.Length);
 						}
-						if (netVersionText != text)
+						if (text != null && netVersionText != text)
 						{
 							continue;
 						}
@@ -995,6 +1000,11 @@ namespace FenmeDor
 							{
 							}
 						}
+						if (formUpdateProgress != null)
+						{
+							formUpdateProgress.Dispose();
+							formUpdateProgress = null;
+						}
 					}
 					if (dialogResult == DialogResult.Cancel)
 					{
@@ -1035,6 +1045,7 @@ namespace FenmeDor
 						}
 					}
 				}
+				formUpdateProgram.Dispose();
 			}
 			else if (_event_OnCheckUpdateContinue != null)
 			{
