@@ -67,7 +67,11 @@ public class C_WebClient : WebClient {
                 }
                 Application.DoEvents();
             }
-        }catch{}
+        }catch{
+            if (_webRequest != null) {
+                _webRequest.Abort();
+            }
+        }
         base.Dispose(disposing);
     }
 
