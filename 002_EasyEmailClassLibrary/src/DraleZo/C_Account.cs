@@ -729,7 +729,10 @@ namespace DraleZo
                 {
                     if (!Pop3Client.IsConnected || !Pop3Client.IsAuthenticated)
                     {
-                        Pop3Client.Disconnect();
+                        if (Pop3Client.IsConnected)
+                        {
+                            Pop3Client.Disconnect();
+                        }
                         Pop3Client = email.ConnectClientPOP3(this, true);
                     }
                 }
