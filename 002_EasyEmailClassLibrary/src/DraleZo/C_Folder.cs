@@ -65,9 +65,9 @@ namespace DraleZo
             }
             //
             _fullPath = fullPath;
-            // Path.GetFileName splits on '\' and '/', not on _delimiter. A server path such as
-            // "INBOX.Sent" with '.' as delimiter therefore keeps the whole path as its short name.
-            _shortName = Path.GetFileName(fullPath);
+            // Short names are split on the server hierarchy delimiter, so a server path such as
+            // "INBOX.Sent" with '.' as delimiter gives "Sent" as its short name.
+            _shortName = GetShortName(fullPath, delimiter);
             if (fullPathFriendly != null)
             {
                 _fullPathFriendly = fullPathFriendly;
@@ -78,7 +78,7 @@ namespace DraleZo
                 // never null after construction.
                 _fullPathFriendly = FullPath;
             }
-            _shortNameFriendly = Path.GetFileName(_fullPathFriendly);
+            _shortNameFriendly = GetShortName(_fullPathFriendly, delimiter);
             //
             _delimiter = delimiter;
             _attributes = attributes;
@@ -355,6 +355,16 @@ namespace DraleZo
         {
             get { return _childFolders; }
             set { _childFolders = value; }
+        }
+        //
+        private static string GetShortName(string path, char delimiter)
+        {
+            if (path == null || delimiter == '\0')
+            {
+                return Path.GetFileName(path);
+            }
+            int index = path.LastIndexOf(delimiter);
+            return index >= 0 ? path.Substring(index + 1) : path;
         }
         //
         public static long MakeFolderUidAuto(string folderFullPath)
