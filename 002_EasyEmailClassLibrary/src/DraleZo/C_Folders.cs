@@ -189,13 +189,17 @@ namespace DraleZo
                     parentFolder.AttributesStr = parentFolder.AttributesStr.Replace(@"\HasNoChildren", @"\HasChildren");
 
                 }
+                else
+                    theFolderName = FolderName;
 
                 // The new id is one more than the highest stored FolderId. It is 0 when there are
                 // no rows or none can be parsed.
                 maxFolderId ++;
 
-                // When there is no parent this reads parentFolder.Delimiter from null.
-                C_Folder newFolder = new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, parentFolder.Delimiter, new string[] { "\\HasNoChildren" });
+                // When there is no parent the folder is created at the top level with '/' as delimiter.
+                C_Folder newFolder = parentFolder != null
+                    ? new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, parentFolder.Delimiter, new string[] { "\\HasNoChildren" })
+                    : new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, '/', new string[] { "\\HasNoChildren" });
 
                 newFolder.FolderType = C_Folders.FolderType.LOCAL_USER;
 
@@ -359,7 +363,7 @@ namespace DraleZo
                                         // A successful list replaces the whole collection. An
                                         // empty list raises the connection error instead, so the
                                         // existing folders are kept.
-                                        if (folders.Length > 0)
+                                        if (folders != null && folders.Length > 0)
                                             this.Clear();
                                         else
                                             throw new Exception(SoldeDex.Properties.Resources.ConnectionError);
@@ -1004,6 +1008,8 @@ namespace DraleZo
                             // Update StatusRead is true, if account was authenticated and folder cache is fresh
                             _account.IsLive = pop3Client.IsConnected;
                         }
+                        else
+                            throw new Exception(SoldeDex.Properties.Resources.ConnectionError);
 
                         this[0].ServerMessagesPOP3 = pop3Client.Messages;
                         currentFolder.MessagesCountServer = pop3Client.Messages.Count;
@@ -1210,8 +1216,14 @@ namespace DraleZo
             C_Folders folders = new C_Folders(folderTo.Account);
             C_Email email = new C_Email();
             IMAP_Client imapClient = email.ConnectClientIMAP(folderTo.Account, true);
-            folders.SynchronizeFolderIMAP(imapClient, folderTo);
-            imapClient.Disconnect();
+            try
+            {
+                folders.SynchronizeFolderIMAP(imapClient, folderTo);
+            }
+            finally
+            {
+                imapClient.Disconnect();
+            }
         }
 
         /// <summary>
