@@ -451,10 +451,14 @@ namespace DraleZo
 							attachmentStr = attachmentStr + "/>";
 
 							// The outer condition already requires a file name, so this branch is
-							// always taken. The encoded name is appended with no ';' separator.
+							// always taken. The encoded name follows a ';' when text already exists.
 							if (contentDisposition.Param_FileName != null)
 							{
 								fileName = contentDisposition.Param_FileName;
+								if (!string.IsNullOrEmpty(attachmentText))
+								{
+									attachmentText = attachmentText + ";";
+								}
 								attachmentText = attachmentText + C_Mime.GetEncodedFileName(fileName);
 							}
 							else if (entity.ContentType.Param_Name != null)
@@ -506,6 +510,10 @@ namespace DraleZo
 					}
 
 					first = false;
+				}
+				if (!first)
+				{
+					attachmentStr = attachmentStr + "</DATASET>";
 				}
 			}
 			catch
@@ -712,6 +720,13 @@ namespace DraleZo
 		private static string EscapeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
+		}
+
+		private static bool SameFolder(C_Folder a, C_Folder b)
+		{
+			if (a == null || b == null)
+				return a == b;
+			return a.FullPath == b.FullPath;
 		}
 
 		private static string CreateWhereMessageUid(C_Folder folder, string messageUid)
@@ -969,7 +984,7 @@ namespace DraleZo
 
 		/// <summary>
 		/// Sends queued moves and copies to the server in batches. Consecutive IMAP entries that
-		/// share server, login and command are joined into one comma-separated UID list, so three
+		/// share server, login, command, source folder and target folder are joined into one comma-separated UID list, so three
 		/// moves from one account become one call with "7,8,9". The queue is drained, so it is
 		/// empty on return.
 		/// </summary>
@@ -993,13 +1008,23 @@ namespace DraleZo
 
 				if (moveMessagePrev == null) { moveMessagePrev = moveMessage; }
 
-				// A change of server, login or command closes the current batch. Entries still
+				// A change of server, login, command, source folder or target folder closes the
+				// current batch. Entries still
 				// accumulated under the previous item are flushed with the previous item's folders
 				// before the new item starts a batch.
 				if (moveMessagePrev.Folder.Account.ServerIncomingToLower != moveMessage.Folder.Account.ServerIncomingToLower
 					|| moveMessagePrev.Folder.Account.LoginNameToLower != moveMessage.Folder.Account.LoginNameToLower
-					|| moveMessagePrev.MessageCommand != moveMessage.MessageCommand)
+					|| moveMessagePrev.MessageCommand != moveMessage.MessageCommand
+					|| !SameFolder(moveMessagePrev.Folder, moveMessage.Folder)
+					|| !SameFolder(moveMessagePrev.ToFolder, moveMessage.ToFolder))
 				{
+					// POP3 uids collected under the previous item belong to its account, so they
+					// are handled there before the new item starts its own list.
+					if (popUids.Count > 0 && moveMessagePrev.IsInboxFolder && !moveMessagePrev.Folder.Account.LeaveDeletedMessages && moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.MoveMessage)
+					{
+						email.DeleteMessagesPOP3(moveMessagePrev.Folder, popUids);
+					}
+					popUids = new List<string>();
 					// The UID list always ends with a comma after each append, so it is trimmed
 					// before the emptiness check and the server call.
 					imapUids = imapUids.TrimEnd(',');
@@ -1011,7 +1036,7 @@ namespace DraleZo
 						if (moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.CopyMessage)
 							{ email.CopyMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, false); }
 
-						// The previous item and the progress counter advance only when a batch was
+						// The progress counter advances only when a batch was
 						// actually flushed. Listeners therefore get one progress event per flushed
 						// batch, not per message.
 						imapUids = string.Empty;
@@ -1023,6 +1048,7 @@ namespace DraleZo
 						if (_OnMoveMessage != null)
 							_OnMoveMessage(new MoveMessageArg(moveMessagePrev.MessageCommand, maxPossition, possition, moveMessagePrev.ToFolder));
 					}
+					moveMessagePrev = moveMessage;
 				}
 
 				if (moveMessage.Folder.Account.ServerTypeIncoming == C_Email.AccountType.IMAP)
@@ -1048,7 +1074,7 @@ namespace DraleZo
 					if (moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.MoveMessage)
 						{ email.MoveMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, false); }
 					if (moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.CopyMessage)
-						{ email.CopyMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, true); }
+						{ email.CopyMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, false); }
 				}
 				else
 				{
@@ -1057,11 +1083,11 @@ namespace DraleZo
 						email.StoreMessageFlagsIMAP(moveMessagePrev.Folder, true, imapUids, IMAP_Flags_SetType.Add, @"\Deleted", true);
 					}
 					if (moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.CopyMessage)
-						{ email.CopyMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, true); }
+						{ email.CopyMessagesIMAP(moveMessagePrev.Folder, moveMessagePrev.ToFolder.FullPath, imapUids, true, false); }
 				}
 			}
 
-			// POP3 uids are gathered across every entry regardless of batch. They are deleted on
+			// POP3 uids left here belong to the final batch. They are deleted on
 			// the server only when the last item is an inbox move and the account does not keep
 			// deleted messages. POP3 has no folders, so a copy never deletes.
 			if (popUids.Count > 0 && moveMessagePrev.IsInboxFolder && !moveMessagePrev.Folder.Account.LeaveDeletedMessages && moveMessagePrev.MessageCommand == C_MoveMessage.TMessageCommand.MoveMessage)
