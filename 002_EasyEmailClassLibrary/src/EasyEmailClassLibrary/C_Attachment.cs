@@ -458,6 +458,12 @@ namespace EasyEmailClassLibrary
 
                                 // A Bitmap built from a stream needs that stream to stay open for
                                 // as long as the image is used.
+                                if (_image != null)
+                                {
+                                    pictureBoxImage.Image = null;
+                                    _image.Dispose();
+                                }
+
                                 _image = new Bitmap(_msAttachment);
 
                                 pictureBoxImage.Image = _image;
