@@ -97,11 +97,16 @@ namespace EasyEmailClassLibrary
                     emailLocal = emailAddress.Substring(0, ampersannPos);
                 }
             }
-            catch { }
+            catch (System.Exception x)
+            {
+                er.Exception = x;
+                return er;
+            }
 
             // We don't know email domain setting format, check all possible.
             int i = 0;           
             _found = false;
+            Array.Clear(_xmlConfig, 0, _xmlConfig.Length);
             foreach (string urlMask in _urlMasks)
             {
                 try
@@ -121,7 +126,7 @@ namespace EasyEmailClassLibrary
 
                         if(DateTime.Now > dt.AddMilliseconds(_timeout))
                         {
-                            break;
+                            _webClient.CancelAsync();
                         }
                     }
 
@@ -143,12 +148,12 @@ namespace EasyEmailClassLibrary
 
                 try
                 {
-                    er.Exception = null;
                     er.IncomingServers = new List<C_EmailServer>();
                     er.OutgoingServers = new List<C_EmailServer>();
 
                     if (xmlStr != null)
                     {
+                        er.Exception = null;
                         System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
                         xmlDoc.LoadXml(xmlStr);
 
@@ -245,7 +250,11 @@ namespace EasyEmailClassLibrary
             int port = 110;
             try
             {
-                int.TryParse(node["port"].InnerText, out port);
+                int parsedPort;
+                if (int.TryParse(node["port"].InnerText, out parsedPort))
+                {
+                    port = parsedPort;
+                }
             }
             catch
             {
