@@ -653,6 +653,8 @@ namespace EasyEmailClassLibrary
                 {
                     string headers = messageText.Substring(0, headerEnd);
                     string content = messageText.Substring(headerEnd);
+                    if (content.StartsWith("\n\n", StringComparison.Ordinal))
+                        content = "\n\r" + content.Substring(1);
                     headers = headers.Replace("\r", "");
                     headers = headers.Replace("\n", "\r\n");
                     // The content starts with the '\n' of the blank line, so adding "\r" restores
