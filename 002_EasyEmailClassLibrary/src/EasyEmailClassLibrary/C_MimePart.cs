@@ -4,6 +4,7 @@ using System.Text;
 using System.Net.Mail;
 using System.IO;
 using System.Collections;
+using System.Globalization;
 
 namespace EasyEmailClassLibrary
 {
@@ -381,7 +382,7 @@ namespace EasyEmailClassLibrary
                         }
                         if (mimePart.Content.ContainsKey("content-transfer-encoding"))
                         {
-                            contentTransferEncodingStr = mimePart.Content["content-transfer-encoding"].Value;
+                            contentTransferEncodingStr = mimePart.Content["content-transfer-encoding"].Value.ToLower();
                         }
                         if (mimePart.Content.ContainsKey("content-disposition"))
                         {
@@ -410,9 +411,10 @@ namespace EasyEmailClassLibrary
                         {
                         }
 
-                        // When the Content-Type value is empty, the MIME type is guessed from the
-                        // name parameter. If that also yields null, no attachment is built.
-                        if (string.IsNullOrEmpty(contentType.Value))
+                        // When the Content-Type value is empty (ContentTypeToLowerCase has by now
+                        // replaced it with "unknown/unknown") and a name is given, the MIME type is
+                        // guessed from the name parameter. If that yields null, no attachment is built.
+                        if ((string.IsNullOrEmpty(contentType.Value) || contentType.Value == "unknown/unknown") && name != null)
                         {
                             mIMEType = C_MimeType.GetMIMEType(name);
                         }
@@ -430,26 +432,25 @@ namespace EasyEmailClassLibrary
                     if (mIMEType != null)
                     {//attachment
                         attachmentContent = null;
-                        // Joins the body lines with no separator. Base64 decoding copes with this.
-                        // Quoted-printable and 7bit/8bit content lose their line breaks.
-                        attachmentContent = String.Join(null, lines, startBoundary, endBoundary - startBoundary);
+                        // Joins the body lines with CRLF. Base64 decoding skips the line breaks,
+                        // and quoted-printable and 7bit/8bit content keep them.
+                        attachmentContent = String.Join("\r\n", lines, startBoundary, endBoundary - startBoundary);
 
 
                         #region Content Transfer Decoding
 
-                       // Returns null when there is no Content-Transfer-Encoding header. In that
-                       // case the MemoryStream constructor below throws, the outer catch takes
-                       // over, and the part gets no attachment. The same path is taken when the
-                       // value is not exactly one of the lower-case names checked in
-                       // ContentTransferDecoding.
-                       _attachmentContent=ContentTransferDecoding(contentTransferEncodingStr, contentType.PropertyEncoding,ref attachmentContent);
+                       // A part with no Content-Transfer-Encoding header is read as 7bit. When the
+                       // value is not one of the names checked in ContentTransferDecoding, the
+                       // decoding throws, the outer catch takes over, and the part gets no
+                       // attachment.
+                       _attachmentContent=ContentTransferDecoding(string.IsNullOrEmpty(contentTransferEncodingStr) ? "7bit" : contentTransferEncodingStr, contentType.PropertyEncoding,ref attachmentContent);
 
 
                         #endregion
 
                         MemoryStream attachmentStream = new MemoryStream(_attachmentContent);
 
-                        _attachment = new Attachment(attachmentStream, name, contentType.Value);
+                        _attachment = new Attachment(attachmentStream, name, mIMEType);
                         if (contentName != null)
                         {
                             _attachment.ContentId = contentName;
@@ -689,6 +690,7 @@ namespace EasyEmailClassLibrary
 
 
             C_MimeProperty bodyText=null;
+            bool readWithCharSet = false;
             // If the charset differs from the default, the whole raw message is decoded again with
             // that charset and split on CRLF. The same line indexes are then reused. This assumes
             // the re-decoded message splits into the same number of lines as the array that was
@@ -699,6 +701,7 @@ namespace EasyEmailClassLibrary
                 var linesBite = _currentEncodingString.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                 bodyText = new C_MimeProperty(propertyName, string.Join("\r\n", linesBite, startBoundary, lenghtBoundary));
+                readWithCharSet = true;
             }
             else
             {
@@ -758,10 +761,11 @@ namespace EasyEmailClassLibrary
             }
             else
             {
-                // This applies only without a transfer encoding. The text is turned back into
+                // This applies only without a transfer encoding and when the lines were not
+                // already read with the declared charset. The text is turned back into
                 // bytes with the default encoding and read again with the declared charset. The
                 // result is correct only when the default encoding maps each byte one-to-one.
-                if (_charSet != null && _charSet != _defaultEncoding)
+                if (!readWithCharSet && _charSet != null && _charSet != _defaultEncoding)
                 {
                     byte[] bodyTextContet = _defaultEncoding.GetBytes(bodyText.Value);
                     bodyText.Value = _charSet.GetString(bodyTextContet);
@@ -877,7 +881,7 @@ namespace EasyEmailClassLibrary
                 DateTime dateReceived = DateTime.Now;
                 try
                 {
-                    dateReceived = DateTime.Parse(_content["date"].Value);
+                    dateReceived = DateTime.Parse(_content["date"].Value, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -1200,14 +1204,14 @@ namespace EasyEmailClassLibrary
                                 try
 
                                 {
-                                    receivedDate = DateTime.Parse(receivedDateTxt);
+                                    receivedDate = DateTime.Parse(receivedDateTxt, CultureInfo.InvariantCulture);
                                 }
                                 catch
                                 {
                                     // A second try to read the date after cutting off the last 4
                                     // characters, for example a trailing zone name such as " UTC".
                                     receivedDateTxt = receivedDateTxt.Substring(0, receivedDateTxt.Length - 4);
-                                    receivedDate = DateTime.Parse(receivedDateTxt);
+                                    receivedDate = DateTime.Parse(receivedDateTxt, CultureInfo.InvariantCulture);
 
                                 }
 
