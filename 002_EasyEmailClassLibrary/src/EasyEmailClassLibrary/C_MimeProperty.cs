@@ -50,7 +50,7 @@ namespace EasyEmailClassLibrary
                     string[] myOldStringParts = myOldString.Split(new string[] { "?" }, StringSplitOptions.None);
                     // A Q-encoded text can itself contain "?=", which cuts it to charset?Q; the
                     // search then extends to the next "?=".
-                    if (myOldStringParts.Length == 2 && myOldStringParts[1].Length == 1)
+                    if (myOldStringParts.Length == 2 && myOldStringParts[1].Length == 1 && value.IndexOf("?=", ch2 + 1) >= 0)
                     {
                         ch2 = value.IndexOf("?=", ch2 + 1);
                         myOldString = value.Substring(ch1 + 2, ch2 - ch1 - 2);
@@ -164,7 +164,7 @@ namespace EasyEmailClassLibrary
             if (value != null)
             {
                 int i = value.IndexOf('/');
-                if (i > 0)
+                if (i > 0 && (value.IndexOf(';') < 0 || value.IndexOf(';') > i))
                 {
                     int j = value.IndexOf(';');
                     _contentType = value.Substring(0, i);
