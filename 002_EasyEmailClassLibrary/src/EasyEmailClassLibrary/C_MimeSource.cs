@@ -55,7 +55,7 @@ namespace EasyEmailClassLibrary
                     messageMime += "Content-Type: " + multipart.ToString() + linebreak + linebreak;
                     messageMime += "--" + multipart.Boundary + linebreak;
                 }
-                ContentType type = new ContentType("text/html");
+                ContentType type = new ContentType(this._message.IsBodyHtml ? "text/html" : "text/plain");
                 type.CharSet = Message.BodyEncoding.WebName;
                 messageMime += "Content-Type: " + type.ToString() + linebreak + linebreak;
 
