@@ -65,24 +65,24 @@ namespace EasyEmailClassLibrary
         public void PrintImage(string imagefilename)
         {
 
-            Image imageResult = Image.FromFile(imagefilename);
-            PrintImage(imageResult);
+            using (Image imageResult = Image.FromFile(imagefilename))
+            {
+                PrintImage(imageResult);
+            }
         }
         public void PrintImage(Image image)
         {
             img = image;
-            System.Drawing.Printing.PrintDocument doc = new System.Drawing.Printing.PrintDocument();
-
+            using (System.Drawing.Printing.PrintDocument doc = new System.Drawing.Printing.PrintDocument())
+            using (PrintDialog printerSetupDlg = new PrintDialog())
+            using (PrintPreviewDialog ppD = new PrintPreviewDialog())
+            {
             doc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(Print_Handler);
-
-            PrintDialog printerSetupDlg = new PrintDialog();
 
             printerSetupDlg.Document = doc;
 
             if (printerSetupDlg.ShowDialog() != DialogResult.OK) return;
 
-
-            PrintPreviewDialog ppD = new PrintPreviewDialog();
 
             ppD.Document = doc;
             ppD.ShowIcon = false;
@@ -90,6 +90,7 @@ namespace EasyEmailClassLibrary
             if (ppD.ShowDialog() != DialogResult.OK) return;
 
             doc.Print();
+            }
 
         }
 
