@@ -18,7 +18,8 @@ namespace EasyEmailClassLibrary
                 Match match = regex.Match(mimeText);
                 if (match.Success)
                 {
-                    decodedText += mimeText.Substring(0, match.Index);
+                    if (mimeText == mimeString || mimeText.Substring(0, match.Index).Trim().Length > 0)
+                        decodedText += mimeText.Substring(0, match.Index);
 
                     string charset = match.Groups["charset"].Value;
                     string encoding = match.Groups["encoding"].Value.ToUpper();
@@ -158,9 +159,9 @@ namespace EasyEmailClassLibrary
                 return sInput;
             }
             System.Text.UTF8Encoding utfd = new System.Text.UTF8Encoding();
-            for (; i < sInput.Length; i += 6)
+            for (; i >= 0 && i < sInput.Length; i = sInput.IndexOf("=", i + 1))
             {
-                if (sInput.IndexOf("=", i) > (-1))
+                if (sInput.IndexOf("=", i) > (-1) && i + 5 < sInput.Length)
                 {
                     strOut = sInput.Substring(i + 1, 5);
                     string[] h = strOut.Split(new Char[] { '=' });
