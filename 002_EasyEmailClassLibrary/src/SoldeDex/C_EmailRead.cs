@@ -127,6 +127,8 @@ namespace SoldeDex
 
             foreach (C_Folder folderT in d.Folders)
             {
+                IMAP_Client client = null;
+                LumiSoft.Net.POP3.Client.POP3_Client pop3client = null;
                 try
                 {
                     _currentFolder = folderT;
@@ -135,7 +137,7 @@ namespace SoldeDex
 
                     
                     #region connect
-                    IMAP_Client client = null;
+                    client = null;
                     C_Email.AccountType accountType    = accountT.ServerTypeIncoming;
                     if (accountType == C_Email.AccountType.IMAP)
                     {
@@ -143,9 +145,9 @@ namespace SoldeDex
                         client = email.ConnectClientIMAP(account: accountT, throwErrors: true);
                         if ((client != null) && (client.IsAuthenticated))
                         {
-                            // Lists messages from "inbox" whatever folder is being processed; the
-                            // folder's own path is selected only later, before downloading.
-                            int[] intervalPackage = email.GetAllMessagesIMAP(client, "inbox");
+                            // Lists messages from the folder being processed; its path is checked
+                            // again before downloading.
+                            int[] intervalPackage = email.GetAllMessagesIMAP(client, folderT.FullPath);
                             email.GetHeadersIMAP(client, intervalPackage);
                         }
                         else ExceptionLog(new Exception(string.Format(Resources.IncomingAccountError, accountT.AccountNameFriendly)));
@@ -156,7 +158,7 @@ namespace SoldeDex
                         #region POP3 CONNECT
 
                         #region POP3
-                        LumiSoft.Net.POP3.Client.POP3_Client pop3client = email.ConnectClientPOP3(account: accountT, throwErrors: true);
+                        pop3client = email.ConnectClientPOP3(account: accountT, throwErrors: true);
                         if ((pop3client != null) && (pop3client.IsAuthenticated))
                         {
                             for (int messageIndex = 0; messageIndex < pop3client.Messages.Count; messageIndex++)
@@ -222,7 +224,7 @@ namespace SoldeDex
                                     }
                                     #endregion
                                 }
-                                catch { }
+                                catch (Exception excMessage) { ExceptionLog(excMessage); }
                             }
                             pop3client.Disconnect();
                             // Raised for POP3 as well, so listeners get one "done" event per POP3
@@ -302,6 +304,27 @@ namespace SoldeDex
                     }
                     catch { }
                     ExceptionLog(exc2); 
+                }
+                finally
+                {
+                    try
+                    {
+                        if (client != null)
+                        {
+                            if (client.IsConnected) client.Disconnect();
+                            client.Dispose();
+                        }
+                    }
+                    catch { }
+                    try
+                    {
+                        if (pop3client != null)
+                        {
+                            if (pop3client.IsConnected) pop3client.Disconnect();
+                            pop3client.Dispose();
+                        }
+                    }
+                    catch { }
                 }
             }
             #endregion
