@@ -82,6 +82,7 @@ namespace SoldeDex
             row["Pop_FolderId"] = folder.FolderId;
             row["Pop_Folder"] = folder.FullPath;
             row["Pop_FolderFriendly"] = folder.FullPathFriendly;
+            row["Pop_DeleteMessage"] = folder.DeleteMessageAfterRead;
 
             row["Pop_AccountName"] = account.AccountName;
             // Enums are stored by name so that LoadFromRow can read them back with Enum.Parse.
@@ -91,7 +92,7 @@ namespace SoldeDex
             row["Pop_UseSsl"] = account.UseSslIncoming;
 
             row["Pop_LoginName"] = account.LoginName;
-            row["Pop_Password"] = account.Password;
+            row["Pop_Password"] = C_AesEncryption.Encrypt(account.Password);
 
             row["Pop_AuthenticationMethod"] = account.AuthenticationMethod.ToString();
 
