@@ -265,8 +265,8 @@ namespace SoldeDex
                 set
                 {
                     _bodyHtml = value;
-                    // Re-detects the mode, but the HTML alternate view built in the constructor is
-                    // not rebuilt here.
+                    // Rebuilds the HTML alternate view from the new body, then re-detects the mode.
+                    _textHtmlAlternateView = string.IsNullOrEmpty(_bodyHtml) ? null : AlternateView.CreateAlternateViewFromString(_bodyHtml, _encoding, "text/html");
                     DetectMessageMode();
                 }
             }
@@ -508,6 +508,7 @@ namespace SoldeDex
                             }
 
                             //Now add the AlternateViews.
+                            _emailMessage.AlternateViews.Clear();
                             if (_textPlainAlternateView != null){ _emailMessage.AlternateViews.Add(_textPlainAlternateView); }
                             if (_textHtmlAlternateView != null){ _emailMessage.AlternateViews.Add(_textHtmlAlternateView); }
                         }
@@ -610,11 +611,12 @@ namespace SoldeDex
                             bool imageAlreadyExists = false;
                             foreach (Attachment attachImgExt in _emailMessage.Attachments)
                             {
-                                // Two files count as the same image when their content type text
-                                // and stream length match; a match reuses that attachment's
+                                // Two files count as the same image when their content type text,
+                                // stream length and bytes match; a match reuses that attachment's
                                 // content id and frees the temporary stream.
                                 if (attach.ContentType.ToString() == attachImgExt.ContentType.ToString()
                                     && attach.ContentStream.Length == attachImgExt.ContentStream.Length
+                                    && SameContent(attach.ContentStream, attachImgExt.ContentStream)
                                     )
                                 {
                                     imageAlreadyExists = true;
@@ -626,6 +628,7 @@ namespace SoldeDex
                             }
                             if (imageAlreadyExists == false)
                             {
+                                attach.Dispose();
                                 // New images become linked resources of the HTML view, carrying
                                 // the encoded file name and an inline disposition parameter.
                                 LinkedResource imgAttachment = new LinkedResource(attrAsUri.LocalPath, "image/" + mediaType);
@@ -657,6 +660,27 @@ namespace SoldeDex
                 }
                 
             }
+            private static bool SameContent(Stream a, Stream b)
+            {
+                long posA = a.Position, posB = b.Position;
+                try
+                {
+                    a.Position = 0;
+                    b.Position = 0;
+                    int x;
+                    while ((x = a.ReadByte()) != -1)
+                    {
+                        if (x != b.ReadByte()) { return false; }
+                    }
+                    return b.ReadByte() == -1;
+                }
+                finally
+                {
+                    a.Position = posA;
+                    b.Position = posB;
+                }
+            }
+
             #region IDisposable Members
             
             public void Dispose()
