@@ -107,7 +107,8 @@ namespace SoldeDex
 
 						// Find attribute
 						int attrPos = htmlSource.IndexOf(tagAttr, tagPos + tagNameFind.Length, StringComparison.CurrentCultureIgnoreCase);
-						if (attrPos >= tagPos)
+						int nextTagPos = htmlSource.IndexOf('<', tagPos + 1);
+						if (attrPos >= tagPos && (nextTagPos < 0 || attrPos < nextTagPos))
 						{
 							// Find attribute ending
 							int attrEndPos = htmlSource.IndexOf(tagClosing, attrPos + tagAttr.Length, StringComparison.CurrentCultureIgnoreCase);
@@ -129,7 +130,7 @@ namespace SoldeDex
 								// Searching from index 1 skips the opening quote. With a space
 								// delimiter, a bare value such as a.gif> has no later space, so it
 								// yields -1 and no event fires.
-								int valueEnd = attrValue.IndexOf(attrValueChar, 1);
+								int valueEnd = attrValue.Length > 0 ? attrValue.IndexOf(attrValueChar, 1) : -1;
 								if (valueEnd > 0)
 								{
 									// Keeps the quotes in the substring, then trims them off.
@@ -161,6 +162,7 @@ namespace SoldeDex
 												// The original quote is put back so the rewritten
 												// value keeps the same quoting.
 												if (attrValueChar != ' ') newAttrValueText = attrValueChar + args.AttrValue + attrValueChar;
+												else newAttrValueText = args.AttrValue + " ";
 
 												// Remove then Insert at the same index replaces the
 												// span between the start and end positions given to
@@ -309,7 +311,13 @@ namespace SoldeDex
 				// resumes after the last value; -1 at the end of the text stops the loop.
 				while (startTagIndex >= 0)
 				{
-					string currAttrValue = GetAttributeValue(sourceHtml, attrName, ref currAttrStart, ref startTagIndex, startTagIndex, stringComparison);
+					int searchFrom = startTagIndex;
+					string currAttrValue = GetAttributeValue(sourceHtml, attrName, ref currAttrStart, ref startTagIndex, searchFrom, stringComparison);
+					if (currAttrValue == null)
+					{
+						int namePos = sourceHtml.IndexOf(attrName, searchFrom, stringComparison);
+						startTagIndex = namePos >= 0 ? namePos + 1 : -1;
+					}
 					// A null value from a failed read never equals a non-null attrValue under
 					// string.Compare.
 					if (string.Compare(currAttrValue, attrValue, stringComparison) == 0)
@@ -411,10 +419,10 @@ namespace SoldeDex
 									break;
 
 								default:
-									// An unquoted value ends at the next space only; tabs,
-									// newlines and '>' are not ends, and -1 (no space) fails the
+									// An unquoted value ends at the next space or '>'; tabs and
+									// newlines are not ends, and -1 (neither found) fails the
 									// check below.
-									valEndPos = sourceHtml.IndexOf(' ', valStartPos + 1);
+									valEndPos = sourceHtml.IndexOfAny(new char[] { ' ', '>' }, valStartPos + 1);
 									break;
 							}
 
