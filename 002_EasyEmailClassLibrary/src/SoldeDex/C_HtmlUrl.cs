@@ -77,12 +77,12 @@ namespace SoldeDex {
                         endAttrPos = source.IndexOfAny(new char[] { '\"', '\'' }, startAttrPos + 1);
                         break;
                     default:
-                        int posEndOfTag = source.IndexOf("/>",startAttrPos);
-                        if (posEndOfTag < 0) {
-                            posEndOfTag = source.IndexOf(">", startAttrPos);
+                        int posEndOfTag = source.IndexOf(">", startAttrPos);
+                        if (posEndOfTag > startAttrPos && source[posEndOfTag - 1] == '/') {
+                            posEndOfTag = posEndOfTag - 1;
                         }
                         endAttrPos = source.IndexOfAny(new char[] { ' ' }, startAttrPos + 1);
-                        if (posEndOfTag >= 0 && endAttrPos >= 0 && posEndOfTag < endAttrPos) {
+                        if (posEndOfTag >= 0 && (endAttrPos < 0 || posEndOfTag < endAttrPos)) {
                             endAttrPos = posEndOfTag;
                         }
                             break;
@@ -143,9 +143,9 @@ namespace SoldeDex {
                             }
 
                             int i = 0;
-                            // Only scheme, host and path are carried into the new link, followed
-                            // by the rebuilt query.
-                            String newLink = String.Format("{0}://{1}{2}",u.Scheme, u.Host, u.AbsolutePath);
+                            // Scheme, user info, host, port and path are carried into the new
+                            // link, followed by the rebuilt query and the fragment.
+                            String newLink = u.GetLeftPart(UriPartial.Path);
                             foreach (String param in origParameters) {
                                 try {
                                     // Query parts without a name come back from ParseQueryString
@@ -153,20 +153,27 @@ namespace SoldeDex {
                                     if (param != null) {
                                         if (i > 0) {
                                             // The separator is written as &amp; because the link
-                                            // goes back into HTML; values are HTML-encoded, not
-                                            // URL-encoded.
+                                            // goes back into HTML; values are URL-encoded, then
+                                            // HTML-encoded. A value holding a [[...]] variable is
+                                            // only HTML-encoded, so the variable is still found
+                                            // when the mail is sent.
                                             newLink += "&amp;";
                                         }
                                         else {
                                             newLink += "?";
                                         }
-                                        newLink += String.Format("{0}={1}", param, HttpUtility.HtmlEncode(origParameters[param]));
+                                        String value = origParameters[param];
+                                        if (value != null && !value.Contains("[[")) {
+                                            value = HttpUtility.UrlEncode(value);
+                                        }
+                                        newLink += String.Format("{0}={1}", param, HttpUtility.HtmlEncode(value));
                                         i++;
                                     }
                                 }
                                 catch {
                                 }
                             }
+                            newLink += HttpUtility.HtmlEncode(u.Fragment);
                             // The rewritten value is always double-quoted, whatever quoting it had
                             // before.
                             newLink = String.Format("\"{0}\"", newLink);
@@ -199,9 +206,17 @@ namespace SoldeDex {
                 startFrom = 0;
                 do {
                     ret = ReplaceParameters(ret, attrName, parameters, addParameters, out startAttrPos, out endAttrPos, startFrom);
-                    // The walk stops at the first match FindAttrPos rejects or when no further
-                    // match exists, because both leave startAttrPos at -1.
-                    if (startAttrPos < 0 || endAttrPos < 0) {
+                    // A match FindAttrPos rejects leaves startAttrPos at -1; the walk then moves
+                    // past that match and stops only when no further match exists.
+                    if (startAttrPos < 0) {
+                        int nextPos = startFrom < ret.Length ? ret.IndexOf(attrName, startFrom, StringComparison.CurrentCultureIgnoreCase) : -1;
+                        if (nextPos < 0) {
+                            break;
+                        }
+                        startFrom = nextPos + 1;
+                        continue;
+                    }
+                    if (endAttrPos < 0) {
                         break;
                     }
                     // Resumes just past the value, so the same link is not processed twice.
