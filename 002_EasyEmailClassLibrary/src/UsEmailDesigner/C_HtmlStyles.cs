@@ -179,7 +179,11 @@ namespace UsEmailDesigner {
                                     int pos = source.IndexOf(lf, searchPos, StringComparison.CurrentCultureIgnoreCase);
                                     while (pos >= 0)
                                     {
-                                        allTags.Add(pos, lf.ToLower());
+                                        int posAfter = pos + lf.Length;
+                                        if (lf != "<" + tagName || posAfter >= source.Length || !Char.IsLetterOrDigit(source[posAfter]))
+                                        {
+                                            allTags.Add(pos, lf.ToLower());
+                                        }
                                         searchPos = pos + lf.Length;
                                         pos = source.IndexOf(lf, searchPos, StringComparison.CurrentCultureIgnoreCase);
                                     }
@@ -205,9 +209,9 @@ namespace UsEmailDesigner {
                                         comments = false;
                                     }
 
-                                    // A '/>' outside a comment closes the most recent open tag,
-                                    // and the end is recorded just past it.
-                                    if (t.Value == "/>" && !comments)
+                                    // A '/>' outside a comment that ends the most recent open tag
+                                    // closes it, and the end is recorded just past it.
+                                    if (t.Value == "/>" && !comments && tagFoundStack.Count > 0 && source.LastIndexOf("<", t.Key) == tagFoundStack.Peek())
                                     {
                                         tagFoundStack.Pop();
                                         endTagPos = t.Key + t.Value.Length;
@@ -383,23 +387,39 @@ namespace UsEmailDesigner {
                     // stick is true inside quotes, where spaces and '>' belong to the value
                     // instead of ending it.
                     Boolean stick = false;
+                    char quoteOpen = '"';
+                    Boolean nameEnded = false;
                     foreach (char c in styleStr) {
                         switch (c) {
                             case '=':
                                 st = true;
+                                nameEnded = false;
                                 break;                           
                             case '"':
                             case '\'':
-                                // Quote characters toggle quoting but are never added to the
-                                // value.
-                                stick = !stick;
+                                // The quote that opened the value ends quoting; the other kind
+                                // inside a quoted value is kept as text.
+                                if (!stick) {
+                                    quoteOpen = c;
+                                    stick = true;
+                                }
+                                else if (c == quoteOpen) {
+                                    stick = false;
+                                }
+                                else {
+                                    value += c;
+                                }
                                 st = true;
                                 break;
                             case ' ':
                             case '>':
                                 {
-                                    // Spaces that come before any value has started are ignored.
-                                    if (!st) { break; }
+                                    // A space before any value has started ends the name, which
+                                    // may still be followed by '='.
+                                    if (!st) {
+                                        if (!String.IsNullOrEmpty(name)) { nameEnded = true; }
+                                        break;
+                                    }
                                     if (!stick) {
                                         try {
                                             if (!String.IsNullOrEmpty(name)) {
@@ -415,6 +435,7 @@ namespace UsEmailDesigner {
                                         value = null;
                                         st = false;
                                         stick = false;
+                                        nameEnded = false;
                                     }
                                     else {
                                         value += c;
@@ -423,7 +444,18 @@ namespace UsEmailDesigner {
                                 }
                             case '!':
                             default: {
-                                    if (!st) { name += c.ToString(); }
+                                    if (!st) {
+                                        if (nameEnded) {
+                                            try {
+                                                styleDict.Add(name.Trim().ToLower(), String.Empty);
+                                            }
+                                            catch {
+                                            }
+                                            name = null;
+                                            nameEnded = false;
+                                        }
+                                        name += c.ToString();
+                                    }
                                     else { value += c.ToString(); }
                                     break;
                                 }
@@ -487,8 +519,8 @@ namespace UsEmailDesigner {
                 Boolean insertPostfix = false;
 
                 // With checkIfBoxed, markers are added only when the text right after the element
-                // does not already start with postfix, ignoring case; both flags come out equal,
-                // so either both markers go in or neither does.
+                // does not already start with postfix and the text right before it does not
+                // already end with prefix, ignoring case; either both markers go in or neither does.
                 if (checkIfBoxed) {
                     //Box tag
 
@@ -509,11 +541,11 @@ namespace UsEmailDesigner {
                     //prefix
                     String lookPreFix = "";
                     try {
-                        lookPreFix = ret.Substring(posEndTag, postfix.Length).ToLower();
+                        lookPreFix = ret.Substring(posStartTag - prefix.Length, prefix.Length).ToLower();
                     }
                     catch {
                     }
-                    if (lookPreFix != postfix.ToLower()) {
+                    if (lookPreFix != prefix.ToLower()) {
                         insertPrefix = true;
                     }
                 }
@@ -566,11 +598,11 @@ namespace UsEmailDesigner {
             GetTagPosition(source, tagId, out posStartTag, out posEndTag, out tagName);
             if (posStartTag >= 0 && posEndTag > posStartTag) {
                 //UnBox
-                if (ret.Substring(posEndTag, postfix.Length).ToLower() == postfix.ToLower()) {
+                if (posEndTag + postfix.Length <= ret.Length && ret.Substring(posEndTag, postfix.Length).ToLower() == postfix.ToLower()) {
                     ret = ret.Remove(posEndTag, postfix.Length);
                 }
                 // The prefix must sit immediately before the element's '<'.
-                if (ret.Substring(posStartTag - prefix.Length, prefix.Length).ToLower() == prefix.ToLower()) {
+                if (posStartTag >= prefix.Length && ret.Substring(posStartTag - prefix.Length, prefix.Length).ToLower() == prefix.ToLower()) {
                     ret = ret.Remove(posStartTag - prefix.Length, prefix.Length);
                 }
             }
