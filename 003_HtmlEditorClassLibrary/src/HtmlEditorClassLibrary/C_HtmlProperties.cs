@@ -140,9 +140,9 @@ namespace HtmlEditorClassLibrary
                int numCells = 0;
                try
                {
-                  // With no argument, item() is expected to return the first row; the new row gets
+                  // item(0) returns the first row; the new row gets
                   // as many cells as that row, or none for an empty table.
-                  mshtml.HTMLTableRow row = table.rows.item() as mshtml.HTMLTableRow;
+                  mshtml.HTMLTableRow row = table.rows.item(0) as mshtml.HTMLTableRow;
                   if (row != null)
                   {
                      numCells = row.cells.length;
@@ -197,10 +197,15 @@ namespace HtmlEditorClassLibrary
             if (table != null)
             {
                // Every row gets one cell at the same index; with -1 the cell is added at the end
-               // of each row, so rows with different lengths stay uneven.
+               // of each row, so rows with different lengths stay uneven. Rows shorter than the
+               // index make insertCell throw; such rows are skipped.
                foreach (mshtml.DispHTMLTableRow row in table.rows)
                {
-                  row.insertCell(index);
+                  try
+                  {
+                     row.insertCell(index);
+                  }
+                  catch { }
                }
             }
          }
@@ -218,11 +223,15 @@ namespace HtmlEditorClassLibrary
             mshtml.HTMLTable table = ObjectData as mshtml.HTMLTable;
             if (table != null)
             {
-               // Rows shorter than the index make deleteCell throw, and the outer catch then stops
-               // the loop, leaving later rows unchanged.
+               // Rows shorter than the index make deleteCell throw; such rows are skipped and
+               // the loop goes on with the later rows.
                foreach (mshtml.DispHTMLTableRow row in table.rows)
                {
-                  row.deleteCell(index);
+                  try
+                  {
+                     row.deleteCell(index);
+                  }
+                  catch { }
                }
             }
          }
