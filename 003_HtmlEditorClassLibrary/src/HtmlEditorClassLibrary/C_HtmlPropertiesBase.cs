@@ -190,9 +190,8 @@ namespace HtmlEditorClassLibrary
 
                if (!string.IsNullOrEmpty(Width))
                {
-                  // Width is written as a number, so a value such as "50%" makes ToInt throw and
-                  // the catch skips all later attributes, including height and style.
-                  _element.setAttribute("width", ToInt(Width), 1);
+                  // Width and height are written as text, so a value such as "50%" is kept as it is.
+                  _element.setAttribute("width", Width, 1);
                }
                else
                {
@@ -201,7 +200,7 @@ namespace HtmlEditorClassLibrary
 
                if (!string.IsNullOrEmpty(Height))
                {
-                  _element.setAttribute("height", ToInt(Height), 1);
+                  _element.setAttribute("height", Height, 1);
                }
                else
                {
@@ -257,6 +256,11 @@ namespace HtmlEditorClassLibrary
             if (scolor.Contains("#"))
             {
                scolor = scolor.Replace("#", "");
+            }
+
+            if (scolor.Length == 3)
+            {
+               scolor = string.Concat(scolor.Select(c => new string(c, 2)));
             }
 
             // Prefixing ff sets full alpha: "#336699" becomes 0xff336699, an opaque color with
