@@ -88,7 +88,7 @@ namespace HtmlEditorClassLibrary
             _columns = 0;
             // Columns counts only the cells of the first row, so colspan and uneven rows are not
             // reflected in it.
-            HTMLTableRow firstRow = value.rows.item() as HTMLTableRow;
+            HTMLTableRow firstRow = value.rows.item(0) as HTMLTableRow;
             if (firstRow != null)
             {
                _columns = firstRow.cells.length;
