@@ -42,10 +42,10 @@ namespace TalsaNix
                 string mailFile = Path.GetFullPath(emlFilePath);
                 // Temporary files go next to the mail, e.g. C:\m\a.eml uses C:\m\a_output.tmp and
                 // C:\m\a_debug.tmp.
-                string outputFile = Path.GetDirectoryName(emlFilePath) + "\\"
-                    + Path.GetFileNameWithoutExtension(emlFilePath) + "_output.tmp";
-                string debugFile = Path.GetDirectoryName(emlFilePath) + "\\"
-                     + Path.GetFileNameWithoutExtension(emlFilePath) + "_debug.tmp";
+                string outputFile = Path.Combine(Path.GetDirectoryName(emlFilePath),
+                    Path.GetFileNameWithoutExtension(emlFilePath) + "_output.tmp");
+                string debugFile = Path.Combine(Path.GetDirectoryName(emlFilePath),
+                     Path.GetFileNameWithoutExtension(emlFilePath) + "_debug.tmp");
 
 
                 string innerArguments = "";
@@ -84,7 +84,8 @@ namespace TalsaNix
                 psi.CreateNoWindow = true; // hide windows
                 psi.UseShellExecute = false;
                 psi.RedirectStandardOutput = true;
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi);
+                using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi))
+                {
                 p.EnableRaisingEvents = true; //To raise process existed event
                 // Standard output is read to the end before WaitForExit, so the child never blocks
                 // on a full pipe.
@@ -105,6 +106,7 @@ namespace TalsaNix
                 }
 
                 p.WaitForExit();
+                }
 
                 if (File.Exists(outputFile))
                 {
@@ -187,7 +189,7 @@ namespace TalsaNix
                         decimal.TryParse(Global_FunLib.GetValueFromString(statusString, "score=", " ", "-1").Replace(".", sep).Replace(",", sep), out _score);
                         decimal.TryParse(Global_FunLib.GetValueFromString(statusString, "required=", " ", "-1").Replace(".", sep).Replace(",", sep), out _required);
                         // The comma-separated test list becomes one test per line.
-                        _tests = Global_FunLib.GetValueFromString(statusString, "tests=", "\t", "").Replace("\r\n", "").Replace(",", "\r\n");
+                        _tests = Global_FunLib.GetValueFromString(statusString, "tests=", " ", "").Replace("\r\n", "").Replace(",", "\r\n");
 
                         _details = Global_FunLib.GetValueFromString(_content, "Content analysis details:  ", "\t", "");
                         if (_details != null)
