@@ -104,7 +104,7 @@ namespace TalsaNix
 				if (importData != null)
 				{
 					Thread.CurrentThread.CurrentCulture = importData.Culture;
-					Thread.CurrentThread.CurrentUICulture = importData.Culture;
+					Thread.CurrentThread.CurrentUICulture = importData.CultureUI;
 					importData.Result = Read(importData.Exceptions, out breakOnError, out isEmpty);
 					importData.AutoReaderCounter = AutoReaderCounter;
 				}
@@ -401,7 +401,12 @@ namespace TalsaNix
 										}
 
 										string res = _dataModulAutoImport.GetList(login, password);
-										CatchException(res);
+										Exception resException = CatchException(res);
+										if (resException != null)
+										{
+											exceptions.Add(resException);
+											res = null;
+										}
 										if (!String.IsNullOrEmpty(res))
 										{
 											DataSet info = new DataSet();
@@ -618,6 +623,7 @@ namespace TalsaNix
 																			catch (Exception e)
 																			{
 																				exceptions.Add(new Exception(e.Message));
+																				login = null;
 																			}
 																			if (!String.IsNullOrEmpty(login) &&
 																				!String.IsNullOrEmpty(mailingData))
@@ -739,6 +745,8 @@ namespace TalsaNix
 											exceptions.Add(e);
 										}
 									}
+									cmd.Dispose();
+									cmdImported.Dispose();
 								}
 								else
 								{
