@@ -1,9 +1,9 @@
 /*
  * Hands out DbDataAdapter objects from a static cache, keyed by a lower-cased name. A cached
- * adapter is reused only if its select command has the same connection string, the same timeout
- * and the same transaction; otherwise a new one is built through C_DataModul.CreateDataAdapter.
- * The returned adapter gets the caller's SQL as select text on reuse and has all four commands
- * rebound to the caller's connection. Each command connection that is still closed is then opened.
+ * adapter is reused only if its select command has the same select text, the same connection
+ * string, the same timeout and the same transaction; otherwise a new one is built through
+ * C_DataModul.CreateDataAdapter. The returned adapter has all four commands rebound to the
+ * caller's connection. Each command connection that is still closed is then opened.
  * Errors from opening, lookup and rebinding are swallowed step by step, and any failure on the
  * cache path falls back to a fresh, uncached adapter.
  */
@@ -63,12 +63,14 @@ namespace TalsaNix
 
                     catch { }
 
-                    // Reuse compares connection settings, not connection objects. Two connections
-                    // with the same string and a 15-second timeout match. A cached adapter bound
+                    // Reuse needs the same select text and compares connection settings, not
+                    // connection objects. Two connections with the same string and a 15-second
+                    // timeout match. A cached adapter bound
                     // to transaction T is rejected when the caller passes null, and a new adapter
                     // then replaces it under that name.
                     if (tmpDataAdapter != null &&
                         tmpDataAdapter.SelectCommand != null &&
+                        tmpDataAdapter.SelectCommand.CommandText == sql &&
                         tmpDataAdapter.SelectCommand.Connection.ConnectionString == dbConnection.ConnectionString && tmpDataAdapter.SelectCommand.Connection.ConnectionTimeout == dbConnection.ConnectionTimeout &&
                         tmpDataAdapter.SelectCommand.Transaction == dbTransaction)
                     {
@@ -82,8 +84,8 @@ namespace TalsaNix
                 }
                 else
                 {
-                    // Only the select text is replaced; the reused adapter's insert, update and
-                    // delete commands are kept as they were.
+                    // A reused adapter already has this select text, so its insert, update and
+                    // delete commands still match it.
                     result.SelectCommand.CommandText = sql;
                 }
 
