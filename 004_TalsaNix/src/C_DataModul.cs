@@ -299,7 +299,7 @@ namespace TalsaNix
 
     public object ExecuteBackground(Delegate method, object[] pars = null, bool waitForCompleted = true)
     {
-      return ExecuteBackground(new ExecuteBackgroundData(method, pars, true));
+      return ExecuteBackground(new ExecuteBackgroundData(method, pars, waitForCompleted));
     }
     public object ExecuteBackground(ExecuteBackgroundData executeBackgoundData)
     {
@@ -663,6 +663,7 @@ namespace TalsaNix
       }
       catch
       {
+        throw;
       }
       finally
       {
@@ -792,6 +793,7 @@ namespace TalsaNix
     public int Update(DataSet dsUpdate, DbTransaction dbTransaction)
     {
       int rVal = 0;
+      bool needCommit = (dbTransaction == null || dbTransaction.Connection == null);
       try
       {
         if (DbConnection.State == ConnectionState.Closed)
@@ -827,7 +829,10 @@ namespace TalsaNix
           rVal += Update(tabUpd, dbTransaction);
         }
 
-        dbTransaction.Commit();
+        if (needCommit)
+        {
+          dbTransaction.Commit();
+        }
         
       }
       catch
@@ -995,16 +1000,21 @@ namespace TalsaNix
       
       DbConnection newDbConnection = new SqlConnection(csBuilder.ConnectionString);
 
-      if (newDbConnection.State == ConnectionState.Closed)
+      try
       {
-        newDbConnection.Open();
+        if (newDbConnection.State == ConnectionState.Closed)
+        {
+          newDbConnection.Open();
+        }
+
+        DbCommand insertCommand = CreateDbCommand(sqlScript.Replace("\r\nGO", "\r\n"), newDbConnection);
+        insertCommand.CommandTimeout = 640;
+        vrac = insertCommand.ExecuteNonQuery();
       }
-
-      DbCommand insertCommand = CreateDbCommand(sqlScript.Replace("\r\nGO", "\r\n"), newDbConnection);
-      insertCommand.CommandTimeout = 640;
-      vrac = insertCommand.ExecuteNonQuery();
-
-      newDbConnection.Close();
+      finally
+      {
+        newDbConnection.Close();
+      }
      
 
       return vrac;
@@ -1059,6 +1069,7 @@ namespace TalsaNix
     {
       DbDataAdapter dbDataAdapter = null;
       DbCommandBuilder dbCommandBuilder = null;
+      DbConnection callerConnection = dbConnection;
 
       if (dbConnection.State == ConnectionState.Closed)
       {
@@ -1097,6 +1108,11 @@ namespace TalsaNix
         catch
         {
         }
+      }
+
+      if (dbConnection != null && dbConnection != callerConnection)
+      {
+        dbConnection.Close();
       }
 
       return dbDataAdapter;
@@ -1203,7 +1219,7 @@ namespace TalsaNix
       int paramIndex = FindUpdateParameter(sqlUpdate, paramName, out paramEqual, out paramEnd);
       if (paramIndex >= 0 && paramEnd >= 0)
       {
-        sqlUpdate = sqlUpdate.Substring(0, paramIndex) + sqlUpdate.Substring(paramEnd + 1);
+        sqlUpdate = sqlUpdate.Substring(0, paramIndex) + sqlUpdate.Substring(Math.Min(paramEnd + 1, sqlUpdate.Length));
       }
 
       return sqlUpdate;
@@ -1479,7 +1495,7 @@ namespace TalsaNix
             else
             {
               sql = "use master;\r\nALTER DATABASE [" + EscapeSqlName(databaseNameToCreate) + "] SET SINGLE_USER WITH ROLLBACK IMMEDIATE;";
-              sql += " RESTORE DATABASE [" + EscapeSqlName(databaseNameToCreate) + "] FROM Disk='" + EscapeSqlText(pathBackup) + "'; ";
+              sql += " RESTORE DATABASE [" + EscapeSqlName(databaseNameToCreate) + "] FROM Disk='" + EscapeSqlText(pathBackup) + "' ";
               sql += " WITH REPLACE, ";
               sql += " MOVE '" + EscapeSqlText(dataFileName) + "' TO '" + EscapeSqlText(pathDestination) + "', ";
               sql += " MOVE '" + EscapeSqlText(dataFileName) + "_Log' TO '" + EscapeSqlText(pathLogDestination) + "' ;";
@@ -1597,8 +1613,8 @@ namespace TalsaNix
 use master;
 ALTER DATABASE [{0}] SET SINGLE_USER WITH ROLLBACK IMMEDIATE;
 DROP DATABASE [{0}] ;
-ALTER DATABASE [{0}] SET MULTI_USER";
-            cmd.CommandText = string.Format(sql, EscapeSqlName(database));
+IF DB_ID(N'{1}') IS NOT NULL ALTER DATABASE [{0}] SET MULTI_USER";
+            cmd.CommandText = string.Format(sql, EscapeSqlName(database), EscapeSqlText(database));
             cmd.ExecuteNonQuery();
             result = true;
           }
@@ -1642,7 +1658,7 @@ ALTER DATABASE [{0}] SET MULTI_USER";
 
       try
       {
-        string[] files = Directory.GetFiles(tempPath);
+        string[] files = Directory.GetFiles(tempDirectory);
 
         foreach (string file in files)
         {
@@ -1816,7 +1832,7 @@ CREATE DATABASE {1} ON
               }
               catch (Exception exC)
               {
-                Exception ex2 = new Exception(string.Format(Properties.Resources.ConnectionErrorAttachFiles, directory, databaseName) + ex.Message);
+                Exception ex2 = new Exception(string.Format(Properties.Resources.ConnectionErrorAttachFiles, directory, databaseName) + exC.Message);
                 DialogResult dlgRes = I_MessageBox.Show(ex2.ToString(), Properties.Resources.ErrorDialogTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Error);
 
                 if (dlgRes == System.Windows.Forms.DialogResult.Yes)
@@ -1861,7 +1877,7 @@ CREATE DATABASE {1} ON
             {
               try
               {
-                if (sC != null && dbConnection.State == ConnectionState.Open)
+                if (sC != null && sC.State == ConnectionState.Open)
                 {
                     sC.Close();
                 }
