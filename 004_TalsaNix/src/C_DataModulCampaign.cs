@@ -164,7 +164,7 @@ ORDER BY {1}
                         // Firebird SKIP counts rows to pass over, so a 1-based startRecord becomes
                         // startRecord - 1. For example, startRecord 51 and maxRecords 50 give SKIP
                         // 50 FIRST 50, the same window as the SQL Server branch.
-                        sSql = String.Format(sqlFbStrTemplate, where, orderBy, startRecord - 1, maxRecords, listOfColumns);
+                        sSql = String.Format(sqlFbStrTemplate, where, orderBy, Math.Max(0, startRecord - 1), maxRecords, listOfColumns);
                         break;
                     case C_DataModul.DatabaseTypeEnum.MsSqlCompact:
                         break;
@@ -346,7 +346,7 @@ Left JOIN Table_SubscriberList L ON SubsLB_SubscriberList_GUID = L.SubsL_GUID
             {
                 if (String.IsNullOrEmpty(campaignGroupId))
                 {
-                    where = "(Camp_GroupID Is null OR  Camp_GroupID = -1) ";
+                    where = "(Camp_GroupID Is null OR Camp_GroupID = '0' OR Camp_GroupID = '-1') ";
                 }
                 else
                 {
@@ -394,7 +394,7 @@ Left JOIN Table_SubscriberList L ON SubsLB_SubscriberList_GUID = L.SubsL_GUID
             try
             {
                 // Nastaví datum úpravy záznamu kampaně
-                DataTable datatableCampaign = dsUpdate.Tables["Table_Campaign"].GetChanges();
+                DataTable datatableCampaign = dsUpdate.Tables["Table_Campaign"];
                 if (datatableCampaign != null)
                 {
                     DateTime dtNow = DateTime.Now;
@@ -502,7 +502,7 @@ Left JOIN Table_SubscriberList L ON SubsLB_SubscriberList_GUID = L.SubsL_GUID
             dataTable.Columns.Add("File_Type");
             dataTable.Columns.Add("File_Group");
             dataTable.Columns.Add("File_Name");
-            dataTable.Columns.Add("File_Idetifier");
+            dataTable.Columns.Add("File_Identifier");
             dataTable.Columns.Add("File_Content", typeof(byte[]));
             dataTable.Columns.Add("File_Date", typeof(DateTime));
             dataTable.Columns.Add("File_Path");
