@@ -69,12 +69,15 @@ namespace TalsaNix
                     { 
                         case DataRowState.Added:
                             _settings.SetValue(row);
+                            rows++;
                             break;
                         case DataRowState.Modified:
                             _settings.SetValue(row);
+                            rows++;
                             break;
                         case DataRowState.Deleted:
                             _settings.SetValue(row);
+                            rows++;
                             break;
                     }
                 }
