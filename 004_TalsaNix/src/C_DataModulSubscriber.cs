@@ -996,9 +996,9 @@ S.Subs_GUID = SB.SubsB_Subscriber_GUID
 
                 DataTable tabSubscriber = CreateSubscriberDataTable();
                 DataRow newRowSubscriber = tabSubscriber.NewRow();
+                newRowSubscriber["Subs_Email"] = email;
                 if (!string.IsNullOrEmpty(subject))
                 {
-                    newRowSubscriber["Subs_Email"] = email;
                     try
                     {
                         //read values from message                                                    
@@ -1188,8 +1188,9 @@ S.Subs_GUID = SB.SubsB_Subscriber_GUID
 
                 try
                 {
-                    subscriberGuid = Global_FunLib.GuidFromObject(subscriberRow["Subs_GUID"]);
-                    email = C_Functions.GetFieldValueString(subscriberRow, "Subs_Email");
+                    DataRowVersion rowVersion = subscriberRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
+                    subscriberGuid = Global_FunLib.GuidFromObject(subscriberRow["Subs_GUID", rowVersion]);
+                    email = subscriberRow.RowState == DataRowState.Deleted ? Convert.ToString(subscriberRow["Subs_Email", rowVersion]) : C_Functions.GetFieldValueString(subscriberRow, "Subs_Email");
 
                     string sqlDeleteSubscriberBind = "DELETE\r\n" +
                     " FROM Table_SubscriberBind\r\n" +
@@ -1210,11 +1211,11 @@ S.Subs_GUID = SB.SubsB_Subscriber_GUID
                                 sqlInsertSubscriberBind = sqlInsertSubscriberBind +
                                     string.Format("('{0}', '{1}', '{2}'), ", subscriberListGuid.ToString("N"),
                                     subscriberGuid.ToString("N"),
-                                    ((DateTime)subscriberListRow["SubsB_DateSubscribe"]).ToString("yyyy-MM-dd HH:mm:ss"));
+                                    (subscriberListRow["SubsB_DateSubscribe"] == DBNull.Value ? DateTime.Now : (DateTime)subscriberListRow["SubsB_DateSubscribe"]).ToString("yyyy-MM-dd HH:mm:ss"));
 
                                 if (sqlDeleteUnsubscriber != null) sqlDeleteUnsubscriber += " OR ";
                                 sqlDeleteUnsubscriber += string.Format(" (Unsub_Email = '{0}' AND Unsub_SubsLGuid = '{1}') ",
-                                    subscriberRow.GetFieldValueString("Subs_Email"),
+                                    email,
                                     subscriberListGuid.ToString("N"));
                             }
                             else
@@ -1609,6 +1610,10 @@ SUBS_IMPORT_GUID = @SUBS_IMPORT_GUID, SUBS_SALUTATION = @SUBS_SALUTATION WHERE (
                                         Application.DoEvents();
                                         if (_cancelImport) break;
                                     }
+                                    while (_backgroundWorkerUpdate.IsBusy && !Program.FormMain.IsDisposed)
+                                    {
+                                        Application.DoEvents();
+                                    }
                                 }
                                 catch
                                 {
@@ -1628,7 +1633,7 @@ SUBS_IMPORT_GUID = @SUBS_IMPORT_GUID, SUBS_SALUTATION = @SUBS_SALUTATION WHERE (
                                 catch { }
                             }
                             if (OnPositionChanged != null)
-                                OnPositionChanged(this, new PositionChangingArg(UpdatingModeEnum.UpdateDataStart, 0));
+                                OnPositionChanged(this, new PositionChangingArg(UpdatingModeEnum.UpdateDataEnd, 0));
 
                             if (_updateException != null)
                             {
@@ -2061,6 +2066,10 @@ FROM Table_SubscriberBind TSB
                                     throw;
                                 }
                             }
+                            else if (ex.Message.IndexOf("IX_SubsEmail", 0, StringComparison.CurrentCultureIgnoreCase) < 0)
+                            {
+                                throw;
+                            }
                         }
                         break;
                     case DataRowState.Modified:
@@ -2080,7 +2089,7 @@ FROM Table_SubscriberBind TSB
                         }
                         break;
                     case DataRowState.Deleted:
-                        result = result + DeleteSubscribers(dbConnection, subscriberListGuid, Global_FunLib.GuidFromObject(subscriberRow["Subs_Guid"]));
+                        result = result + DeleteSubscribers(dbConnection, subscriberListGuid, Global_FunLib.GuidFromObject(subscriberRow["Subs_Guid", DataRowVersion.Original]));
                         break;
                     default:
                         break;
