@@ -167,8 +167,14 @@ namespace TalsaNix
             {
                 retVal = C_DataModulUser.Update(tableUser);
             }
-            catch
+            catch (Exception exUpdate)
             {
+                if (!string.Equals(user.UserLogin, "Admin", StringComparison.OrdinalIgnoreCase))
+                {
+                    C_Exception.ShowException(exUpdate);
+                    return 0;
+                }
+
                 // "Admin" does not have admin rights => Recreate it
                 try
                 {
