@@ -520,7 +520,8 @@ namespace TalsaNix
             try
             {
                 tableCamapaign = new DataTable("Table_Tasks");
-                this._serverTime = getTasksData.ServerTime;
+                if (this._serverTime == DateTime.MinValue)
+                    this._serverTime = getTasksData.ServerTime;
 
                 // Tasks that already are activated
                 string sql = "Select Camp_Name, Camp_Guid, Camp_DateSchedule, Camp_DateLastRun ";
@@ -529,15 +530,24 @@ namespace TalsaNix
                 sql += " AND (Camp_DateLastRun is null OR Camp_DateLastRun < Camp_DateSchedule) ";
                 sql += " ORDER BY Camp_DateSchedule desc ";
 
-                DbDataAdapter adapter = C_DataModul.CreateDataAdapter(sql, getTasksData.DataModul.DbConnection, true, null);
+                using (DbDataAdapter adapter = C_DataModul.CreateDataAdapter(sql, getTasksData.DataModul.DbConnection, true, null))
+                {
+                    try
+                    {
+                        adapter.SelectCommand.Parameters.Add(C_DataModul.CreateDbParameter(getTasksData.DataModul.DbConnection, "@Camp_DateSchedule", this.StartServerTime.AddMilliseconds(-getTasksData.IntervalMiliseconds - 100)));
 
-                adapter.SelectCommand.Parameters.Add(C_DataModul.CreateDbParameter(getTasksData.DataModul.DbConnection, "@Camp_DateSchedule", this.StartServerTime.AddMilliseconds(-getTasksData.IntervalMiliseconds - 100)));
-
-                adapter.Fill(tableCamapaign);
-                adapter.Dispose();
+                        adapter.Fill(tableCamapaign);
+                    }
+                    finally
+                    {
+                        if (adapter.SelectCommand != null)
+                            adapter.SelectCommand.Dispose();
+                    }
+                }
             }
             catch
             {
+                tableCamapaign = null;
             }
             return tableCamapaign;
         }
@@ -691,8 +701,9 @@ namespace TalsaNix
                 // Mark Table_Campaign.Camp_DateLastRun to now
                 C_DataModulComputer.SetCampaignFinisched(dataModul, scheduledItem.CampaignGuid, dataModul.GetServerTime());
             }
-            catch
+            catch (Exception ex)
             {
+                C_Exception.ShowException(ex);
             }
         }
 
