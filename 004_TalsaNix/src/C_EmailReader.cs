@@ -278,8 +278,9 @@ namespace TalsaNix
       {
         _readEmail.ReadEmailAccounts(folders);
       }
-      catch
+      catch (Exception ex)
       {
+        _readEmail_OnException(ex);
       }
     }
 
@@ -336,7 +337,7 @@ namespace TalsaNix
                 DbDataAdapter dad = C_DataModul.CreateDataAdapter(sql, _dataModul.DbConnection, false, null);
                 AddFolderParameters(dad.SelectCommand, folder);
                 dad.Fill(tab);
-                _emailReadCounter.ProcessedEmailFromDB = tab.Rows.Count;
+                _emailReadCounter.ProcessedEmailFromDB += tab.Rows.Count;
                 foreach (DataRow row in tab.Rows)
                 {
                     string subject = Global_FunLib.GetFieldValueString(row,"Down_Subject");
@@ -516,13 +517,13 @@ UPDATE SET
               case C_Email.AccountType.IMAP4:
                 {
                   _email.DeleteMessageIMAP(folder, true, sUid, true);
-                  _emailReadCounter.EmailDeletedCount++;
+                  _emailReadCounter.EmailDeletedCount += _serverDeleteMessages.Count;
                 }
                 break;
               default:
                 {
                   _email.DeleteMessagesPOP3(folder, _serverDeleteMessages);
-                  _emailReadCounter.EmailDeletedCount++;
+                  _emailReadCounter.EmailDeletedCount += _serverDeleteMessages.Count;
                 }
                 break;
 
@@ -1164,6 +1165,10 @@ UPDATE SET
                                 if (guid)
                                 {
                                     idxLast += _guidLen;
+                                    if (idxLast > subject.Length)
+                                    {
+                                        idxLast = subject.Length;
+                                    }
                                 }
                                 if (!string.IsNullOrEmpty(s2))
                                 {
