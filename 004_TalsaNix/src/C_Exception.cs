@@ -40,7 +40,7 @@ public partial class C_Exception : I_Form {
                 {
                     // Slovak or Czech UI cultures get the hint in Slovak. Every other culture gets
                     // it in English.
-                    if ((System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "sk") | (System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "cz"))
+                    if ((System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "sk") | (System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "cs"))
                     {
                         _exception = new System.Exception("Skontrolujte, prosím, či máte povolený .NET Framework 3.5.", _exception);
                     }
@@ -165,6 +165,7 @@ public partial class C_Exception : I_Form {
                         if ( dt < DateTime.Now.AddDays(-3))
                         {
                             dateOk = false;
+                            s = "";
                         }
                     }
                 }
@@ -296,8 +297,8 @@ public partial class C_Exception : I_Form {
         try
         {
             // Clipboard access needs an STA thread. Join blocks until the copy finishes, and
-            // exceptions raised inside the thread are not caught here.
-            t = new Thread(() => Clipboard.SetText(text));
+            // exceptions raised inside the thread are swallowed there.
+            t = new Thread(() => { try { Clipboard.SetText(text); } catch { } });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             t.Join();
@@ -314,11 +315,17 @@ public partial class C_Exception : I_Form {
 
         // This runs on the form's UI thread, so the clipboard is set directly before the report
         // page opens.
-        Clipboard.SetText(textBoxDetails.Text);
+        try
+        {
+            Clipboard.SetText(textBoxDetails.Text);
+        }
+        catch
+        {
+        }
 
         try
         {
-            string text = textBoxDetails.Text;
+            string text = Uri.EscapeDataString(textBoxDetails.Text);
             // UrlErrorReport receives the formatted title as {0} and the details text as {1}.
             // Process.Start opens the result with the default handler.
             string url = string.Format(TalsaNix.Properties.Resources.UrlErrorReport
