@@ -107,8 +107,8 @@ namespace TalsaNix
         /// </summary>
         private int _counter = 0;
         /// <summary>
-        /// Date parsed from the ExLog value; it only decides whether the stored count still
-        /// applies.
+        /// Day the count belongs to: parsed from ExLog in Init, and moved to today by Send when
+        /// the day has changed, which resets the count.
         /// </summary>
         private DateTime _lastDate = DateTime.MinValue;
         private C_UsLib.C_AppInfo.TStatValue _statValue;
@@ -291,8 +291,16 @@ namespace TalsaNix
                 }
                 catch { }
 
-                // Re-armed whenever items remain, failures included. The same head is then retried
-                // at the interval Send last set.
+                // Re-armed whenever items remain, failures included. After a failure the interval
+                // doubles before the same head is retried; a success or a new Send sets it back to 1.
+                if (isSended)
+                {
+                    _timer.Interval = 1;
+                }
+                else if (_timer.Interval <= int.MaxValue / 2)
+                {
+                    _timer.Interval *= 2;
+                }
                 _timer.Enabled = _queue.Count > 0;
             }
             catch
@@ -364,6 +372,12 @@ namespace TalsaNix
 
             try
             {
+                if (_lastDate.Date != DateTime.Now.Date)
+                {
+                    _counter = 0;
+                    _lastDate = DateTime.Now.Date;
+                }
+
                 if (_counter < 6)
                 {
                     if (_queue.Count < 6)
@@ -538,14 +552,16 @@ namespace TalsaNix
                 AppDomain adc = AppDomain.CurrentDomain;
                 string appName = GetAppName();
 
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\");
-                if (key != null)
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    result = key.GetValue(valueName, defaultValue);
-                }
-                else
-                {
-                    result = defaultValue;
+                    if (key != null)
+                    {
+                        result = key.GetValue(valueName, defaultValue);
+                    }
+                    else
+                    {
+                        result = defaultValue;
+                    }
                 }
             }
             catch (Exception ex)
@@ -572,14 +588,16 @@ namespace TalsaNix
 
                 //NOTE: Uložení nastavení do registru
 
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\");
-                if (value != null)
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    key.SetValue(valueName, value);
-                }
-                else
-                {
-                    key.DeleteValue(valueName);
+                    if (value != null)
+                    {
+                        key.SetValue(valueName, value);
+                    }
+                    else
+                    {
+                        key.DeleteValue(valueName);
+                    }
                 }
             }
             catch (Exception ex)
