@@ -168,9 +168,10 @@ namespace TalsaNix
                             }
                             else
                             {
-                                // Without an opening html tag, only the closing html tag is looked
-                                // for and iEndC stays -1.
+                                // Without an opening html tag, both closing tags are searched from
+                                // the start of the text.
                                 iEnd = htmlSource.IndexOf("</html>", StringComparison.CurrentCultureIgnoreCase);
+                                iEndC = htmlSource.IndexOf("</body>", StringComparison.CurrentCultureIgnoreCase);
                             }
 
                             if (iStart >= 0)
@@ -225,7 +226,11 @@ namespace TalsaNix
                             else
                             {
                                 // Covers plain text and fragments that have no opening html tag.
-                                if (iEnd >= 0)
+                                if ((iEnd >= 0) && (iEndC >= 0) && (iEndC < iEnd))
+                                {
+                                    result = result.Insert(iEndC, adTemplate);
+                                }
+                                else if (iEnd >= 0)
                                 {
                                     result = result.Insert(iEnd, "</body>" + adTemplate);
                                 }
