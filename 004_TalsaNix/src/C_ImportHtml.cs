@@ -36,10 +36,17 @@ namespace TalsaNix {
 
             try
             {
-                WebBrowser wb = new WebBrowser();
-                Uri uri = new Uri(url);
-                wb.Navigate(uri);
-                _importHtmlEncoding = Encoding.GetEncoding(wb.Document.Encoding);
+                using (WebBrowser wb = new WebBrowser())
+                {
+                    Uri uri = new Uri(url);
+                    wb.Navigate(uri);
+                    DateTime waitUntil = DateTime.Now.AddSeconds(5);
+                    while (wb.ReadyState != WebBrowserReadyState.Complete && DateTime.Now < waitUntil)
+                    {
+                        Application.DoEvents();
+                    }
+                    _importHtmlEncoding = Encoding.GetEncoding(wb.Document.Encoding);
+                }
 
             }
             catch
@@ -137,7 +144,14 @@ namespace TalsaNix {
                     // C:\mail\images\a.png.
                     if (_uri != null && _uri.IsFile)
                     {
-                        e.AttrValue = Path.Combine(_importHtmlPath, e.AttrValue.Replace(@"/", @"\"));
+                        if (e.AttrValue.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
+                        {
+                            e.AttrValue = _uri.LocalPath;
+                        }
+                        else
+                        {
+                            e.AttrValue = Path.Combine(_importHtmlPath, e.AttrValue.Replace(@"/", @"\"));
+                        }
                     }
 
 
