@@ -196,14 +196,15 @@ namespace TalsaNix
         //Setting the Leap Indicator, Version Number and Mode values
         ntpData[0] = 0x1B; //LI = 0 (no warning), VN = 3 (IPv4 only), Mode = 3 (Client Mode)
 
-        // Only the first resolved address is used, and a failure to resolve ends in the catch.
+        // Only the first resolved IPv4 address is used, and a failure to resolve ends in the catch.
         var addresses = Dns.GetHostEntry(ntpServer).AddressList;
 
         //The UDP port number assigned to NTP is 123
-        var ipEndPoint = new IPEndPoint(addresses[0], 123);
+        var ipEndPoint = new IPEndPoint(addresses.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork), 123);
         //NTP uses UDP
 
-        var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+        using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        {
 
         // Three-second limits make an unreachable server throw into the catch instead of blocking.
         socket.SendTimeout = 3000;
@@ -215,6 +216,7 @@ namespace TalsaNix
         // The reply overwrites the same 48-byte buffer that was sent.
         socket.Receive(ntpData);
         socket.Close();
+        }
 
         //Offset to get to the "Transmit Timestamp" field (time at which the reply 
         //departed the server for the client, in 64-bit timestamp format."
