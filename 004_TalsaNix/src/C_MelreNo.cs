@@ -43,6 +43,7 @@ namespace TalsaNix
                     // mozna is null, the next call throws into the catch, and nothing is copied.
                     Microsoft.Win32.RegistryKey mozna = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + Application.CompanyName + "\\" + AppName + "\\Settings\\", false);
                     string[] AppNameValues = mozna.GetValueNames();
+                    mozna.Close();
                     // With zero or one value the old branch is copied over; with two or more, the
                     // current registry settings are left as they are.
                     if (AppNameValues.Length <= 1)
@@ -51,9 +52,17 @@ namespace TalsaNix
                         // Opened writable because CopyTo writes values and subkeys into it.
                         Microsoft.Win32.RegistryKey k_ProductName = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + Application.CompanyName + "\\" + AppName + "\\", true);
                         // If the older edition's branch is absent, there is nothing to copy.
-                        if (k_TalsaNix != null)
+                        try
                         {
-                            k_TalsaNix.CopyTo(k_ProductName);
+                            if (k_TalsaNix != null)
+                            {
+                                k_TalsaNix.CopyTo(k_ProductName);
+                            }
+                        }
+                        finally
+                        {
+                            if (k_TalsaNix != null) k_TalsaNix.Close();
+                            if (k_ProductName != null) k_ProductName.Close();
                         }
                     }
 
