@@ -322,6 +322,7 @@ namespace TalsaNix
             }
             catch
             {
+                _downloadIsBusy = false;
             }
 
         }
@@ -385,8 +386,10 @@ namespace TalsaNix
                 else if (File.Exists(C_MsSqlInstaller.InstallPath + @"\" + fileName))
                 {
                     FormInstallerExists formExists = new FormInstallerExists();
+                    DialogResult answer = formExists.ShowDialog();
+                    formExists.Dispose();
 
-                    if (formExists.ShowDialog() == DialogResult.OK)
+                    if (answer == DialogResult.OK)
                     {
                         DeleteFile(C_MsSqlInstaller.InstallPath + @"\" + fileName);
 
@@ -459,10 +462,16 @@ namespace TalsaNix
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                errorCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+            }
             finally
             {
-                DeleteFile(C_MsSqlInstaller.InstallPath + @"\" + fileName);
+                if (deleteInstallationFiles)
+                {
+                    DeleteFile(C_MsSqlInstaller.InstallPath + @"\" + fileName);
+                }
                 if (OnInstallationDone != null)
                 {
                     EventArgInstallatioDone eventArg2 = new EventArgInstallatioDone( errorCode);
@@ -551,6 +560,7 @@ namespace TalsaNix
                                 string version = scalar.ToString();
 
                                 serverVersion = new Version(version);
+                                result = true;
                             }
                             catch { }
 
