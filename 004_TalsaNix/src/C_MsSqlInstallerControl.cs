@@ -72,8 +72,20 @@ namespace TalsaNix
                 _msSqlInstaller.OnDownloadCompleted += new AsyncCompletedEventHandler(_msSqlInstaller_OnDownloadCompleted);
                 _msSqlInstaller.OnInstallationDone += new C_MsSqlInstaller.EventHandlerInstallationDone(_msSqlInstaller_OnInstallationDone);
 
+                this.Disposed += new EventHandler(C_MsSqlInstallerControl_Disposed);
+
             }
             catch (Exception ex) { C_Exception.ShowException(ex); }
+        }
+
+        private void C_MsSqlInstallerControl_Disposed(object sender, EventArgs e)
+        {
+            _msSqlInstaller.OnInstall -= new EventHandler(_msSqlInstaller_OnInstall);
+            _msSqlInstaller.OnDownloadProgressChanged -=
+                new DownloadProgressChangedEventHandler(_msSqlInstaller_OnDownloadProgressChanged);
+            _msSqlInstaller.OnDownloadStart -= new EventHandler(_msSqlInstaller_OnDownloadStart);
+            _msSqlInstaller.OnDownloadCompleted -= new AsyncCompletedEventHandler(_msSqlInstaller_OnDownloadCompleted);
+            _msSqlInstaller.OnInstallationDone -= new C_MsSqlInstaller.EventHandlerInstallationDone(_msSqlInstaller_OnInstallationDone);
         }
 
 
