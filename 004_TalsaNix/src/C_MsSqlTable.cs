@@ -124,6 +124,13 @@ namespace TalsaNix
 			{
 				C_Exception.ShowException( exception );
 			}
+			finally
+			{
+				if ( _sqlConnection != null )
+				{
+					_sqlConnection.Close();
+				}
+			}
 		}
 
 		protected override void Dispose( bool disposing )
