@@ -29,10 +29,9 @@ namespace TalsaNix
 			// properties goes into the WQL select list as given: "MACAddress" returns only the
 			// address, and "*" returns every column.
 			string queryText = "Select " + properties + " FROM Win32_NetworkAdapter WHERE MACAddress IS NOT NULL";
-			bool first = true;
 
-			ManagementObjectSearcher result = new ManagementObjectSearcher( queryText );
-			ManagementObjectCollection moc = result.Get();
+			using ( ManagementObjectSearcher result = new ManagementObjectSearcher( queryText ) )
+			using ( ManagementObjectCollection moc = result.Get() )
 
 			foreach ( ManagementObject mo in moc )
 			{
@@ -46,18 +45,15 @@ namespace TalsaNix
 					{
 						mac += pd.Value;
 					}
-					// With onlyFirst the loop breaks before first changes, so no line breaks are
-					// written. Otherwise the first adapter's values run together, and each later
-					// value is followed by a line break.
-					if ( !first ) mac += "\r\n";
+					// With onlyFirst no line breaks are written. Otherwise every property value of
+					// every adapter is followed by a line break.
+					if ( !onlyFirst ) mac += "\r\n";
 				}
 
 				if ( onlyFirst )
 				{
 					break;
 				}
-
-				first = false;
 			}
 			return mac;
 		}
