@@ -81,14 +81,12 @@ namespace TalsaNix
         }
         public void SaveAutobackup()
         {
-            try
+            // Writes to the same "AutoBackup" key that LoadAutobackup reads. Errors are passed
+            // on, so the caller learns when nothing was stored.
+            Exception error = C_Functions.SetUserValue("AutoBackup", C_Serialization.Serialize(_autoBackup));
+            if (error != null)
             {
-                // Writes to the same "AutoBackup" key that LoadAutobackup reads. Errors are
-                // swallowed, so the caller gets no sign when nothing was stored.
-                C_Functions.SetUserValue("AutoBackup", C_Serialization.Serialize(_autoBackup));
-            }
-            catch
-            {
+                throw error;
             }
         }
         /// <summary>
