@@ -49,6 +49,11 @@ namespace TalsaNix
         /// </summary>
         private Image _originalImage;
 
+        /// <summary>
+        /// Clone of _originalImage currently shown as Image, released when replaced.
+        /// </summary>
+        private Image _shownClone;
+
         /// <summary>Událost pro zmìnu výbìru</summary>
         public event EventHandler OnSelectionChanged;
 
@@ -261,14 +266,20 @@ namespace TalsaNix
                     
                     if (_originalImage != null)
                     {
+                        Image oldImage = Image;
                         Image = (Image)_originalImage.Clone();
+                        if (oldImage != null && oldImage == _shownClone)
+                        {
+                            oldImage.Dispose();
+                        }
+                        _shownClone = Image;
                     }
 
                 }
 				
                 base.OnPaint(pe);
 
-                Pen rectPen = new Pen(_colorCrop);
+                using (Pen rectPen = new Pen(_colorCrop))
 
 
                 if (Image != null)
