@@ -28,8 +28,10 @@ namespace TalsaNix
                 // copied.
                 using (RegistryKey srcSubKey = src.OpenSubKey(subKeyName, false))
                 {
-                    RegistryKey dstSubKey = dst.CreateSubKey(subKeyName);
-                    CopyTo(srcSubKey, dstSubKey);
+                    using (RegistryKey dstSubKey = dst.CreateSubKey(subKeyName))
+                    {
+                        CopyTo(srcSubKey, dstSubKey);
+                    }
                 }
             }
         }
