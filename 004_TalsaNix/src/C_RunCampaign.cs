@@ -101,6 +101,7 @@ namespace TalsaNix
             public C_SentMessageEventArg(Exception exception, C_RunCampaignCount runCampaignCount, int enquedCount, SendEventType eventType = SendEventType.Sent)
             {
                 _runCampaignCount = runCampaignCount;
+                _enquedCount = enquedCount;
                 _exception = exception;
                 _eventType = eventType;
             }
@@ -490,6 +491,7 @@ namespace TalsaNix
                         {
                             C_SentMessageEventArg arg2 = new C_SentMessageEventArg(null, _runCampaignCount, _enqueued, SendEventType.Abort);
                             OnSentMessage(this, arg2);
+                            return;
                         }
                     }
                     #endregion
@@ -743,6 +745,7 @@ namespace TalsaNix
                     {
                         mailMessage.Dispose();
                         _runCampaignCount.Duplicate += 1;
+                        return;
                     }
 
                     if (FormMain.isDebug)
@@ -1005,7 +1008,7 @@ namespace TalsaNix
 
             if (sourceText != null)
             {
-                foreach (C_Variable v in variables.Values)
+                foreach (C_Variable v in variables.Values.OrderByDescending(x => x.Name.Length))
                 {
                     string format = v.Format;
                     try
@@ -1105,7 +1108,7 @@ namespace TalsaNix
                 int findPars = sourceText.IndexOf(findParsHeader, posStartTag, posEndTag - posStartTag, StringComparison.CurrentCultureIgnoreCase);
                 if (findPars >= 0)
                 {
-                    int findParValueSep = sourceText.IndexOf(_paramQuote, findPars + findParsHeader.Length + 1, posEndTag - findPars, StringComparison.CurrentCultureIgnoreCase);
+                    int findParValueSep = sourceText.IndexOf(_paramQuote, findPars + findParsHeader.Length + 1, posEndTag - findPars - findParsHeader.Length - 1, StringComparison.CurrentCultureIgnoreCase);
                     if (findParValueSep > findPars)
                     {
                         result = sourceText.Substring(findPars + findParsHeader.Length, findParValueSep - findPars - findParsHeader.Length);
