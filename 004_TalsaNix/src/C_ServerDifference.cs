@@ -165,8 +165,10 @@ namespace TalsaNix
 "	WHERE (S2.Subs_Email = TS.Subs_Email) AND SB.SubsB_Subscriber_GUID = TS.Subs_GUID " +
 "	GROUP BY S2.Subs_Email " +
 ") S3, Table_Subscriber TS2, Table_SubscriberList SL " +
-"WHERE S3.SubsB_Subscriber_GUID = TS2.Subs_GUID  ORDER BY S3.Subs_Email ";
+"WHERE S3.SubsB_Subscriber_GUID = TS2.Subs_GUID AND S3.SubsB_SubscriberList_GUID = SL.SubsL_GUID ORDER BY S3.Subs_Email ";
             }
+            else
+            {
             sqlResult =
 "SELECT TS2.*, SL.* FROM ( " +
 "	SELECT  S2.Subs_Email, MAX(SB.SubsB_Subscriber_GUID) SubsB_Subscriber_GUID, MAX(SubsB_SubscriberList_GUID) SubsB_SubscriberList_GUID FROM ( " +
@@ -212,6 +214,7 @@ namespace TalsaNix
 "	GROUP BY S2.Subs_Email " +
 ") S3, Table_Subscriber TS2, Table_SubscriberList SL " +
 "WHERE S3.SubsB_Subscriber_GUID = TS2.Subs_GUID AND S3.SubsB_SubscriberList_GUID = SL.SubsL_GUID ORDER BY S3.Subs_Email ";
+            }
           }
           break;
         case C_DataModul.DatabaseTypeEnum.Firebird:
@@ -263,7 +266,7 @@ namespace TalsaNix
 
         if (C_Data.DatabaseType == C_DataModul.DatabaseTypeEnum.MsSqlServer)
         {
-          maxRecords += startRecord;
+          maxRecords = (int)Math.Min((long)maxRecords + startRecord, int.MaxValue);
         }
         sql += "SELECT * FROM ( " +
 "	SELECT * FROM ( " +
