@@ -249,7 +249,7 @@ namespace TalsaNix
 
 				object resObj =dbCommand.ExecuteNonQuery();
 				if( resObj !=null)
-				{	retVal =resObj as string;}
+				{	retVal =resObj.ToString();}
 			}catch {throw;}
 			return retVal;
 		} //DeleteValue
@@ -352,8 +352,6 @@ namespace TalsaNix
 			try
 			{	int orderIndex =0;
 				//
-				Guid setGuid =new Guid(Global_FunLib.GetFieldValueString(row, "Set_Guid"));
-				//
 				if( row.RowState == DataRowState.Deleted)
 				{	Guid campaignGuid =Guid.Empty;
 					// An empty or unreadable guid falls back to Guid.Empty, which leaves that
@@ -393,6 +391,7 @@ namespace TalsaNix
 				else //row.RowState == DataRowState.Modified or Unchanged
 				{	try{orderIndex =int.Parse(Global_FunLib.GetFieldValueString(row, "Set_OrderIndex"));}
 					catch {}
+					Guid setGuid =new Guid(Global_FunLib.GetFieldValueString(row, "Set_Guid"));
 					string setValue =Global_FunLib.GetFieldValueString(row, "Set_Value");
 					string setUserGuid =Global_FunLib.GetFieldValueString(row, "Set_UserGuid");
 					string setCampaignGuid =Global_FunLib.GetFieldValueString(row, "Set_CampaignGuid");
@@ -401,9 +400,9 @@ namespace TalsaNix
 					if( string.IsNullOrEmpty(setStatus))
 					{	setStatus =null;}
 					//
-					string setGroupName =C_DataModul.SqlStringValue(Global_FunLib.GetFieldValueString(row, "Set_GroupName"));
-					string setName =C_DataModul.SqlStringValue(Global_FunLib.GetFieldValueString(row, "Set_Name"));
-					string setType =C_DataModul.SqlStringValue(Global_FunLib.GetFieldValueString(row, "Set_TypeName"));
+					string setGroupName =Global_FunLib.GetFieldValueString(row, "Set_GroupName");
+					string setName =Global_FunLib.GetFieldValueString(row, "Set_Name");
+					string setType =Global_FunLib.GetFieldValueString(row, "Set_TypeName");
 					//
 					string cmdStr ="Update Table_Setting Set Set_Value=@Set_Value ";
 					// The guid columns are updated only when the row holds a value; otherwise the
