@@ -452,6 +452,8 @@ namespace TalsaNix
                 _groupSize = 1;
                 _groupInterval = 0; // in msec
 
+                _listUnsubscribe = true;
+
                 _mailerName = null;
                 // SetStandardHeader treats "default" like "user": it uses MailerName, and a null
                 // MailerName yields the standard mailer name.
