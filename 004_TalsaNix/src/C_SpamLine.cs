@@ -8,6 +8,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -27,9 +28,9 @@ namespace TalsaNix
                 InitializeComponent();
 
                 decimal score = 0;
-                // Parses with the current culture. Text that does not parse leaves 0, which shows
+                // Parses with the invariant culture. Text that does not parse leaves 0, which shows
                 // as "0.00" in red, the same as any non-negative score.
-                decimal.TryParse(scoreStr, out score);
+                decimal.TryParse(scoreStr, NumberStyles.Number, CultureInfo.InvariantCulture, out score);
 
                 labelScore.Text = score.ToString("0.00");
 
