@@ -65,6 +65,11 @@ SubsB_Subscriber_GUID not IN (Select Subs_GUID From Table_Subscriber)";
                     com.ExecuteNonQuery();
                 }
                 catch { }
+
+                if (com != null)
+                    com.Dispose();
+
+                bOK = true;
             }
             catch { }
 
