@@ -149,8 +149,8 @@ namespace DraleZo
             {
                 // The integer indexer of OrderedDictionary works by insertion position, which
                 // matches SelectedIndex only while every page is shown in insertion order; the
-                // first page (index 0) and no selection (-1) both return -1.
-                if (SelectedIndex > 0 && _pageControls.Count > SelectedIndex)
+                // no selection (-1) returns -1.
+                if (SelectedIndex >= 0 && _pageControls.Count > SelectedIndex)
                 {
                     return ((C_TabPage)_pageControls[SelectedIndex]).OrderIndex;
                 }
@@ -158,7 +158,7 @@ namespace DraleZo
             }
             set
             {
-                if (SelectedIndex > 0 && _pageControls.Count > SelectedIndex)
+                if (SelectedIndex >= 0 && _pageControls.Count > SelectedIndex)
                 {
                     ((C_TabPage)_pageControls[SelectedIndex]).OrderIndex = value;
                 }
@@ -179,7 +179,8 @@ namespace DraleZo
         }
 
         /// <summary>
-        /// Works only for pages added at some point; the page is inserted at its stored OrderIndex,
+        /// Works only for pages added at some point; the page is inserted after the shown pages with
+        /// a lower stored OrderIndex,
         /// e.g. pages A, B, C at 0, 1, 2 with B hidden puts B back at 1, and the insert raises
         /// OnControlAdded, which marks the entry visible again.
         /// </summary>
@@ -187,7 +188,14 @@ namespace DraleZo
         {
             if (_pageControls.Contains(tabPage))
             {
-                TabPages.Insert(((C_TabPage)_pageControls[tabPage]).OrderIndex, tabPage);
+                int order = ((C_TabPage)_pageControls[tabPage]).OrderIndex;
+                int position = 0;
+                foreach (C_TabPage page in _pageControls.Values)
+                {
+                    if (page.Visible && page.OrderIndex < order)
+                        position++;
+                }
+                TabPages.Insert(position, tabPage);
             }
         }
 
