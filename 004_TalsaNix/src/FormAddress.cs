@@ -276,7 +276,7 @@ namespace TalsaNix
                         // binding position matches the grid's current row before the edit form
                         // opens.
                         int rowIndex = Program.FormMain.bindingSourceSubscriber.Find("Subs_Guid", currentRowGUID.ToString("N"));
-                        if (rowIndex > 0)
+                        if (rowIndex >= 0)
                         {
                             Program.FormMain.bindingSourceSubscriber.Position = rowIndex;
                         }
