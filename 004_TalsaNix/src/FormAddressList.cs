@@ -108,7 +108,11 @@ namespace TalsaNix
                                         newRow.EndEdit();
 
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        Program.FormMain.bindingSourceCampaignSubscriberList.CancelEdit();
+                                        throw;
+                                    }
                                 }
                             }
                             else
