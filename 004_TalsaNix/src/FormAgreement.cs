@@ -104,6 +104,7 @@ namespace TalsaNix
 			//buttonOK
 			//  
 			resources.ApplyResources(this.buttonOK, "buttonOK");
+			this.buttonOK.Enabled = false;
 			this.buttonOK.BackColor = System.Drawing.Color.DarkGray;
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.ForeColor = System.Drawing.Color.Black;
