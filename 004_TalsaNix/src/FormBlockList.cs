@@ -85,7 +85,7 @@ namespace TalsaNix
                     // Выборка записей
 
                     sql = "SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY {1}) AS RowNum,* FROM Table_BlockList " + 
-                        GetBlockListSQLWhere() + ") AS S1 WHERE S1.RowNum >= " + i_DBNavigator1.StartRowNoOnCurrentPage.ToString() + " AND S1.RowNum <= " + 
+                        "{0}) AS S1 WHERE S1.RowNum >= " + i_DBNavigator1.StartRowNoOnCurrentPage.ToString() + " AND S1.RowNum <= " + 
                         i_DBNavigator1.MaxRowNoOnCurrentPage.ToString() + " ORDER BY "  + sortColumn;
                     // On a Firebird connection the standard ROW_NUMBER query is replaced outright;
                     // paging is done with FIRST {3} SKIP {2} instead of a RowNum window, and the
