@@ -179,7 +179,10 @@ namespace TalsaNix
 
         private void FormBlockListEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Program.FormMain.bindingSourceBlockList.EndEdit();
+            if (string.IsNullOrEmpty(textBoxAddress.Text))
+                Cancel();
+            else
+                Program.FormMain.bindingSourceBlockList.EndEdit();
             // The prompt is skipped when the Cancel button set DialogResult, or the box is empty,
             // so an empty new row is not offered for saving.
             if ((Program.FormMain.bindingSourceBlockList.DataSource as DataSet).HasChanges() && DialogResult != DialogResult.Cancel && !string.IsNullOrEmpty(textBoxAddress.Text))
@@ -191,14 +194,27 @@ namespace TalsaNix
                         e.Cancel = true;
                         break;
                     case DialogResult.No:
-                        // Discards the pending edit on the shared binding source, which outlives
+                        // Discards the unsaved change on the shared table, which outlives
                         // this dialog.
                         Cancel();
+                        currentRow.Row.RejectChanges();
                         break;
                     case DialogResult.Yes:
-                        // Keeps the dialog open when saving is refused, so the input is not lost.
-                        if (!SaveAddress())
+                        // Keeps the dialog open when saving is refused or fails, so the input is not lost.
+                        try
+                        {
+                            if (!SaveAddress())
+                                e.Cancel = true;
+                        }
+                        catch (Exception ex)
+                        {
                             e.Cancel = true;
+                            if (ex.Message.IndexOf("IX_Table_BlockList_Address") > 0)
+                                I_MessageBox.Show(string.Format(I_Functions.getResourceString("EntryAlreadyExists"), textBoxAddress.Text), "",
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            else
+                                C_Exception.ShowException(ex);
+                        }
                         break;
                     default:
                         break;
