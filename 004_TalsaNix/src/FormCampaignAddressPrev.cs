@@ -279,7 +279,7 @@ namespace TalsaNix
                     // Moves the shared binding source onto the selected subscriber so the edit
                     // form opens on that record.
                     int pos = Program.FormMain.bindingSourceSubscriber.Find("Subs_Guid", SubsGuid.ToString("N"));
-                    if (pos > 0)
+                    if (pos >= 0)
                     {
                         Program.FormMain.bindingSourceSubscriber.Position = pos;
                     }
