@@ -42,6 +42,7 @@ namespace TalsaNix
         private C_Functions.HtmlCompressionMode _htmlCompression = C_Functions.HtmlCompressionMode.Rows;
         private System.Resources.ResourceManager resourcesManager;
         private int _debugCounter = 1;
+        private List<Attachment> _previewDynamicAttachments = new List<Attachment>();
 
         #endregion
 
@@ -815,7 +816,7 @@ namespace TalsaNix
                         bodySearch = bodySearch + " " + subject;
 
                         //Replace also unneeded strings.
-                        C_Functions.CompressHtml(bodySearch, C_Functions.HtmlCompressionMode.Rows);
+                        bodySearch = C_Functions.CompressHtml(bodySearch, C_Functions.HtmlCompressionMode.Rows);
                         bodySearch = bodySearch.Replace("\r\n", " ");
                         // Replacing in a loop until no double space remains collapses any run of
                         // spaces. For example, "a    b" becomes "a  b", then "a b".
@@ -880,6 +881,21 @@ namespace TalsaNix
                 C_Exception.ShowException(ex);
                 return false;
             }
+        }
+
+        private void DisposePreviewDynamicAttachments()
+        {
+            foreach (Attachment oldAtt in _previewDynamicAttachments)
+            {
+                try
+                {
+                    oldAtt.Dispose();
+                }
+                catch
+                {
+                }
+            }
+            _previewDynamicAttachments.Clear();
         }
 
         private void DisposeEmailContent()
@@ -1456,7 +1472,7 @@ namespace TalsaNix
                     dr["Camp_BodySearch"] = DBNull.Value;
                     dr["Camp_Scripts"] = DBNull.Value;
                     dr["Camp_Mime"] = DBNull.Value;
-                    textBoxFromEmail.Text = mime.MimeParts[0].GetContentValue("from", false);
+                    textBoxFromEmail.Text = emailAddr;
                     textBoxSubject.Text = mime.MimeParts[0].GetContentValue("subject", false);
                     textBoxFromName.Text = name;
                 }
@@ -1645,6 +1661,11 @@ namespace TalsaNix
                         wb = new WebBrowser();
                         Uri uri = new Uri(openFileDialogHtml.FileName);
                         wb.Navigate(uri);
+                        DateTime waitUntil = DateTime.Now.AddSeconds(5);
+                        while (wb.ReadyState != WebBrowserReadyState.Complete && DateTime.Now < waitUntil)
+                        {
+                            Application.DoEvents();
+                        }
                         _importHtmlEncoding = Encoding.GetEncoding(wb.Document.Encoding);
                     }
                     catch
@@ -1659,6 +1680,10 @@ namespace TalsaNix
                     }
                     finally
                     {
+                        if (wb != null)
+                        {
+                            wb.Dispose();
+                        }
                         wb = null;
                     }
                     #endregion //Detect Encoding
@@ -1962,6 +1987,7 @@ namespace TalsaNix
                 }
 
                 c_AttachmentsPanelPreview.Attachments.Clear();
+                DisposePreviewDynamicAttachments();
                 c_AttachmentsPanelPreview.Controls.Clear();
                 foreach (Attachment att in c_AttachmentsPanel.Attachments)
                 {
@@ -2039,6 +2065,7 @@ namespace TalsaNix
                 foreach (string attFile in rcmp.DynamicAttachments)
                 {
                     Attachment attPreview = new Attachment(attFile, C_MimeType.GetMIMEType(attFile));
+                    _previewDynamicAttachments.Add(attPreview);
                     c_AttachmentsPanelPreview.AddFromAttachment(attPreview, true);
                 }
                 #endregion //Embedded Scripts
@@ -2538,7 +2565,7 @@ namespace TalsaNix
                 C_AntispamTest t = new C_AntispamTest(Program.Options.AntispamPath);
 
                 //We must have one individual mime for each subscriber. Mime include "To: emailaddress"
-                string antispamFileName = Path.GetTempPath() + @"EvraLia\" + Application.ProductName + @"\Antispam\" + Path.GetFileName(Path.GetTempFileName());
+                string antispamFileName = Path.GetTempPath() + @"EvraLia\" + Application.ProductName + @"\Antispam\" + Path.ChangeExtension(Path.GetRandomFileName(), ".tmp");
                 string antispamFileDirectory = Path.GetDirectoryName(antispamFileName);
                 Directory.CreateDirectory(antispamFileDirectory);
                 ExportToEmlFile(antispamFileName, true);
@@ -2973,6 +3000,7 @@ namespace TalsaNix
             }
 
             DisposeEmailContent();
+            DisposePreviewDynamicAttachments();
 
             try
             {
@@ -3216,7 +3244,11 @@ namespace TalsaNix
                                 return;
                             }
 
-                            SaveCampaign(false);
+                            if (!SaveCampaign(false))
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                             break;
                         case DialogResult.No:
                             Cancel();
