@@ -64,8 +64,9 @@ namespace TalsaNix
                     {
                         int ID = (int)rowView["CampG_Id"];
                         String qSelect = String.Format("Select Count(Camp_Id) From Table_Campaign Where Camp_GroupId={0} ", ID);
-                        DbCommand cSelect = C_DataModul.CreateDbCommand(qSelect, Program.DataModul.DbConnection);
-                        object o = cSelect.ExecuteScalar();
+                        object o;
+                        using (DbCommand cSelect = C_DataModul.CreateDbCommand(qSelect, Program.DataModul.DbConnection))
+                            o = cSelect.ExecuteScalar();
                         // The -1 start means a null scalar, or one that is not an int, skips both
                         // branches and nothing happens. For example, a long 3 fails the int test,
                         // so count stays -1 and there is neither a warning nor a deletion.
