@@ -130,10 +130,11 @@ namespace TalsaNix
         Program.DataModul.Update(Program.FormMain.c_DataSetCampaignGroup);
         return true;
       }
-      catch
+      catch (Exception error)
       {
-        // Any exception from committing or updating is swallowed and reported only through the
-        // false result, with no message.
+        // Any exception from committing or updating is shown to the user and reported through
+        // the false result.
+        C_Exception.ShowException(error);
         return false;
       }
     }
@@ -172,12 +173,13 @@ namespace TalsaNix
 
     void FormCampaignGroupEdit_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-      // Commits the pending binding edit so HasChanges also sees text typed but not yet saved. The
-      // prompt is skipped after the Cancel button, whose DialogResult is Cancel, and when the name
-      // is empty.
-      Program.FormMain.bindingSourceCampaignGroup.EndEdit();
+      // The pending binding edit stays uncommitted until the user answers, so No can still roll it
+      // back. The prompt is skipped after the Cancel button, whose DialogResult is Cancel, and when
+      // the name is empty; the pending edit is then rolled back.
+      DataRowView currentRow = Program.FormMain.bindingSourceCampaignGroup.Current as DataRowView;
+      bool pendingEdit = (currentRow != null) && (currentRow.IsEdit || currentRow.IsNew);
       // ---- 
-      if ((Program.FormMain.bindingSourceCampaignGroup.DataSource as DataSet).HasChanges() && 
+      if (((Program.FormMain.bindingSourceCampaignGroup.DataSource as DataSet).HasChanges() || pendingEdit) && 
           (DialogResult != DialogResult.Cancel)               &&
           (!string.IsNullOrEmpty(textBoxGroupName.Text)))
       {
@@ -194,10 +196,14 @@ namespace TalsaNix
             Cancel();
             return;
           case DialogResult.Yes:
-            // Closing continues whatever Save returns.
-            Save();
+            // Closing stops when Save fails, keeping the form and its edits open.
+            if (!Save()) e.Cancel = true;
             break; 
         }
+      }
+      else
+      {
+        Cancel();
       }
     }
     // ---------------------------------------------------------------	
