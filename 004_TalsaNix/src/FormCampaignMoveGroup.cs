@@ -81,6 +81,7 @@ namespace TalsaNix
 			}
 			catch (Exception exception)
 			{
+				this.buttonMove.Enabled = false;
 				C_Exception.ShowException(exception);
 			}
 		}
