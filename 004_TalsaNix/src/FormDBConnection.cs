@@ -94,6 +94,7 @@ namespace TalsaNix
 					SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder(value);
 					textBoxConnectionUserName.Text = csb.UserID;
 					_serverPassword = csb.Password;
+					textBoxConnectionPassword.Text = csb.Password;
 					radioButtonAuthentSQLServer.Checked = !csb.IntegratedSecurity;
 					comboBoxServerName.Text = csb.DataSource;
 				}
@@ -257,8 +258,8 @@ namespace TalsaNix
 				string[] results = e.Result as string[];
 				// A null result throws here and leaves servers and bindingSource null. The loop
 				// below then fails into its empty catch, and the combo gets no data source.
-				servers = new List<string>(results);
 				actualServerName = comboBoxServerName.Text;
+				servers = new List<string>(results);
 				bindingSource = new BindingSource(servers, null);
 			}
 			catch
@@ -317,7 +318,7 @@ namespace TalsaNix
 				if (radioButtonAuthentWindows.Checked)
 				{
 					sb["Integrated Security"] = true;
-					sb["User name"] = null;
+					sb["User ID"] = null;
 				}
 				else
 				{
