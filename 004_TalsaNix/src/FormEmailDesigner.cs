@@ -61,7 +61,8 @@ namespace TalsaNix
         switch (e.KeyCode)
         {
           case Keys.P:
-            Clipboard.SetText(c_EmailDesigner.Palette);
+            if (!string.IsNullOrEmpty(c_EmailDesigner.Palette))
+              Clipboard.SetText(c_EmailDesigner.Palette);
             break;
           case Keys.L:
             c_EmailDesigner.Palette = Clipboard.GetText();
