@@ -138,8 +138,8 @@ namespace TalsaNix
               "Table_log.* FROM Table_Log {0} Order By {1}";
             // Firebird's SKIP is zero-based while the navigator's start row is one-based; for page
             // 3 of 20 rows the start row is 41, so this skips 40 and takes at most
-            // MaxRowNoOnCurrentPage rows.
-            sqlCommand = string.Format(sqlCommand, GetLogSqlWhere(), strOrderBy, i_DBNavigator1.MaxRowNoOnCurrentPage, i_DBNavigator1.StartRowNoOnCurrentPage - 1);
+            // one page of rows.
+            sqlCommand = string.Format(sqlCommand, GetLogSqlWhere(), strOrderBy, i_DBNavigator1.MaxRowNoOnCurrentPage - i_DBNavigator1.StartRowNoOnCurrentPage + 1, i_DBNavigator1.StartRowNoOnCurrentPage - 1);
             break;
 
           case C_DataModul.DatabaseTypeEnum.MsSqlCompact:
@@ -213,7 +213,11 @@ namespace TalsaNix
           }
         catch (Exception ex)
           {
-          C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "ROLLBACK TRANSACTION");
+          try
+            {
+            C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "ROLLBACK TRANSACTION");
+            }
+          catch { }
           C_Exception.ShowException(ex);
           }
         LoadData();
