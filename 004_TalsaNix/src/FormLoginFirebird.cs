@@ -151,8 +151,29 @@ namespace TalsaNix
 					}
 					// The out argument refreshes _hidenPassword from the password box on every
 					// rebuild.
-					textBoxConnectionString.Text = CreateConnectionStringFirebird(textBoxDatabase.Text, out _hidenPassword, textBoxUserName.Text, textBoxPassword.Text,
+					string connStr = CreateConnectionStringFirebird(textBoxDatabase.Text, out _hidenPassword, textBoxUserName.Text, textBoxPassword.Text,
 						comboBoxFbServer.Text, serverType, textBoxCharset.Text);
+					// Keeps the other settings of the shown string (port, role, ...) and overrides
+					// only the edited keys; an empty or unparsable string uses the template.
+					FbConnectionStringBuilder current = null;
+					try
+					{
+						current = new FbConnectionStringBuilder(textBoxConnectionString.Text);
+					}
+					catch
+					{ }
+					if (current != null && current.Count > 0)
+					{
+						FbConnectionStringBuilder built = new FbConnectionStringBuilder(connStr);
+						current.UserID = built.UserID;
+						current.Password = built.Password;
+						current.Database = built.Database;
+						current.DataSource = built.DataSource;
+						current.ServerType = built.ServerType;
+						current.Charset = built.Charset;
+						connStr = current.ConnectionString;
+					}
+					textBoxConnectionString.Text = connStr;
 				}
 				catch (Exception ex)
 				{
@@ -166,7 +187,7 @@ namespace TalsaNix
 		/// the keys the user can edit. If the template fails to parse, an empty builder is used and
 		/// only the keys set here appear. The string gets asterisks as its password, and the real
 		/// one comes back through hidenPassword; CreateConnectionString passes no port, so the port
-		/// is 3050 there.
+		/// is 3050 here, and CreateConnectionString keeps the port already in the shown string.
 		/// </summary>
 		public static string CreateConnectionStringFirebird(string database, out string hidenPassword, string userName = "SYSDBA", string password = "masterkey", string server = "localhost",
 			FirebirdSql.Data.FirebirdClient.FbServerType serverType = FirebirdSql.Data.FirebirdClient.FbServerType.Default,
