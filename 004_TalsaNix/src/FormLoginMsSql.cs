@@ -53,6 +53,7 @@ namespace TalsaNix
 
 		private String _connectionString;
 		private bool   _connectionStringChanged;
+		private String _lastListInputs;
 
 		public FormLoginMsSql()
 		{
@@ -95,10 +96,6 @@ namespace TalsaNix
 			try 
 			{
 				labelError.Text = "";
-
-				// Marks the inputs as changed so that entering the database list reloads it with
-				// the new server and credentials.
-				_connectionStringChanged = true;
 
 				SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
 
@@ -154,6 +151,16 @@ namespace TalsaNix
 				// If the builder throws on any value, the catch leaves connection as an empty
 				// string.
 				connection = builder.ConnectionString;
+
+				// Marks the inputs as changed so that entering the database list reloads it with
+				// the new server and credentials; a changed database name alone does not count.
+				SqlConnectionStringBuilder listInputs = new SqlConnectionStringBuilder(connection);
+				listInputs.Remove("Initial Catalog");
+				if (listInputs.ConnectionString != _lastListInputs)
+				{
+					_lastListInputs = listInputs.ConnectionString;
+					_connectionStringChanged = true;
+				}
 			}
 			catch {}
 
