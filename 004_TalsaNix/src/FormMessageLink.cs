@@ -70,6 +70,11 @@ namespace TalsaNix
 					}
 				}
 			}
+			else
+			{
+				linkLabelMessage.Text = text;
+				linkLabelMessage.LinkArea = new LinkArea(0, 0);
+			}
 		}
 
 		private void linkLabelMessage_TextChanged(object sender, EventArgs e)
