@@ -1098,7 +1098,7 @@ namespace TalsaNix
             this.i_DataGridViewAutoImport.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.i_DataGridViewAutoImport.SettingsException = null;
             this.i_DataGridViewAutoImport.SettingsImage = null;
-            this.i_DataGridViewAutoImport.SettingsName = "Grid_AccountsIncoming";
+            this.i_DataGridViewAutoImport.SettingsName = "Grid_AutoImport";
             this.i_DataGridViewAutoImport.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.i_DataGridViewAutoImport_DataError);
             // 
             // ColumnImportSource
