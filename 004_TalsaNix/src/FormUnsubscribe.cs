@@ -137,14 +137,15 @@ namespace TalsaNix
         }
 
         /// <summary>
-        /// Runs before the OK DialogResult closes the form. The URL box is saved even when it holds
-        /// the fixed index-1 address.
+        /// Runs before the OK DialogResult closes the form. The URL box is saved only for index 0,
+        /// because index 1 holds the fixed address.
         /// </summary>
         private void buttonInsert_Click(object sender, EventArgs e)
         {
             C_Functions.SetUserValue("UnsubscribeEmailTo", comboBoxEmailSendTo.Text);
             C_Functions.SetUserValue("UnsubscribeText", textBoxUnsubscribeText.Text);
-            C_Functions.SetUserValue("UnsubscribeUrl", textBoxUnsubscribeUrl.Text);
+            if (comboBoxUnsubscribeWay.SelectedIndex == 0)
+            { C_Functions.SetUserValue("UnsubscribeUrl", textBoxUnsubscribeUrl.Text); }
             C_Functions.SetUserValue("UnsubscribeWord", comboBoxUnsubscribeWord.Text);
             C_Functions.SetUserValue("UnsubscribeType", comboBoxUnsubscribeWay.SelectedIndex);
         }
