@@ -19,22 +19,26 @@ namespace TalsaNix
     //--------------------
     static public System.Windows.Forms.DialogResult ShowFormDialog(string message = null)
     {
-      FormUserRestriction form = new FormUserRestriction();
-      if (message != null)
+      using (FormUserRestriction form = new FormUserRestriction())
       {
-        form.labelMessage.Text = message;
+        if (message != null)
+        {
+          form.labelMessage.Text = message;
+        }
+        return form.ShowDialog();
       }
-      return form.ShowDialog();
     }
     //--------------------
     static public System.Windows.Forms.DialogResult ShowFormDialog(System.Windows.Forms.IWin32Window owner, string message = null)
     {
-      FormUserRestriction form = new FormUserRestriction();
-      if (message != null)
+      using (FormUserRestriction form = new FormUserRestriction())
       {
-        form.labelMessage.Text = message;
+        if (message != null)
+        {
+          form.labelMessage.Text = message;
+        }
+        return form.ShowDialog(owner);
       }
-      return form.ShowDialog(owner);
     }
     //--------------------
     protected override void Dispose(bool disposing)
