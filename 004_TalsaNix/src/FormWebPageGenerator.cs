@@ -91,7 +91,11 @@ namespace TalsaNix
                 comboBoxLanguage.DataSource = new BindingSource(value, null);
                 comboBoxLanguage.DisplayMember = "Key";
                 comboBoxLanguage.ValueMember = "Value";
-                comboBoxLanguage.SelectedText = language;
+                string cultureLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
+                if (value.ContainsValue(cultureLanguage))
+                {
+                    comboBoxLanguage.SelectedValue = cultureLanguage;
+                }
 
                 // Fill combobox with web page types
                 comboBoxWebPageType.Items.Clear();
@@ -301,7 +305,11 @@ namespace TalsaNix
             textBox_confirmationSubject.Text = LoadValue("confirmationSubject");
             textBox_confirmationMessageBody.Text = LoadValue("confirmationMessageBody");
             textBox_unsubscribeURL.Text = LoadValue("unsubscribeURL");
-            comboBoxEmailMode.SelectedText = LoadValue("smtpMode");
+            string smtpMode = LoadValue("smtpMode").ToLower();
+            if (smtpMode == "mail" || smtpMode == "smtp")
+            {
+                comboBoxEmailMode.SelectedValue = smtpMode;
+            }
             textBoxSmtpServer.Text = LoadValue("smtpHost");
             comboBoxSmtpPort.Text = LoadValue("smtpPort");
             comboBoxSmtpSecure.Text = LoadValue("smtpSecure");
@@ -357,7 +365,7 @@ namespace TalsaNix
             }
             else
             {
-                InsertValue("smtpAuth", null);
+                InsertValue("smtpAuth", false);
             }
 
             if (checkBoxSmtpAuthentication.Checked)
@@ -367,8 +375,8 @@ namespace TalsaNix
             }
             else
             {
-                InsertValue("smtpUsername", null);
-                InsertValue("smtpPassword", null);
+                InsertValue("smtpUsername", "");
+                InsertValue("smtpPassword", "");
             }
         }
 
