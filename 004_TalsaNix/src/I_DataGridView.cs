@@ -81,7 +81,7 @@ namespace TalsaNix
 			try
 			{
 				// A column that is not in Fill mode lets header height follow content again.
-				if (sender is DataGridViewColumn && ((DataGridViewColumn)sender).AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill)
+				if (e.Column != null && e.Column.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill)
 				{
 					ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 				}
@@ -172,6 +172,7 @@ namespace TalsaNix
 							{
 								try
 								{
+									PositionLastRow();
 									RefreshColumnIndex();
 									e.Handled = true;
 								}
@@ -184,7 +185,14 @@ namespace TalsaNix
 				if (e.KeyCode == Keys.Home && e.Control)
 				{
 					this.DBNavigator.PageFirst(true);
+					try
+					{
+						if (this.RowCount > 0)
+							this.CurrentCell = this.Rows[0].Cells[_columnIndex];
+					}
+					catch { }
 					RefreshColumnIndex();
+					e.Handled = true;
 				}
 				if (e.KeyCode == Keys.End && e.Control)
 				{
@@ -212,8 +220,10 @@ namespace TalsaNix
 				}
 				#endregion
 			}
-			catch 
-			{ }
+			catch (Exception exept)
+			{
+				C_Exception.ShowException(exept);
+			}
 		}
 
 		void RefreshColumnIndex()
