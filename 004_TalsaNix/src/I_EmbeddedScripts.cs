@@ -191,8 +191,6 @@ namespace TalsaNix
             parameters.ReferencedAssemblies.Add("System.Data.dll");
             parameters.ReferencedAssemblies.Add("System.Xml.dll");
 
-            code = code.Replace("\\", @"\\");
-
             CompilerResults results = csProvider.CompileAssemblyFromSource(parameters, new[] { code });
 
             int rowNoAfterNamespaceString = 0;
