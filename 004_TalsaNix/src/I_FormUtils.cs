@@ -434,6 +434,11 @@ namespace TalsaNix
                         ((FormIEBrowser)currentForm).PrepareAgendForm(formOState);
                     }
                 }
+                else if (firstCalled)
+                {
+                    if (formTypeName == formTypeIndex.Statistics) wbFormStatistic = currentForm;
+                    if (formTypeName == formTypeIndex.IEBrowser) wbFormImport = currentForm;
+                }
                 #endregion
 
                 #region Vytvoření přechozího formuláře a uložení pořadí formulářů
