@@ -366,6 +366,7 @@ namespace TalsaNix
                 mBox.addButton(MessageBoxButtons.OK);
 
                 result = mBox.ShowDialog();
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -390,7 +391,9 @@ namespace TalsaNix
                 mBox.addIconImage(MessageBoxIcon.Asterisk);
                 mBox.addButton(MessageBoxButtons.OK);
 
+                mBox.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
                 result = mBox.ShowDialog(owner);
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -413,6 +416,7 @@ namespace TalsaNix
                 mBox.addButton(MessageBoxButtons.OK);
 
                 result = mBox.ShowDialog();
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -434,7 +438,9 @@ namespace TalsaNix
                 mBox.addIconImage(MessageBoxIcon.Asterisk);
                 mBox.addButton(MessageBoxButtons.OK);
 
+                mBox.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
                 result = mBox.ShowDialog(owner);
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -461,6 +467,7 @@ namespace TalsaNix
                 mBox.addButton(button);
 
                 result = mBox.ShowDialog();
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -482,7 +489,9 @@ namespace TalsaNix
                 mBox.addIconImage(MessageBoxIcon.Asterisk);
                 mBox.addButton(button);
 
+                mBox.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
                 result = mBox.ShowDialog(owner);
+                mBox.Dispose();
             }
             catch (Exception ex)
             {
@@ -511,7 +520,9 @@ namespace TalsaNix
             {
                 C_Exception.ExceptionSave(ex);
             }
-            return mBox.ShowDialog();
+            DialogResult result = mBox.ShowDialog();
+            mBox.Dispose();
+            return result;
         }
 
         internal static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons button, MessageBoxIcon icon)
@@ -529,7 +540,10 @@ namespace TalsaNix
                 C_Exception.ExceptionSave(ex);
             }
 
-            return mBox.ShowDialog(owner);
+            mBox.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            DialogResult result = mBox.ShowDialog(owner);
+            mBox.Dispose();
+            return result;
         }
 
         /// <summary>
@@ -553,7 +567,9 @@ namespace TalsaNix
                 C_Exception.ExceptionSave(ex);
             }
 
-            return mBox.ShowDialog();
+            DialogResult result = mBox.ShowDialog();
+            mBox.Dispose();
+            return result;
         }
 
         internal static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons button, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
@@ -572,7 +588,10 @@ namespace TalsaNix
             {
                 C_Exception.ExceptionSave(ex);
             }
-            return mBox.ShowDialog(owner);
+            mBox.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            DialogResult result = mBox.ShowDialog(owner);
+            mBox.Dispose();
+            return result;
         }
 
         #endregion
