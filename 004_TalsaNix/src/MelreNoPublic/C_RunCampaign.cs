@@ -917,6 +917,8 @@ namespace MelreNoPublic
                         {
                             C_SentMessageEventArg abortArg = new C_SentMessageEventArg(null, _runCampaignCount, _enqueued, SendEventType.Abort);
                             OnSentMessage(this, abortArg);
+                            _cancel = true;
+                            return;
                         }
                     }
 
@@ -1136,7 +1138,7 @@ namespace MelreNoPublic
 
                         // The final event is raised here only when the last message did not
                         // already raise it from the completion handler or the error path.
-                        if (_messagesSent >= _maxMessageCount)
+                        if (_messagesSent >= _maxMessageCount && OnSentMessage != null)
                         {
                             C_SentMessageEventArg arg = null;
 
@@ -1393,6 +1395,7 @@ namespace MelreNoPublic
                         {
                             messageMail.Dispose();
                             _runCampaignCount.Duplicate++;
+                            _maxMessageCount--;
                             continue;
                         }
 
@@ -2015,11 +2018,12 @@ namespace MelreNoPublic
                         string format = variable.Format;
 
                         // Variables are matched by the start tag plus the name as a
-                        // case-insensitive prefix, so a tag may carry extra text such as a format
+                        // case-insensitive prefix not followed by a further name character, so a
+                        // tag may carry extra text such as a format
                         // parameter before the end tag. The cap of 200 replacements per variable
                         // stops the loop when an inserted value itself contains the same tag,
                         // which would otherwise be found again forever.
-                        var pos = result.IndexOf(_startTag + variable.Name, StringComparison.CurrentCultureIgnoreCase);
+                        var pos = FindVariableTag(result, variable.Name);
                         while (pos >= 0 && cycleCount > 0)
                         {
                             cycleCount -= 1;
@@ -2046,7 +2050,7 @@ namespace MelreNoPublic
                                 // The search restarts from the start of the text, because the
                                 // inserted value may be shorter or longer than the removed tag and
                                 // any earlier offset is no longer valid.
-                                pos = result.IndexOf(_startTag + variable.Name, StringComparison.CurrentCultureIgnoreCase);
+                                pos = FindVariableTag(result, variable.Name);
                             }
                         }
                     }
@@ -2069,6 +2073,17 @@ namespace MelreNoPublic
             return I_EmbeddedScripts.InsertScriptResults(sourceText);
         }
 
+        private int FindVariableTag(string text, string name)
+        {
+            string tag = _startTag + name;
+            int pos = text.IndexOf(tag, StringComparison.CurrentCultureIgnoreCase);
+            while (pos >= 0 && pos + tag.Length < text.Length && (char.IsLetterOrDigit(text[pos + tag.Length]) || text[pos + tag.Length] == '_'))
+            {
+                pos = text.IndexOf(tag, pos + 1, StringComparison.CurrentCultureIgnoreCase);
+            }
+            return pos;
+        }
+
         private string InsertEvraLiaUnsubscribe(string result)
         {
             string urlPrefix = Resources.URL_EvraLiaUnsubscribe + "?";
@@ -2080,9 +2095,9 @@ namespace MelreNoPublic
             int posUrl = result.IndexOf(urlPrefix, StringComparison.CurrentCultureIgnoreCase);
             while (posUrl >= 0) 
             {
-                // The URL is taken to end at the next '>', so this works for a link inside an HTML
-                // tag. The surrounding quotes are trimmed off below.
-                int posUrlEnd = result.IndexOf(">", posUrl + urlPrefix.Length);
+                // The URL is taken to end at the next quote, whitespace or '>', so this works for a
+                // link inside an HTML tag. The surrounding quotes are trimmed off below.
+                int posUrlEnd = result.IndexOfAny(new char[] { '>', '"', '\'', ' ', '\t', '\r', '\n' }, posUrl + urlPrefix.Length);
 
                 if (posUrlEnd < 0)
                 {
