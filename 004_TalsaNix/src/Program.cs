@@ -231,6 +231,7 @@ namespace TalsaNix
                                         _dataModul.DbConnection = C_DataModul.CloneDbConnection(_dataModul.DbConnection, C_DataModul.MinConnectionTimeout);
                                         _dataModul.DbConnection.Open();
                                         GetServerVersion();
+                                        _dataModul.DbConnection.Close();
                                         _dataModul.DbConnection = C_DataModul.CloneDbConnection(_dataModul.DbConnection, C_DataModul.ConnectionTimeout);
                                         _dataModul.DbConnection.Open();
                                         if (_dataModul.DbConnection.State == System.Data.ConnectionState.Open)
@@ -329,7 +330,10 @@ namespace TalsaNix
                             _options.LoadOptions();
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception e)
+                    {
+                        C_Exception.ShowException(e);
+                    }
                     finally
                     {
                         // The enterprise check runs in finally, so a binding error still leaves
