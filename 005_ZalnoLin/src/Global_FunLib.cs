@@ -185,7 +185,7 @@ public static class Global_FunLib
             if (Count > -1 && Count == x)
                 break;
             x++;
-            lnCharPos++;
+            lnCharPos += Math.Max(Find.Length, 1);
         }
         return Text;
 
