@@ -476,7 +476,10 @@ namespace ZalnoLin
 
             int index = this.Parent.Controls.IndexOf(this);
             if (index != this.Parent.Controls.Count-1)
+            {
                 this.Parent.Controls.Remove(this);
+                this.Dispose();
+            }
 
         }
 
