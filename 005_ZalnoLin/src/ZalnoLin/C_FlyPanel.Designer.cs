@@ -31,7 +31,7 @@ namespace ZalnoLin {
             resources.ApplyResources(this, "$this");
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "C_FlyPanel";
-            this.Leave += new System.EventHandler(this.C_FlyPanel_Leave);
+            this.Deactivate += new System.EventHandler(this.C_FlyPanel_Leave);
             this.ResumeLayout(false);
 
         }
