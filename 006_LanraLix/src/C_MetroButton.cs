@@ -808,9 +808,9 @@ namespace LanraLix
         private void MouseLeaveButton()
         {
 
-            this.IsMouseOver = false;
-            // With RememberLastSelected set, the siblings are left as they are. This button itself
-            // is always cleared.
+            // With RememberLastSelected set, this button and its siblings are left as they are.
+            if (!_rememberLastSelected)
+                this.IsMouseOver = false;
             if (!_rememberLastSelected && this.Parent != null)
             {
                 foreach (Control control in this.Parent.Controls)
@@ -832,13 +832,16 @@ namespace LanraLix
         /// </summary>
         private void SetParentFormKeyDown()
         {
-            // The subscription is made only once. After the first form is found, later parent
-            // changes do not subscribe again.
-            if (_parentForm == null)
+            // When the button's form changes, the handler moves from the old form to the new one.
+            Form form = this.FindForm();
+            if (form != _parentForm)
             {
+                if (_parentForm != null)
+                    _parentForm.KeyDown -= new KeyEventHandler(_parentForm_KeyDown);
+
                 // FindForm returns null until the button sits in a form, so this is also tried
                 // when the button becomes visible.
-                _parentForm = this.FindForm();
+                _parentForm = form;
 
                 if (_parentForm != null)
                     _parentForm.KeyDown += new KeyEventHandler(_parentForm_KeyDown);
