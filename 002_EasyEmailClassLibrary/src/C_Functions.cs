@@ -202,16 +202,18 @@ public class C_Functions
         try
         {
             string appName = GetAppName();
-            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\");
-            if (value != null)
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\"))
             {
-                key.SetValue(valueName, value);
-            }
-            else
-            {
-                // Passing null removes the value. DeleteValue throws if the value is absent, and
-                // that is returned as the exception.
-                key.DeleteValue(valueName);
+                if (value != null)
+                {
+                    key.SetValue(valueName, value);
+                }
+                else
+                {
+                    // Passing null removes the value. DeleteValue throws if the value is absent, and
+                    // that is returned as the exception.
+                    key.DeleteValue(valueName);
+                }
             }
         }
         catch (Exception ex)
@@ -278,14 +280,16 @@ public class C_Functions
         try
         {
             string appName = GetAppName();
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\");
-            if (key != null)
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\"))
             {
-                result = key.GetValue(valueName, defaultValue);
-            }
-            else
-            {
-                result = defaultValue;
+                if (key != null)
+                {
+                    result = key.GetValue(valueName, defaultValue);
+                }
+                else
+                {
+                    result = defaultValue;
+                }
             }
         }
         catch (Exception ex)

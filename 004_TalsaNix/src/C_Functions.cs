@@ -295,16 +295,18 @@ namespace TalsaNix
             {
                 var domain = AppDomain.CurrentDomain;
                 string appName = C_Functions.GetAppName();
-                var key = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\");
-                if (value != null)
+                using (var key = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    key.SetValue(valueName, value);
-                }
-                else
-                {
-                    // DeleteValue throws when the value does not exist; that error is returned to
-                    // the caller.
-                    key.DeleteValue(valueName);
+                    if (value != null)
+                    {
+                        key.SetValue(valueName, value);
+                    }
+                    else
+                    {
+                        // DeleteValue throws when the value does not exist; that error is returned to
+                        // the caller.
+                        key.DeleteValue(valueName);
+                    }
                 }
             }
             catch (Exception ex)
@@ -453,14 +455,16 @@ namespace TalsaNix
             {
                 var domain = AppDomain.CurrentDomain;
                 string appName = C_Functions.GetAppName();
-                var key = Registry.CurrentUser.OpenSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\");
-                if (key != null)
+                using (var key = Registry.CurrentUser.OpenSubKey(@"Software\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    ret = key.GetValue(valueName, defaultValue);
-                }
-                else
-                {
-                    ret = defaultValue;
+                    if (key != null)
+                    {
+                        ret = key.GetValue(valueName, defaultValue);
+                    }
+                    else
+                    {
+                        ret = defaultValue;
+                    }
                 }
             }
             catch (Exception ex)
