@@ -105,7 +105,7 @@ B.Unsub_Guid, B.Unsub_Email, B.Unsub_Date, SubsL_Name FROM Table_Unsubscribe AS 
 ";
         }
 
-        info = string.Format(sql, this.GetUnsubscribeWhere(), sortColumnAndOrder, i_DBNavigator1.StartRowNoOnCurrentPage - 1, i_DBNavigator1.MaxRowNoOnCurrentPage);
+        info = string.Format(sql, this.GetUnsubscribeWhere(), sortColumnAndOrder, i_DBNavigator1.StartRowNoOnCurrentPage - 1, i_DBNavigator1.MaxRowNoOnCurrentPage - i_DBNavigator1.StartRowNoOnCurrentPage + 1);
 
         Program.DataModul.Fill(_tableUnsubscribe, info, null);
       }
@@ -466,7 +466,7 @@ B.Unsub_Guid, B.Unsub_Email, B.Unsub_Date, SubsL_Name FROM Table_Unsubscribe AS 
       this.dataGridViewUnsubscribe.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
       this.dataGridViewUnsubscribe.SettingsException = null;
       this.dataGridViewUnsubscribe.SettingsImage = null;
-      this.dataGridViewUnsubscribe.SettingsName = "Grid_BlockList";
+      this.dataGridViewUnsubscribe.SettingsName = "Grid_Unsubscribe";
       this.dataGridViewUnsubscribe.OnSortChange += new I_DataGridView.OnSortChangeHandler(this.dataGridViewUnsubscribe_OnSortChange);
       this.dataGridViewUnsubscribe.OnInsert += new I_DataGridView.InsertHandler(this.Insert);
       this.dataGridViewUnsubscribe.OnEdit += new I_DataGridView.EditHandler(this.Edit);
