@@ -85,6 +85,16 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void AFailedDownloadLeavesTheUpdaterFreeForTheNextCheck()
+        {
+            Offer(1);
+            StartServer();
+            var update = new C_UpdateProgram(null, "EM", null);
+            Assert.False(update.DownloadFile("no url", Path.Combine(_site, "setup.exe")));
+            Assert.Equal(UpdateStatEnum.NeedUpdate, update.CheckUpdate());
+        }
+
+        [Fact]
         public void StoppedServerGivesNotConnected()
         {
             Offer(1);

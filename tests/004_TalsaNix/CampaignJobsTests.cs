@@ -402,6 +402,12 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void J24_TheFreeEditionsAdGoesInsideTheBodyWhenTheHtmlTagHasAttributes()
+        {
+            Assert.Equal("<html lang=\"en\"><body>Hi AD</body></html>", C_HtmlAd.InsertAdToHtml("<html lang=\"en\"><body>Hi </body></html>", "AD"));
+        }
+
+        [Fact]
         public void J24_TheFreeDailyQuotaNarrowsThenRefusesASend()
         {
             _program.Ui(() =>

@@ -378,7 +378,7 @@ namespace TalsaNix.Tests
             {
                 var edit = Edit("J41 campaign", out string campaign);
                 var editor = Field<SoldeDex.C_EmailEditor>(edit, "c_EmailEditor");
-                editor.BodyHtml = "<html><body><p>See <a href=\"http://shop.test/page\">the shop</a></p></body></html>";
+                editor.BodyHtml = "<html><body><p>See <a href=\"http://shop.test/page\">the shop</a> and <a href=\"http://shop.test:8080/sale#top\">the sale</a></p></body></html>";
                 Dialogs.Answer(() => Click(edit, "buttonGoogleAnalytics"), f =>
                 {
                     var ga = (FormGoogleAnalytics)f;
@@ -388,6 +388,8 @@ namespace TalsaNix.Tests
                 });
                 Assert.Contains("http://shop.test/page?utm_source=newsletter", editor.BodyHtml);
                 Assert.Contains("utm_campaign=j41", editor.BodyHtml);
+                Assert.Contains("http://shop.test:8080/sale?utm_source=newsletter", editor.BodyHtml); // port and fragment stay
+                Assert.Contains("#top\"", editor.BodyHtml);
 
                 var text = Field<TextBox>(edit, "textBoxPlainText");
                 text.Text = "See the shop for more";

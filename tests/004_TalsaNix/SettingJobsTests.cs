@@ -710,6 +710,21 @@ namespace TalsaNix.Tests
                 Click(scripts, "buttonSave_Click");
                 Click(scripts, "buttonClose_Click");
                 Assert.Equal("<b>J71</b>", Scalar("SELECT Set_Value FROM Table_Setting WHERE Set_Name = @p0", "J71 snippet"));
+                // Edited, the snippet keeps its name; deleted, it is gone.
+                Click(form, "buttonAdvancedSettings_Click");
+                scripts = TopScreen();
+                var source = Program.FormMain.bindingSourceScript;
+                source.Position = source.Find("Set_Name", "J71 snippet");
+                var value = Field<TextBox>(scripts, "textBoxValue");
+                scripts.ActiveControl = value;
+                value.Text = "<i>J71</i>";
+                scripts.ActiveControl = Field<Button>(scripts, "buttonSave");
+                Click(scripts, "buttonSave_Click");
+                Assert.Equal("<i>J71</i>", Scalar("SELECT Set_Value FROM Table_Setting WHERE Set_Name = @p0", "J71 snippet"));
+                Dialogs.Answer(() => Click(scripts, "buttonDelete_Click"), Dialogs.Press(DialogResult.Yes));
+                Click(scripts, "buttonSave_Click");
+                Click(scripts, "buttonClose_Click");
+                Assert.Null(Scalar("SELECT Set_Value FROM Table_Setting WHERE Set_Name = @p0", "J71 snippet"));
 
                 form.ChoiceSettingGroup(Field<Button>(form, "buttonSpamControl"));
                 Assert.Same(Field<TabPage>(form, "tabPageAdvancedSetting"), Field<TabControl>(form, "c_NBTabControlSettings").SelectedTab);
