@@ -1,5 +1,5 @@
 /*
- * Event handlers of the settings form that its layout (FormSetting.2.cs) wires: the test e-mail
+ * Event handlers of the settings form that its layout (FormSetting.Layout.cs) wires: the test e-mail
  * through the SMTP options, the auto-import sources (added and edited in FormAutoImport, removed
  * here; written on Save by SaveAutoImport), the port warning, the mailer-name mode, the HTML
  * compatibility choice, grid error texts and the help links.
