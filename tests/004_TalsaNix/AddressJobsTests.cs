@@ -8,8 +8,8 @@ using Xunit;
 
 namespace TalsaNix.Tests
 {
-    // Jobs of the address screen (J47-J55), the block list (J56-J61) and the incoming data
-    // (J62, J63), run through the program's screens on the stand-ins.
+    // Jobs of the address screen, the block list and the incoming data, run through the program's
+    // screens on the stand-ins.
     [Collection("Program")]
     public class AddressJobsTests
     {
@@ -120,7 +120,7 @@ namespace TalsaNix.Tests
         // ---- address screen ------------------------------------------------------------------
 
         [Fact]
-        public void J47_BrowseAndFilterSubscribersOfAList()
+        public void BrowseAndFilterSubscribersOfAList()
         {
             _program.Ui(() =>
             {
@@ -145,7 +145,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J48_AddEditAndCopyASubscriber()
+        public void AddEditAndCopyASubscriber()
         {
             _program.Ui(() =>
             {
@@ -182,7 +182,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J49_DeleteSelectedSubscribersAndAllFiltered()
+        public void DeleteSelectedSubscribersAndAllFiltered()
         {
             _program.Ui(() =>
             {
@@ -211,7 +211,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J50_ManageAddressLists()
+        public void ManageAddressLists()
         {
             _program.Ui(() =>
             {
@@ -246,7 +246,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J51_ImportAddressesFromACsvFileAndFromADatabaseTable()
+        public void ImportAddressesFromACsvFileAndFromADatabaseTable()
         {
             string file = System.IO.Path.Combine(_program.Root, "j51.csv");
             System.IO.File.WriteAllText(file, "Email;FirstName;City\nann@j51.test;Ann;Brno\n\"bob@j51.test\";\"Bob; Jr.\";Praha\nno-address;X;Y\n");
@@ -284,7 +284,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J53_ExportAddressesIsRefusedInTheFreeEdition()
+        public void ExportAddressesIsRefusedInTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -296,7 +296,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J54_ViewAndResetReturnedAddresses()
+        public void ViewAndResetReturnedAddresses()
         {
             _program.Ui(() =>
             {
@@ -324,7 +324,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J55_MassChangeOfAFieldIsRefusedInTheFreeEdition()
+        public void MassChangeOfAFieldIsRefusedInTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -371,7 +371,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J52_ImportAddressesFoundOnAWebPage()
+        public void ImportAddressesFoundOnAWebPage()
         {
             using (var web = new WebServer("<html><body>Write to <a href=\"mailto:sales@j52.test\">sales</a> or info@j52.test.</body></html>", "text/html; charset=utf-8"))
             {
@@ -426,7 +426,7 @@ namespace TalsaNix.Tests
         static string BlockCount(FormBlockList form) => Field<Label>(form, "labelCount").Text;
 
         [Fact]
-        public void J56_BrowseAndFilterTheBlockList()
+        public void BrowseAndFilterTheBlockList()
         {
             _program.Ui(() =>
             {
@@ -446,7 +446,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J57_AddAndEditABlockedAddressADomainIsRefusedInTheFreeEdition()
+        public void AddAndEditABlockedAddressADomainIsRefusedInTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -494,7 +494,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J58_DeleteABlockedEntry()
+        public void DeleteABlockedEntry()
         {
             _program.Ui(() =>
             {
@@ -510,7 +510,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J59_ImportIntoTheBlockList()
+        public void ImportIntoTheBlockList()
         {
             string file = System.IO.Path.Combine(_program.Root, "j59.txt");
             System.IO.File.WriteAllText(file, "x@j59.test\ny@j59.test\nj59.test\nnot an address\n");
@@ -534,7 +534,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J60_ExportOfTheBlockListIsRefusedInTheFreeEdition()
+        public void ExportOfTheBlockListIsRefusedInTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -546,7 +546,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J61_ViewAndDeleteUnsubscribedAddresses()
+        public void ViewAndDeleteUnsubscribedAddresses()
         {
             _program.Ui(() =>
             {
@@ -578,7 +578,7 @@ namespace TalsaNix.Tests
                 Guid.NewGuid().ToString("N"), word, command, word, list == Guid.Empty ? (object)DBNull.Value : list.ToString("N"), true);
 
         [Fact]
-        public void J62_ReadIncomingMailCountsBouncesAndRunsCommandWords()
+        public void ReadIncomingMailCountsBouncesAndRunsCommandWords()
         {
             string date = "Date: " + DateTime.Now.ToString("r") + "\r\n";
             using (var dovecot = new DovecotFixture())
@@ -627,7 +627,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J63_AutoImportOfUnsubscribeAndSubscribeRecordsFromAUrl()
+        public void AutoImportOfUnsubscribeAndSubscribeRecordsFromAUrl()
         {
             Guid list = Guid.Empty;
             string gone = null;
@@ -660,7 +660,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J63_AutoImportFromTheUnsubscribeWebService()
+        public void AutoImportFromTheUnsubscribeWebService()
         {
             string soap = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><GetListResponse xmlns=\"http://tempuri.org/\"><GetListResult>" +
                 System.Security.SecurityElement.Escape("RecordId\tAddressId\tWord\tDate\tData\nj63w-1\tweb@j63w.test\tJ63WOUT\t\t\n") +

@@ -14,8 +14,8 @@ using Xunit;
 
 namespace TalsaNix.Tests
 {
-    // Jobs of the campaign screen (J17-J24) and the scheduling mode (J44-J46), run through the
-    // program's screens on the stand-ins; mail goes to Debian's aiosmtpd on a loopback port.
+    // Jobs of the campaign screen and the scheduling mode, run through the program's screens on the
+    // stand-ins; mail goes to Debian's aiosmtpd on a loopback port.
     [Collection("Program")]
     public class CampaignJobsTests : IDisposable
     {
@@ -114,7 +114,7 @@ namespace TalsaNix.Tests
         }
 
         /// <summary>
-        /// J18 as a user does it: New on the campaign screen (the new-message wizard is answered),
+        /// A campaign created as a user does it: New on the campaign screen (the new-message wizard is answered),
         /// name, subject, sender and body filled in, the address list attached, Save.
         /// </summary>
         internal static string CreateCampaign(string name, Guid list)
@@ -135,7 +135,7 @@ namespace TalsaNix.Tests
             return (string)Scalar("SELECT Camp_GUID FROM Table_Campaign WHERE Camp_Name = @p0", name);
         }
 
-        /// <summary>J26 as a user does it: the address lists opened from the editor, the list ticked, Select.</summary>
+        /// <summary>A list attached as a user does it: the address lists opened from the editor, the list ticked, Select.</summary>
         internal static void AttachList(FormCampaignEdit edit, Guid list)
         {
             Click(edit, "buttonAddSubscribeList");
@@ -162,7 +162,7 @@ namespace TalsaNix.Tests
         // ---- campaign screen -----------------------------------------------------------------
 
         [Fact]
-        public void J18_CreateACampaign()
+        public void CreateACampaign()
         {
             _program.Ui(() =>
             {
@@ -184,7 +184,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J17_BrowseAndFilterCampaigns()
+        public void BrowseAndFilterCampaigns()
         {
             _program.Ui(() =>
             {
@@ -209,7 +209,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J19_EditACampaign()
+        public void EditACampaign()
         {
             _program.Ui(() =>
             {
@@ -228,7 +228,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J20_DeleteACampaignOnlyWhenConfirmed()
+        public void DeleteACampaignOnlyWhenConfirmed()
         {
             _program.Ui(() =>
             {
@@ -245,7 +245,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J21_CopyACampaignWithItsLists()
+        public void CopyACampaignWithItsLists()
         {
             _program.Ui(() =>
             {
@@ -264,7 +264,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J22_CampaignGroupsAreRefusedByTheFreeEdition()
+        public void CampaignGroupsAreRefusedByTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -276,7 +276,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J23_MovingToAnotherGroupIsRefusedByTheFreeEdition()
+        public void MovingToAnotherGroupIsRefusedByTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -356,14 +356,14 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J24_SendACampaignAndATestOverSmtp()
+        public void SendACampaignAndATestOverSmtp()
         {
             _program.Ui(() =>
             {
                 StartSmtp();
                 Program.Options.SmtpOptions.ListUnsubscribe = true;
                 string campaign = CreateCampaign("J24 campaign", NewList("J24", "ann@j24.test", "bob@j24.test", "cy@j24.test"));
-                // The message (J25) with merge fields, an inserted image (J34) and the unsubscribe link in both bodies.
+                // The message with merge fields, an inserted image and the unsubscribe link in both bodies.
                 FormCampaign form = OpenCampaigns();
                 Select(form, campaign);
                 Click(form, "buttonEdit");
@@ -402,13 +402,13 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J24_TheFreeEditionsAdGoesInsideTheBodyWhenTheHtmlTagHasAttributes()
+        public void TheFreeEditionsAdGoesInsideTheBodyWhenTheHtmlTagHasAttributes()
         {
             Assert.Equal("<html lang=\"en\"><body>Hi AD</body></html>", C_HtmlAd.InsertAdToHtml("<html lang=\"en\"><body>Hi </body></html>", "AD"));
         }
 
         [Fact]
-        public void J24_TheFreeDailyQuotaNarrowsThenRefusesASend()
+        public void TheFreeDailyQuotaNarrowsThenRefusesASend()
         {
             _program.Ui(() =>
             {
@@ -445,7 +445,7 @@ namespace TalsaNix.Tests
             Scalar("SELECT Pc_SchedulingEnabled FROM Table_Computer WHERE Pc_ComputerGuid = @p0", C_Functions.GetUserValueString("ComputerGuid", null));
 
         [Fact]
-        public void J44_J46_SchedulingModeFromTheTileAndBackFromTheTrayMenu()
+        public void SchedulingModeFromTheTileAndBackFromTheTrayMenu()
         {
             _program.Ui(() =>
             {
@@ -477,13 +477,13 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J45_TheSchedulerPcSendsACampaignWhenItIsDue()
+        public void TheSchedulerPcSendsACampaignWhenItIsDue()
         {
             _program.Ui(() =>
             {
                 StartSmtp();
                 string campaign = CreateCampaign("J45 campaign", NewList("J45", "ann@j45.test"));
-                // The send time as the scheduler dialog (J40) stores it, a few seconds ahead.
+                // The send time as the scheduler dialog stores it, a few seconds ahead.
                 Scalar("UPDATE Table_Campaign SET Camp_DateSchedule = @p0 WHERE Camp_GUID = @p1", Program.DataModul.GetServerTime().AddSeconds(4), campaign);
                 // Another scheduler PC, enabled later but silent for ten minutes (over two 3-minute
                 // polls): it is not elected, this PC runs the task.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TalsaNix.Tests
 {
-    // The database jobs of the start (J03 upgrade branch, J04 factory data) on the SQL Server
+    // The database jobs of the start (upgrade branch, factory data) on the SQL Server
     // stand-in of the program's start (ProgramFixture).
     [Collection("Program")]
     public class DatabaseJobsTests
@@ -24,7 +24,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J03_OlderDatabaseIsBackedUpAndBroughtToTheRequiredVersion()
+        public void OlderDatabaseIsBackedUpAndBroughtToTheRequiredVersion()
         {
             _program.Ui(() =>
             {
@@ -68,7 +68,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J04_FactoryDataIsImportedOnceAndItsVersionRecorded()
+        public void FactoryDataIsImportedOnceAndItsVersionRecorded()
         {
             _program.Ui(() =>
             {

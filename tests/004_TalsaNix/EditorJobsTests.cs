@@ -9,7 +9,7 @@ using static TalsaNix.Tests.CampaignJobsTests;
 
 namespace TalsaNix.Tests
 {
-    // Jobs of the campaign message editor (FormCampaignEdit, J25-J43), run through its buttons and
+    // Jobs of the campaign message editor (FormCampaignEdit), run through its buttons and
     // dialogs on the stand-ins. Every test leaves the editor with Cancel, so no question stays open.
     [Collection("Program")]
     public class EditorJobsTests
@@ -21,7 +21,7 @@ namespace TalsaNix.Tests
             _program = program;
         }
 
-        /// <summary>A new campaign (J18), opened again in the editor, the plain-text tab selected.</summary>
+        /// <summary>A new campaign, opened again in the editor, the plain-text tab selected.</summary>
         static FormCampaignEdit Edit(string name, out string campaign)
         {
             campaign = CreateCampaign(name, NewList(name, "ann@" + name.Replace(" ", "") + ".test"));
@@ -45,7 +45,7 @@ namespace TalsaNix.Tests
             Convert.ToString(Scalar("SELECT " + column + " FROM Table_Campaign WHERE Camp_GUID = @p0", campaign));
 
         [Fact]
-        public void J25_TheTextBoxesEditTheMessageAndSaveStoresIt()
+        public void TheTextBoxesEditTheMessageAndSaveStoresIt()
         {
             _program.Ui(() =>
             {
@@ -66,7 +66,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J25_J26_TheSavedCampaignReopensAsWrittenThreeTimes()
+        public void TheSavedCampaignReopensAsWrittenThreeTimes()
         {
             _program.Ui(() =>
             {
@@ -100,7 +100,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J26_AListIsAttachedAndDetached()
+        public void AListIsAttachedAndDetached()
         {
             _program.Ui(() =>
             {
@@ -117,7 +117,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J27_J28_NewMessageEmptyOrFromASavedTemplate()
+        public void NewMessageEmptyOrFromASavedTemplate()
         {
             _program.Ui(() =>
             {
@@ -157,7 +157,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J29_J30_TheMessageIsExportedAsEmlAndHtmlAndImportedBack()
+        public void TheMessageIsExportedAsEmlAndHtmlAndImportedBack()
         {
             _program.Ui(() =>
             {
@@ -193,7 +193,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J31_J33_ADataFieldAndTheUnsubscribeLinkAreInsertedAtTheCursor()
+        public void ADataFieldAndTheUnsubscribeLinkAreInsertedAtTheCursor()
         {
             _program.Ui(() =>
             {
@@ -221,7 +221,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J32_AStoredSnippetIsInserted()
+        public void AStoredSnippetIsInserted()
         {
             _program.Ui(() =>
             {
@@ -244,7 +244,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J34_J35_AnImageGoesIntoTheHtmlAndItsTextIntoThePlainText()
+        public void AnImageGoesIntoTheHtmlAndItsTextIntoThePlainText()
         {
             _program.Ui(() =>
             {
@@ -268,7 +268,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J36_AnAttachmentIsRemovedFromTheMessage()
+        public void AnAttachmentIsRemovedFromTheMessage()
         {
             _program.Ui(() =>
             {
@@ -286,7 +286,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J37_J38_ThePreviewShowsTheMessageAsARecipientGetsIt()
+        public void ThePreviewShowsTheMessageAsARecipientGetsIt()
         {
             _program.Ui(() =>
             {
@@ -317,7 +317,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J39_TheSpamTestShowsTheCheckersScoreHigherForASpammyMessage()
+        public void TheSpamTestShowsTheCheckersScoreHigherForASpammyMessage()
         {
             _program.Ui(() =>
             {
@@ -351,7 +351,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J40_TheSendTimeIsScheduledAndCleared()
+        public void TheSendTimeIsScheduledAndCleared()
         {
             _program.Ui(() =>
             {
@@ -372,7 +372,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J41_J42_TrackingTagsAreAddedToLinksAndTextIsReplaced()
+        public void TrackingTagsAreAddedToLinksAndTextIsReplaced()
         {
             _program.Ui(() =>
             {
@@ -407,7 +407,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J43_TheDebugChordTurnsOnTheEditorsEventLog()
+        public void TheDebugChordTurnsOnTheEditorsEventLog()
         {
             _program.Ui(() =>
             {

@@ -15,10 +15,9 @@ using Xunit;
 
 namespace TalsaNix.Tests
 {
-    // Jobs of the start-up services (J02, J07-J11, J13, J14), the statistics screen (J64) and the
-    // settings screen (J65-J73, J75, J76), run through the program's screens on the stand-ins.
-    // J16 has no test: its links go to Process.Start(url) alone, and Mono here has no browser to
-    // hand them to.
+    // Jobs of the start-up services, the statistics screen and the settings screen, run through the
+    // program's screens on the stand-ins. The web links have no test: they go to Process.Start(url)
+    // alone, and Mono here has no browser to hand them to.
     [Collection("Program")]
     public class SettingJobsTests : IClassFixture<DovecotFixture>
     {
@@ -177,10 +176,8 @@ namespace TalsaNix.Tests
             }
         }
 
-        // ---- J02 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J02_MigrationCopiesTheOlderEditionsDataButKeepsCurrentSettings()
+        public void MigrationCopiesTheOlderEditionsDataButKeepsCurrentSettings()
         {
             string older = Path.Combine(_program.Root, "older-data");
             string current = Path.Combine(_program.Root, "current-data");
@@ -214,11 +211,9 @@ namespace TalsaNix.Tests
             }
         }
 
-        // ---- J07 -----------------------------------------------------------------------------
-
         // The browser control under Mono reports version 4, so the only mode offered is the default.
         [Fact]
-        public void J07_AutomaticIeModeClearsTheEmulationEntryAtStartAndManualModeKeepsIt()
+        public void AutomaticIeModeClearsTheEmulationEntryAtStartAndManualModeKeepsIt()
         {
             _program.Ui(() =>
             {
@@ -245,13 +240,12 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J08 -----------------------------------------------------------------------------
         // The page is opened with Process.Start(url), which has no browser here: the test sees the
         // check that the page can be reached. The vendor URLs name this machine (localhost), which
         // the framework asks without a proxy: the page is answered on port 80.
 
         [Fact]
-        public void J08_NewInstallationChecksTheWelcomePage()
+        public void NewInstallationChecksTheWelcomePage()
         {
             string exe = Path.Combine(_program.Root, "installed.exe");
             System.IO.File.WriteAllText(exe, "");
@@ -264,10 +258,8 @@ namespace TalsaNix.Tests
             Assert.False(C_Data.CheckNewInstallation(exe));
         }
 
-        // ---- J10 / J11 -----------------------------------------------------------------------
-
         [Fact]
-        public void J10_J11_RefusedLicenceGivesFreeWithUsageStatisticsAndAdsEnabled()
+        public void RefusedLicenceGivesFreeWithUsageStatisticsAndAdsEnabled()
         {
             _program.Ui(() =>
             {
@@ -287,10 +279,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J13 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J13_ErrorDialogShowsTheErrorSavesItAndItsLinkReportsIt()
+        public void ErrorDialogShowsTheErrorSavesItAndItsLinkReportsIt()
         {
             _program.Ui(() =>
             {
@@ -308,8 +298,6 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J14 -----------------------------------------------------------------------------
-
         static void Keys2(Control form, Keys first, Keys second)
         {
             Invoke(form, "FormMain_KeyDown", form, new KeyEventArgs(first));
@@ -317,7 +305,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J14_HiddenChordsAnalyseBouncesResizeAndShowTheDbVersion()
+        public void HiddenChordsAnalyseBouncesResizeAndShowTheDbVersion()
         {
             _program.Ui(() =>
             {
@@ -350,10 +338,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J64 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J64_StatisticsScreenCountsSentFailedAndTestMessagesPerCampaign()
+        public void StatisticsScreenCountsSentFailedAndTestMessagesPerCampaign()
         {
             _program.Ui(() =>
             {
@@ -371,10 +357,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J73 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J73_LogScreenShowsTheLogAndClearsIt()
+        public void LogScreenShowsTheLogAndClearsIt()
         {
             _program.Ui(() =>
             {
@@ -392,13 +376,11 @@ namespace TalsaNix.Tests
             });
         }
     
-        // ---- J09 -----------------------------------------------------------------------------
-
         // Settings > Licence > Check for update, against the update-server stand-in reached through
         // the machine's proxy: a newer version is offered, accepted and its installer downloaded.
         // The list names no installer to run, so the program is not closed for the install.
         [Fact]
-        public void J09_CheckForUpdateOffersTheNewerVersionAndDownloadsItsInstaller()
+        public void CheckForUpdateOffersTheNewerVersionAndDownloadsItsInstaller()
         {
             var v = new Version(Application.ProductVersion);
             var offered = new Version(v.Major + 1, v.Minor, v.Build, v.Revision);
@@ -439,10 +421,8 @@ namespace TalsaNix.Tests
             }
         }
 
-        // ---- J65 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J65_SaveStoresTheGeneralOptionsAndClosesSettings()
+        public void SaveStoresTheGeneralOptionsAndClosesSettings()
         {
             _program.Ui(() =>
             {
@@ -465,10 +445,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J66 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J66_SmtpSettingsSendTheTestMailAndAreSaved()
+        public void SmtpSettingsSendTheTestMailAndAreSaved()
         {
             string maildir = Path.Combine(_program.Root, "smtp-" + Guid.NewGuid().ToString("N"));
             int port = ProgramFixture.FreePort();
@@ -514,8 +492,6 @@ namespace TalsaNix.Tests
             }
         }
 
-        // ---- J67 -----------------------------------------------------------------------------
-
         /// <summary>Inc Server Add on the account page: the new account's screen with server 127.0.0.1 and the login typed.</summary>
         static FormSettingPop3Imap AddAccount(FormSetting form, string login)
         {
@@ -527,7 +503,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J67_AddedImapAccountTestsItsLoginAndIsSaved()
+        public void AddedImapAccountTestsItsLoginAndIsSaved()
         {
             string user = _mail.AddUser();
             _program.Ui(() =>
@@ -552,7 +528,7 @@ namespace TalsaNix.Tests
             grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Pop_LoginName"] as string).ToArray();
 
         [Fact]
-        public void J67_AnImapAccountStaysImapAndADeletedAccountLeavesTheGrid()
+        public void AnImapAccountStaysImapAndADeletedAccountLeavesTheGrid()
         {
             _program.Ui(() =>
             {
@@ -591,7 +567,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J67_SettingsOpenWithoutErrorAfterTheSecondAccountWasSelected()
+        public void SettingsOpenWithoutErrorAfterTheSecondAccountWasSelected()
         {
             _program.Ui(() =>
             {
@@ -613,10 +589,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J68 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J68_AutoImportSourceIsAddedEditedAndSaved()
+        public void AutoImportSourceIsAddedEditedAndSaved()
         {
             _program.Ui(() =>
             {
@@ -643,10 +617,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J69 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J69_CommandWordIsAddedAndSaved()
+        public void CommandWordIsAddedAndSaved()
         {
             _program.Ui(() =>
             {
@@ -662,12 +634,10 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J70 -----------------------------------------------------------------------------
-
         // Users and their passwords are kept in the Enterprise editions: the Free edition the refused
         // licence gives shows the limitation instead of the users page.
         [Fact]
-        public void J70_UserSettingsAreRefusedInTheFreeEdition()
+        public void UserSettingsAreRefusedInTheFreeEdition()
         {
             _program.Ui(() =>
             {
@@ -687,10 +657,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J71 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J71_ScriptSnippetAndSpamModeAreSaved()
+        public void ScriptSnippetAndSpamModeAreSaved()
         {
             _program.Ui(() =>
             {
@@ -738,10 +706,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J72 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J72_BackupAndRestoreTheDatabaseAndSaveAutoBackupOptions()
+        public void BackupAndRestoreTheDatabaseAndSaveAutoBackupOptions()
         {
             string backup = Path.Combine(Directory.CreateDirectory(Path.Combine(_program.Root, "backup")).FullName, "j72.BAK");
             _program.Ui(() =>
@@ -766,10 +732,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J74 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J74_ThePageGeneratorWritesASubscribePageFromItsTemplate()
+        public void ThePageGeneratorWritesASubscribePageFromItsTemplate()
         {
             _program.Ui(() =>
             {
@@ -812,10 +776,8 @@ namespace TalsaNix.Tests
             });
         }
 
-        // ---- J75 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J75_AboutShowsTheFreeEditionAndActivationIsRefused()
+        public void AboutShowsTheFreeEditionAndActivationIsRefused()
         {
             _program.Ui(() =>
             {
@@ -845,10 +807,8 @@ namespace TalsaNix.Tests
                 .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
         }
 
-        // ---- J76 -----------------------------------------------------------------------------
-
         [Fact]
-        public void J76_HiddenToolsExportAndImportTemplatesAndImportFactoryData()
+        public void HiddenToolsExportAndImportTemplatesAndImportFactoryData()
         {
             _program.Ui(() =>
             {
@@ -875,7 +835,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void J76_CreateDbRunsItsShippedScript()
+        public void CreateDbRunsItsShippedScript()
         {
             _program.Ui(() =>
             {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TalsaNix.Tests
 {
-    // Issue 8: the program's start on the SQL Server stand-in (Program.Main's steps, ProgramFixture)
+    // The program's start on the SQL Server stand-in (Program.Main's steps, ProgramFixture)
     // and the main window's tiles.
     [Collection("Program")]
     public class StartTests
