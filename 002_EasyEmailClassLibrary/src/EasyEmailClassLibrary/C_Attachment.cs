@@ -63,14 +63,14 @@ namespace EasyEmailClassLibrary
             InitializeComponent();
         }
 
-        public C_Attachment(Attachment attachment, bool showInline = true)
+        public C_Attachment(Attachment attachment, bool hideInline = true)
         {
             _isDone = false;
 
             InitializeComponent();
 
             // When true, SetInlineVisibility hides the whole control if the attachment is inline.
-            _hideInline = showInline;
+            _hideInline = hideInline;
 
             // Free old image
             if (pictureBoxImage.Image != null)
