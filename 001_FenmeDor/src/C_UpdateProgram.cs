@@ -494,7 +494,7 @@ namespace FenmeDor
 						_downloadedFile = Path.GetFileName(sourceUrl);
 						_webClient.DownloadProgressChanged += Client_DownloadProgressChanged;
 						_webClient.DownloadFileCompleted += client_DownloadFileCompleted;
-						Uri uri2 = new Uri(sourceUrl);
+						Uri uri = new Uri(sourceUrl);
 						try
 						{
 							if (File.Exists(targetPath))
@@ -505,13 +505,13 @@ namespace FenmeDor
 						catch
 						{
 						}
-						DownloadFileAsyncWait(targetPath, uri2);
+						DownloadFileAsyncWait(targetPath, uri);
 						if (!DownloadFileIsOk && !_cancel)
 						{
 							try
 							{
 								_webClient.Proxy = WebRequest.DefaultWebProxy;
-								DownloadFileAsyncWait(targetPath, uri2);
+								DownloadFileAsyncWait(targetPath, uri);
 							}
 							finally
 							{
@@ -744,72 +744,71 @@ namespace FenmeDor
 			{
 				Version netVersion = NetVersion;
 				string twoLetterISOLanguageName = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName.Replace("'", "''");
-				DataRow[] array = null;
+				DataRow[] rows = null;
 				try
 				{
-					array = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + twoLetterISOLanguageName + "' OR Language='' OR Language is null) AND ProductCode='" + productCode + "'");
+					rows = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + twoLetterISOLanguageName + "' OR Language='' OR Language is null) AND ProductCode='" + productCode + "'");
 				}
 				catch
 				{
 					try
 					{
-						array = _tableUpdate.Select("Enabled=true AND Status=true AND ProductCode='" + productCode + "'");
+						rows = _tableUpdate.Select("Enabled=true AND Status=true AND ProductCode='" + productCode + "'");
 					}
 					catch
 					{
 					}
 				}
 				updateStatEnum = UpdateStatEnum.IsCurrentVersion;
-				DataRow[] array2 = array;
-				foreach (DataRow dataRow in array2)
+				foreach (DataRow dataRow in rows)
 				{
 					try
 					{
-						string text = Global_FunLib.GetFieldValueString(dataRow, "FrameworkVersion");
+						string frameworkVersionText = Global_FunLib.GetFieldValueString(dataRow, "FrameworkVersion");
 						string netVersionText = "2.0";
-						if (text != null)
+						if (frameworkVersionText != null)
 						{
-							netVersionText = netVersion.ToString().Substring(0, text.Length);
+							netVersionText = netVersion.ToString().Substring(0, frameworkVersionText.Length);
 						}
-						if (text != null && netVersionText != text)
-						{
-							continue;
-						}
-						string text2 = Global_FunLib.GetFieldValueString(dataRow, "Version");
-						string fieldValueString = Global_FunLib.GetFieldValueString(dataRow, "VersionFrom");
-						string fieldValueString2 = Global_FunLib.GetFieldValueString(dataRow, "VersionTo");
-						if (text2 == null)
-						{
-							text2 = "";
-						}
-						if (fieldValueString == null)
-						{
-							fieldValueString = "0.0";
-						}
-						if (fieldValueString2 == null)
-						{
-							fieldValueString2 = "999.999.999.9999";
-						}
-						Version version2 = new Version(text2);
-						Version version3 = new Version(fieldValueString);
-						Version version4 = new Version(fieldValueString2);
-						if (!(version3 <= version) || !(version <= version4))
+						if (frameworkVersionText != null && netVersionText != frameworkVersionText)
 						{
 							continue;
 						}
-						if (version2 > version)
+						string versionText = Global_FunLib.GetFieldValueString(dataRow, "Version");
+						string versionFromText = Global_FunLib.GetFieldValueString(dataRow, "VersionFrom");
+						string versionToText = Global_FunLib.GetFieldValueString(dataRow, "VersionTo");
+						if (versionText == null)
+						{
+							versionText = "";
+						}
+						if (versionFromText == null)
+						{
+							versionFromText = "0.0";
+						}
+						if (versionToText == null)
+						{
+							versionToText = "999.999.999.9999";
+						}
+						Version offeredVersion = new Version(versionText);
+						Version versionFrom = new Version(versionFromText);
+						Version versionTo = new Version(versionToText);
+						if (!(versionFrom <= version) || !(version <= versionTo))
+						{
+							continue;
+						}
+						if (offeredVersion > version)
 						{
 							_currentRow = dataRow;
 							updateStatEnum = UpdateStatEnum.NeedUpdate;
 							break;
 						}
-						if (version2 == version)
+						if (offeredVersion == version)
 						{
 							_currentRow = dataRow;
 							updateStatEnum = UpdateStatEnum.IsCurrentVersion;
 							break;
 						}
-						if (version2 < version)
+						if (offeredVersion < version)
 						{
 							_currentRow = dataRow;
 							updateStatEnum = UpdateStatEnum.IsNewest;
@@ -846,105 +845,105 @@ namespace FenmeDor
 				{
 				}
 			}
-			bool flag = false;
-			bool flag2 = false;
+			bool postponed = false;
+			bool versionBlocked = false;
 			CheckUpdate();
 			if (UpdateStatus == UpdateStatEnum.NeedUpdate)
 			{
-				string fieldValueString = Global_FunLib.GetFieldValueString(_currentRow, "Version");
+				string offeredVersionText = Global_FunLib.GetFieldValueString(_currentRow, "Version");
 				try
 				{
-					DateTime dateTime = new DateTime(1920, 1, 1);
-					string text = dateTime.ToString("yyyyMMddHHmmss");
+					DateTime noUpdateTime = new DateTime(1920, 1, 1);
+					string updateTimeText = noUpdateTime.ToString("yyyyMMddHHmmss");
 					try
 					{
-						text = C_Functions.GetUserValueString("UpdateTime", dateTime.ToString("yyyyMMddHHmmss"));
+						updateTimeText = C_Functions.GetUserValueString("UpdateTime", noUpdateTime.ToString("yyyyMMddHHmmss"));
 					}
 					catch
 					{
 					}
-					DateTime dateTime2 = dateTime;
+					DateTime updateTime = noUpdateTime;
 					try
 					{
-						dateTime2 = DateTime.ParseExact(text, "yyyyMMddHHmmss", null);
+						updateTime = DateTime.ParseExact(updateTimeText, "yyyyMMddHHmmss", null);
 					}
 					catch
 					{
 					}
-					if (DateTime.Now < dateTime2)
+					if (DateTime.Now < updateTime)
 					{
-						flag = true;
+						postponed = true;
 					}
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					C_Exception.ShowException(ex2);
+					C_Exception.ShowException(ex);
 				}
-				Version version = null;
-				if (fieldValueString != null)
-				{
-					try
-					{
-						version = new Version(fieldValueString);
-					}
-					catch
-					{
-					}
-				}
-				Version version2 = null;
-				string userValueString = C_Functions.GetUserValueString("BlockedVersion", null);
-				if (userValueString != null)
+				Version offeredVersion = null;
+				if (offeredVersionText != null)
 				{
 					try
 					{
-						version2 = new Version(userValueString);
+						offeredVersion = new Version(offeredVersionText);
 					}
 					catch
 					{
 					}
-					if (version2 != null && version2 == version)
+				}
+				Version blockedVersion = null;
+				string blockedVersionText = C_Functions.GetUserValueString("BlockedVersion", null);
+				if (blockedVersionText != null)
+				{
+					try
 					{
-						flag2 = true;
+						blockedVersion = new Version(blockedVersionText);
+					}
+					catch
+					{
+					}
+					if (blockedVersion != null && blockedVersion == offeredVersion)
+					{
+						versionBlocked = true;
 					}
 				}
 				FormUpdateProgram formUpdateProgram = new FormUpdateProgram();
 				try
 				{
 					formUpdateProgram.labelMessage.Visible = false;
-					string fieldValueString2 = Global_FunLib.GetFieldValueString(_currentRow, "Message");
-					if (!string.IsNullOrEmpty(fieldValueString2))
+					string message = Global_FunLib.GetFieldValueString(_currentRow, "Message");
+					if (!string.IsNullOrEmpty(message))
 					{
-						formUpdateProgram.labelMessage.Text = fieldValueString2;
-						if (fieldValueString2.IndexOf("{standard}", StringComparison.CurrentCultureIgnoreCase) >= 0)
+						formUpdateProgram.labelMessage.Text = message;
+						if (message.IndexOf("{standard}", StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							_updateMode = UpdateModeEnum.Standard;
 							formUpdateProgram.labelMessage.Text = Resources.UpdateStandard;
 							formUpdateProgram.GetTimeItems(_updateMode);
 						}
-						if (fieldValueString2.IndexOf("{recommended}", StringComparison.CurrentCultureIgnoreCase) >= 0)
+						if (message.IndexOf("{recommended}", StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							_updateMode = UpdateModeEnum.Recommended;
 							formUpdateProgram.labelMessage.Text = Resources.UpdateRecommended;
 							formUpdateProgram.GetTimeItems(_updateMode);
 						}
-						if (fieldValueString2.IndexOf("{important}", StringComparison.CurrentCultureIgnoreCase) >= 0)
+						if (message.IndexOf("{important}", StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							_updateMode = UpdateModeEnum.Important;
-							flag2 = false;
+							versionBlocked = false;
 							formUpdateProgram.labelMessage.Text = Resources.UpdateImportant;
 							formUpdateProgram.GetTimeItems(_updateMode);
 						}
-						if (fieldValueString2.IndexOf("{critical}", StringComparison.CurrentCultureIgnoreCase) >= 0)
+						if (message.IndexOf("{critical}", StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							_updateMode = UpdateModeEnum.Critical;
-							flag2 = false;
+							versionBlocked = false;
 							formUpdateProgram.labelMessage.Text = Resources.UpdateCritical;
 							formUpdateProgram.GetTimeItems(_updateMode);
 						}
-						if (fieldValueString2.IndexOf("{security}", StringComparison.CurrentCultureIgnoreCase) >= 0)
+						if (message.IndexOf("{security}", StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							_updateMode = UpdateModeEnum.Security;
-							flag2 = false;
+							versionBlocked = false;
 							formUpdateProgram.labelMessage.Text = Resources.UpdateSecurity;
 							formUpdateProgram.GetTimeItems(_updateMode);
 						}
@@ -954,15 +953,15 @@ namespace FenmeDor
 				catch
 				{
 				}
-				if ((!flag || !flag2) && askForDownload)
+				if ((!postponed || !versionBlocked) && askForDownload)
 				{
 					try
 					{
 						formUpdateProgram.linkLabelMoreInfo.Visible = false;
-						string fieldValueString3 = Global_FunLib.GetFieldValueString(_currentRow, "DescriptionUrl");
-						if (!string.IsNullOrEmpty(fieldValueString3))
+						string descriptionUrl = Global_FunLib.GetFieldValueString(_currentRow, "DescriptionUrl");
+						if (!string.IsNullOrEmpty(descriptionUrl))
 						{
-							formUpdateProgram.MoreInfoUrl = fieldValueString3;
+							formUpdateProgram.MoreInfoUrl = descriptionUrl;
 							formUpdateProgram.linkLabelMoreInfo.Visible = true;
 						}
 					}
@@ -1011,16 +1010,16 @@ namespace FenmeDor
 						try
 						{
 							_updateStatus = UpdateStatEnum.Undefined;
-							int num = int.Parse(formUpdateProgram.comboBoxTime.SelectedValue.ToString()) * 60 * 1000;
-							if (num > 0)
+							int waitMilliseconds = int.Parse(formUpdateProgram.comboBoxTime.SelectedValue.ToString()) * 60 * 1000;
+							if (waitMilliseconds > 0)
 							{
-								timerCheckUpdate.Interval = num;
+								timerCheckUpdate.Interval = waitMilliseconds;
 							}
-							if (num == 0)
+							if (waitMilliseconds == 0)
 							{
-								C_Functions.SetUserValue("BlockedVersion", version);
+								C_Functions.SetUserValue("BlockedVersion", offeredVersion);
 							}
-							C_Functions.SetUserValue("UpdateTime", DateTime.Now.AddMilliseconds(num).ToString("yyyyMMddHHmmss"));
+							C_Functions.SetUserValue("UpdateTime", DateTime.Now.AddMilliseconds(waitMilliseconds).ToString("yyyyMMddHHmmss"));
 							timerCheckUpdate.Enabled = true;
 						}
 						catch
@@ -1030,7 +1029,7 @@ namespace FenmeDor
 				}
 				else
 				{
-					if ((!flag || flag2) && _event_OnUpdateRequired != null)
+					if ((!postponed || versionBlocked) && _event_OnUpdateRequired != null)
 					{
 						_event_OnUpdateRequired(this, new EventArgs());
 					}
@@ -1075,18 +1074,18 @@ namespace FenmeDor
 			formUpdateProgress.Show(_owner);
 			try
 			{
-				string fieldValueString = Global_FunLib.GetFieldValueString(_currentRow, "Download");
-				string fieldValueString2 = Global_FunLib.GetFieldValueString(_currentRow, "Version");
-				if (fieldValueString != null)
+				string downloadUrls = Global_FunLib.GetFieldValueString(_currentRow, "Download");
+				string versionText = Global_FunLib.GetFieldValueString(_currentRow, "Version");
+				if (downloadUrls != null)
 				{
-					fieldValueString = Global_FunLib.Replace(fieldValueString, "{version}", fieldValueString2.Replace('.', '_'), true);
-					string[] array = fieldValueString.Split(new string[3] { ",", ";", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-					result = DownloadFiles(array, _installPath);
+					downloadUrls = Global_FunLib.Replace(downloadUrls, "{version}", versionText.Replace('.', '_'), true);
+					string[] urls = downloadUrls.Split(new string[3] { ",", ";", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+					result = DownloadFiles(urls, _installPath);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				C_Exception.ShowException(ex2);
+				C_Exception.ShowException(ex);
 			}
 			return result;
 		}
@@ -1095,8 +1094,7 @@ namespace FenmeDor
 		{
 			bool result = true;
 			_cancel = false;
-			string[] array = fileUrl;
-			foreach (string text in array)
+			foreach (string url in fileUrl)
 			{
 				DownloadFileIsOk = false;
 				try
@@ -1106,7 +1104,7 @@ namespace FenmeDor
 						DownloadFileIsOk = false;
 						break;
 					}
-					if (DownloadFile(text, targetDir + "\\" + Path.GetFileName(text)))
+					if (DownloadFile(url, targetDir + "\\" + Path.GetFileName(url)))
 					{
 						DownloadFileIsOk = true;
 					}
@@ -1126,11 +1124,11 @@ namespace FenmeDor
 		public bool RunSetup()
 		{
 			bool result = false;
-			string fieldValueString = Global_FunLib.GetFieldValueString(_currentRow, "Run");
-			if (fieldValueString != null)
+			string setupFile = Global_FunLib.GetFieldValueString(_currentRow, "Run");
+			if (setupFile != null)
 			{
-				string text = _installPath + "\\" + fieldValueString;
-				if (File.Exists(text))
+				string setupPath = _installPath + "\\" + setupFile;
+				if (File.Exists(setupPath))
 				{
 					try
 					{
@@ -1138,14 +1136,14 @@ namespace FenmeDor
 						{
 							if (!formUpdateProgress.Cancel)
 							{
-								Process.Start(text);
+								Process.Start(setupPath);
 							}
 							formUpdateProgress.Close();
 							formUpdateProgress = null;
 						}
 						else
 						{
-							Process.Start(text);
+							Process.Start(setupPath);
 						}
 						result = true;
 					}
@@ -1169,19 +1167,19 @@ namespace FenmeDor
 			bool result = false;
 			try
 			{
-				string userValueString = C_Functions.GetUserValueString("StartPath", null);
-				if (!string.IsNullOrEmpty(userValueString))
+				string startPath = C_Functions.GetUserValueString("StartPath", null);
+				if (!string.IsNullOrEmpty(startPath))
 				{
-					userValueString = userValueString.ToLower();
-					string text = Application.ExecutablePath.ToLower();
-					if (userValueString != text && File.Exists(userValueString))
+					startPath = startPath.ToLower();
+					string runningPath = Application.ExecutablePath.ToLower();
+					if (startPath != runningPath && File.Exists(startPath))
 					{
-						FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(userValueString);
-						Version version = new Version(versionInfo.ProductVersion);
-						Version version2 = new Version(Application.ProductVersion);
-						if (version > version2 && MessageBox.Show(owner, Resources.RunOlderVersion, Resources.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+						FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(startPath);
+						Version startPathVersion = new Version(versionInfo.ProductVersion);
+						Version runningVersion = new Version(Application.ProductVersion);
+						if (startPathVersion > runningVersion && MessageBox.Show(owner, Resources.RunOlderVersion, Resources.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
 						{
-							Process.Start(userValueString);
+							Process.Start(startPath);
 							Application.ExitThread();
 							result = true;
 						}
