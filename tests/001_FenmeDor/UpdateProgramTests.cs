@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using FenmeDor;
 using Xunit;
@@ -51,6 +52,9 @@ namespace TalsaNix.Tests
             _server.BeginErrorReadLine();
             _server.StandardOutput.ReadLine();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/", true);
+            // Mono's WinForms context posts to the thread that made the first control, which need not be
+            // this test's thread; without one, the updater's download completions run on the pool.
+            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         public void Dispose()
