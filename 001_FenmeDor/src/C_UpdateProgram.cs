@@ -680,10 +680,6 @@ namespace FenmeDor
 
 		private void C_UpdateProgram_OnDownloadCompletedXml(object sender, AsyncCompletedEventArgs e)
 		{
-			if (e.Error == null)
-			{
-				OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
-			}
 			_tableUpdate = null;
 			try
 			{

@@ -197,9 +197,7 @@ namespace DraleZo
                 maxFolderId ++;
 
                 // When there is no parent the folder is created at the top level with '/' as delimiter.
-                C_Folder newFolder = parentFolder != null
-                    ? new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, parentFolder.Delimiter, new string[] { "\\HasNoChildren" })
-                    : new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, '/', new string[] { "\\HasNoChildren" });
+                C_Folder newFolder = new C_Folder(account, parentFolder, maxFolderId, maxFolderId, theFolderName, theFolderName, parentFolder != null ? parentFolder.Delimiter : '/', new string[] { "\\HasNoChildren" });
 
                 newFolder.FolderType = C_Folders.FolderType.LOCAL_USER;
 

@@ -137,7 +137,6 @@ namespace SoldeDex
 
                     
                     #region connect
-                    client = null;
                     C_Email.AccountType accountType    = accountT.ServerTypeIncoming;
                     if (accountType == C_Email.AccountType.IMAP)
                     {
