@@ -1124,7 +1124,8 @@ namespace FenmeDor
 			if (setupFile != null)
 			{
 				string setupPath = _installPath + "\\" + setupFile;
-				if (File.Exists(setupPath))
+				// Only a file inside the install folder is started; a run path that leaves it is not.
+				if (File.Exists(setupPath) && Path.GetFullPath(setupPath).StartsWith(Path.GetFullPath(_installPath + "\\"), StringComparison.OrdinalIgnoreCase))
 				{
 					try
 					{
