@@ -629,11 +629,11 @@ namespace TalsaNix
 
             if (connectionOk)
             {
-                // The setter already stores the string without its password. The next line
-                // overwrites that stored value with the full string.
+                // The setter stores the string without its password, and the password apart,
+                // encrypted; the next line stores that same string.
                 ConnectionString = connectionString;
 
-                C_Functions.SetUserValue("ConnectionString", connectionString);
+                C_Functions.SetUserValue("ConnectionString", _connectionStringCached);
             }
 
 
@@ -648,8 +648,8 @@ namespace TalsaNix
         }
         static string GetDefaultConnectionString(C_DataModul.DatabaseTypeEnum DatabaseType, string defaultDatabaseName = null)
         {
-            // The cached default is only used for the plain database. A call with an explicit
-            // database name always rebuilds the string, and then replaces the cache.
+            // The cached default is only used and kept for the plain database. A call with an
+            // explicit database name always rebuilds the string and leaves the cache as it is.
             if (defaultDatabaseName == null && !String.IsNullOrEmpty(_defaultConnectionStringCached))
             {
                 return _defaultConnectionStringCached;
@@ -702,7 +702,10 @@ namespace TalsaNix
                 }
                 catch { }
             }
-            _defaultConnectionStringCached = connectionString;
+            if (defaultDatabaseName == null)
+            {
+                _defaultConnectionStringCached = connectionString;
+            }
             return connectionString;
         }
 
@@ -774,7 +777,7 @@ namespace TalsaNix
 
         public static string[] GetLocalServerInstances()
         {
-            String[] servInstancesLocal = null;
+            String[] servInstancesLocal = new String[0];
             String str = "";
 
             String hostName = System.Environment.MachineName;
@@ -809,7 +812,7 @@ namespace TalsaNix
                 }
             }
 
-            // If detection failed, servInstancesLocal is null here.
+            // If detection failed, servInstancesLocal is still the empty list here.
             if (servInstancesLocal.Length > 0)
             {
                 str = str + hostName + "\r\n";

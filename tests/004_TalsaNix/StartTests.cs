@@ -60,6 +60,12 @@ namespace TalsaNix.Tests
                 Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_User")));
                 Assert.Equal("Admin", Program.FormMain.labelCurrentUser.Text);
                 Assert.True(Program.FormMain.Visible);
+
+                // The default string names the program's database, not master, which the first start
+                // created it from; a detected string is stored without its password.
+                Assert.Equal(C_Data.DatabaseName, new System.Data.SqlClient.SqlConnectionStringBuilder(C_Data.GetDefaultConnectionString()).InitialCatalog);
+                C_Data.AutoDetectConnectionString(C_Data.ConnectionString);
+                Assert.DoesNotContain("Password", C_Functions.GetUserValueString("ConnectionString", null), StringComparison.OrdinalIgnoreCase);
             });
         }
 
