@@ -436,9 +436,9 @@ public class C_Functions
             }
             else if (stat.Contains("," + flag + ","))
             {
-                stat = stat.Replace("," + flag + ",", "");
-                // After removal, e.g. ",P,S," minus S gives ",P" and then ",P,". Removing the last
-                // flag leaves "" and gives null.
+                stat = stat.Replace("," + flag + ",", ",").TrimEnd(',');
+                // After removal, e.g. ",P,S,X," minus S gives ",P,X" and then ",P,X,". Removing the
+                // last flag leaves "" and gives null.
                 if (!string.IsNullOrEmpty(stat))
                 {
                     stat = stat + ",";
@@ -451,9 +451,9 @@ public class C_Functions
         }
         else if (value)
         {
-            // A stat that is empty gets the fixed ",P," when a flag is set, whatever the flag was.
-            // Clearing on an empty stat returns it unchanged.
-            stat = ",P,";
+            // A stat that is empty gets just the flag, e.g. ",S,", when a flag is set. Clearing on
+            // an empty stat returns it unchanged.
+            stat = ("," + flag + ",").ToUpper();
         }
         return stat;
     }

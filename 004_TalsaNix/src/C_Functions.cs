@@ -676,10 +676,10 @@ namespace TalsaNix
                 {
                     if (stat.Contains("," + flag + ","))
                     {
-                        // Removing ",X," from ",P,X," leaves ",P" and the trailing comma is added
-                        // back; removing the last flag leaves an empty string, which turns into
-                        // null.
-                        stat = stat.Replace("," + flag + ",", "");
+                        // Removing ",X," from ",P,X,S," leaves ",P,S" and the trailing comma is
+                        // added back; removing the last flag leaves an empty string, which turns
+                        // into null.
+                        stat = stat.Replace("," + flag + ",", ",").TrimEnd(',');
                         if (!string.IsNullOrEmpty(stat))
                         {
                             stat = stat + ',';
@@ -695,8 +695,8 @@ namespace TalsaNix
             {
                 if (value)
                 {
-                    // An empty list gets ",P," no matter which flag was requested.
-                    stat = @",P,";
+                    // An empty list gets just the requested flag, e.g. ",X,".
+                    stat = ("," + flag + ",").ToUpper();
                 }
             }
             return stat;
@@ -744,7 +744,7 @@ namespace TalsaNix
         #region Url
         /// <summary>
         /// Rewrites the URL of every href= attribute; the match is case-insensitive and the value
-        /// is taken up to the next '&gt;'.
+        /// ends at its closing quote, or unquoted at white space or the next '&gt;'.
         /// </summary>
         public static string AddRemoveUrlParametersFromHtml(string sourceString, NameValueCollection parameters, bool remove = false, List<string> ignoreParameters = null)
         {
@@ -770,8 +770,8 @@ namespace TalsaNix
                     }
                     if (iEndChar > iHref)
                     {
-                        // The value runs to the '>' and so includes any further attributes of the
-                        // tag, which then become part of the URL.
+                        // The value is cut below at its end, before any further attributes of the
+                        // tag.
                         oldUrl = sourceString.Substring(iHref + hrefStr.Length, iEndChar - iHref - hrefStr.Length);
                         iPos = iEndChar;
                         hrefQuotes = "";
@@ -785,9 +785,15 @@ namespace TalsaNix
                         }
                         if (!string.IsNullOrEmpty(hrefQuotes))
                         {
-                            // Trim removes the quote at both ends; the remove and insert positions
-                            // below add one quote length to skip the opening quote.
-                            oldUrl = oldUrl.Trim(hrefQuotes[0]);
+                            // The value ends at its closing quote, so later attributes stay out of
+                            // it; the remove and insert positions below add one quote length to
+                            // skip the opening quote.
+                            oldUrl = oldUrl.Substring(1).Split(hrefQuotes[0])[0];
+                        }
+                        else
+                        {
+                            // An unquoted value ends at the first white space.
+                            oldUrl = oldUrl.Split(' ', '\t', '\r', '\n')[0];
                         }
 
                         // ignoreParameters is not passed on, so it has no effect when called from
