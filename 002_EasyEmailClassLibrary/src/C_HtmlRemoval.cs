@@ -64,11 +64,10 @@ public static class C_HtmlRemoval
 
 	public static string RemoveHtmlTags(string bodyText)
 	{
-		// Tags are stripped before entities are decoded, so a decoded "&lt;b&gt;" stays as text.
-		bodyText = StripTagsRegexCompiled(bodyText);
-
 		if (null != bodyText)
 		{
+			// Tags are stripped before entities are decoded, so a decoded "&lt;b&gt;" stays as text.
+			bodyText = StripTagsRegexCompiled(bodyText);
 			bodyText = Global_Fun.ReplaceStrEx(bodyText, "&lt;", "<");
 			bodyText = Global_Fun.ReplaceStrEx(bodyText, "&gt;", ">");
 			bodyText = Global_Fun.ReplaceStrEx(bodyText, "&nbsp;", " ");
