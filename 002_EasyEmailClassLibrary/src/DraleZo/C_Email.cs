@@ -1468,6 +1468,7 @@ namespace DraleZo
                 catch
                 {
                 }
+                imapClient = new IMAP_Client();
 
             }
             if (autoConnect && !imapClient.IsConnected)
@@ -1513,8 +1514,11 @@ namespace DraleZo
                             }
                         }
 
-                        account.PortIncomingAuto = port;
-                        break;
+                        if (imapClient.IsConnected)
+                        {
+                            account.PortIncomingAuto = port;
+                            break;
+                        }
 
                     }
                 }
