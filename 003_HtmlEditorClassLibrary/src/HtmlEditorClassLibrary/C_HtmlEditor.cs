@@ -377,8 +377,10 @@ namespace HtmlEditorClassLibrary
                         // selection.
                         range.collapse(true);
                     }
-                    // mode is passed unchanged as the findText flags chosen in the search form.
-                    if (range.findText(textToFind, textToFind.Length, mode))
+                    // mode is passed unchanged as the findText flags chosen in the search form;
+                    // startPos is how many characters to search, a negative count searching
+                    // backward.
+                    if (range.findText(textToFind, forward ? startPos : -startPos, mode))
                     {
                         found = true;
                         range.select();
@@ -918,14 +920,20 @@ namespace HtmlEditorClassLibrary
         //Verifies if a command is active in region, then executes it
         private void ExecuteCommandRange(string command, object data)
         {
-            // A control selection gives a null text range, so the command is not executed at all.
-            // Without a browser document the image goes into the held source.
+            // A control selection gives a null text range, so the command goes to the document,
+            // which acts on the selected control. Without a browser document the image goes into
+            // the held source.
             if (webBrowserEditor.Document == null && command == HTML_COMMAND_INSERT_IMAGE)
             {
                 InsertHtml(string.Format("<img src=\"{0}\">", data));
                 return;
             }
             IHTMLTxtRange range = GetTextRange();
+            if (range == null)
+            {
+                ExecCommand(command, false, data);
+                return;
+            }
             ExecuteCommandRange(range, command, data);
         }
 

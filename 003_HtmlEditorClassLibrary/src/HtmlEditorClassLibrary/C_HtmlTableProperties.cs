@@ -26,7 +26,7 @@ namespace HtmlEditorClassLibrary
       }
 
       /// <summary>
-      /// A border of "1" is treated as the default, and Save never writes it.
+      /// A border of "1" is the default; Save writes it like any other border.
       /// </summary>
       [DefaultValue("1")]
       public string Border
@@ -129,9 +129,9 @@ namespace HtmlEditorClassLibrary
 
          try
          {
-            // Setting the border back to "1" does not change an existing border, and a null Border
-            // is written unless the assignment throws.
-            if (Border != "1")
+            // Every border is written, "1" too; a null Border, as read from a table without one,
+            // leaves it as it is.
+            if (Border != null)
             {
                ObjectData.border = Border;
             }
