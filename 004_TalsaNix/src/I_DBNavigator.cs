@@ -369,7 +369,8 @@ namespace TalsaNix
             {
                 int currentPage;
                 currentPage = Int32.Parse(textBoxCurrentPage.Text);
-                PageCurrent = currentPage;
+                // A typed page below 1 goes to the first page.
+                PageCurrent = Math.Max(1, currentPage);
             }
             catch
             {

@@ -46,6 +46,30 @@ namespace TalsaNix.Tests
             }
         }
 
+        // A page below 1 typed into the navigator and committed with Enter shows the first page, once.
+        [Fact]
+        public void APageBelowOneTypedIntoTheNavigatorShowsTheFirstPage()
+        {
+            using (var form = new Form())
+            {
+                var navigator = new I_DBNavigator();
+                form.Controls.Add(navigator);
+                form.Show();
+                navigator.RecordViewOnPage = 10;
+                navigator.RecordTotalCount = 100;
+                navigator.PageCurrent = 3;
+                int changes = 0;
+                navigator.OnPageChange += () => changes++;
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var box = (TextBox)typeof(I_DBNavigator).GetField("textBoxCurrentPage", flags).GetValue(navigator);
+                box.Text = "0";
+                typeof(I_DBNavigator).GetMethod("textBoxCurrentPage_KeyDown", flags).Invoke(navigator, new object[] { box, new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(1, navigator.PageCurrent);
+                Assert.Equal(1, navigator.StartRowNoOnCurrentPage);
+                Assert.Equal(1, changes);
+            }
+        }
+
         [Fact]
         public void SearchWrapsAndReplaceAllCountsCaseInsensitive()
         {
