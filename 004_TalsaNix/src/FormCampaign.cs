@@ -477,7 +477,7 @@ namespace TalsaNix {
                 LoadData();
                 #endregion
 
-              } catch {
+              } catch (Exception ex) {
                 try {
                   if (dbTransaction != null) {
                     if (dbTransaction.Connection != null) {
@@ -485,6 +485,9 @@ namespace TalsaNix {
                     }
                   }
                 } catch { }
+                // The copy that was not saved leaves the data set, and the user is told why.
+                Program.FormMain.c_DataSetCampaign.RejectChanges();
+                C_Exception.ShowException(ex);
               }
             }
             finally {
