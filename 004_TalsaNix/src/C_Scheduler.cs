@@ -97,10 +97,12 @@ namespace TalsaNix
 			get { return _scheduledTime; }
 			set
 			{
-				// Because the timer is stopped first, a time in the past leaves the scheduler
-				// idle. So does a time more than int.MaxValue ms (about 24.8 days) ahead. Example:
-				// at 10:00:00, a value of 10:00:30 sets an interval of 30000 ms.
+				// Because the timer is stopped and the interval cleared first, a time in the past
+				// leaves the scheduler idle, even when Enabled is set later. So does a time more
+				// than int.MaxValue ms (about 24.8 days) ahead. Example: at 10:00:00, a value of
+				// 10:00:30 sets an interval of 30000 ms.
 				timerSheduler.Enabled = false;
+				_scheduledMiliseconds = 0;
 
 				_scheduledTime = value;
 				// get the date and time

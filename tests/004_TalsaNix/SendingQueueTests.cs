@@ -25,6 +25,19 @@ namespace TalsaNix.Tests
                 3, i, 3, mail, false, C_SentMessage.TMessageSendMode.None);
         }
 
+        // The send scheduler's clock: a time already past, set after another, arms nothing.
+        [Fact]
+        public void ASendTimeAlreadyPastLeavesTheSchedulerIdle()
+        {
+            using (var scheduler = new C_Scheduler())
+            {
+                scheduler.ScheduledTime = DateTime.Now.AddMinutes(5);
+                scheduler.ScheduledTime = DateTime.Now.AddMinutes(-5);
+                scheduler.Enabled = true;
+                Assert.False(scheduler.timerSheduler.Enabled);
+            }
+        }
+
         [Fact]
         public void EveryMessageIsReportedOnceWithTheErrorWhenTheServerIsDown()
         {
