@@ -26,8 +26,8 @@ namespace TalsaNix
                 DbCommand com = null;
                 string SQL = null;
 
-                // For duplicated addresses, a row survives only when its Subs_DateAdded equals the
-                // newest date of some duplicated address; rows sharing that date all survive.
+                // For each duplicated address one row survives: the newest by Subs_DateAdded and,
+                // among rows of that date, the one with the highest GUID.
                 SQL = @"Delete From Table_Subscriber Where subs_email in
 (
   select subs_email from Table_Subscriber
@@ -35,12 +35,11 @@ namespace TalsaNix
   group by subs_email
   having count(*) > 1
 )
-AND Subs_DateAdded NOT IN
+AND Subs_GUID <>
 (
-   select Max(Subs_DateAdded) from Table_Subscriber
-  
-  group by subs_email
-  having count(*) > 1
+   select TOP 1 S2.Subs_GUID from Table_Subscriber S2
+   where S2.Subs_Email = Table_Subscriber.Subs_Email
+   order by S2.Subs_DateAdded desc, S2.Subs_GUID desc
 )
 ";
 

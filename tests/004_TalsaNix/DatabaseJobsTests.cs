@@ -33,14 +33,20 @@ namespace TalsaNix.Tests
                 try
                 {
                     // A second database on the same server, made by the create script and then
-                    // taken back to 0.0.0.12: Table_Pop without the columns of the 0.0.0.13 script.
+                    // taken back to 0.0.0.11: Table_Pop without the columns of the 0.0.0.13 script,
+                    // and addresses not yet unique.
                     C_Data.DatabaseName = "Upgrade" + Guid.NewGuid().ToString("N").Substring(0, 8);
                     var builder = new SqlConnectionStringBuilder(dataModul.ConnectionString) { InitialCatalog = C_Data.DatabaseName };
                     var connection = new SqlConnection(builder.ConnectionString);
                     Assert.True(C_Data.CreateDatabase(connection));
                     foreach (string column in new[] { "Pop_FolderId", "Pop_Enabled", "Pop_IsDefault", "Pop_EncryptionType" })
                         Scalar(connection, "ALTER TABLE Table_Pop DROP COLUMN " + column);
-                    Scalar(connection, "UPDATE Table_VersionDB SET VerDB_VersionDB = '0.0.0.12'");
+                    Scalar(connection, "UPDATE Table_VersionDB SET VerDB_VersionDB = '0.0.0.11'");
+                    Scalar(connection, "DROP INDEX IX_SubsEmail ON Table_Subscriber");
+                    // a: two rows; b: an older row on a's newest date; c: two rows of one date.
+                    foreach (string row in new[] { "'a1','a@x','2020-01-01'", "'a2','a@x','2020-01-02'", "'b1','b@x','2020-01-02'",
+                                                   "'b2','b@x','2020-01-03'", "'c1','c@x','2020-01-04'", "'c2','c@x','2020-01-04'" })
+                        Scalar(connection, "INSERT INTO Table_Subscriber (Subs_GUID, Subs_Email, Subs_DateAdded) VALUES (" + row + ")");
                     Program.DataModul = new C_DataModul(builder.ConnectionString);
                     Program.DataModul.Open();
                     // As Program.Main sets it; the upgrade thread runs in this culture.
@@ -58,6 +64,9 @@ namespace TalsaNix.Tests
                     Assert.Equal("", result);
                     Assert.Equal(I_Upgrade.dbVersionState.equal, upgrade.DBVersionCheck());
                     Assert.Equal(DBNull.Value, Scalar(connection, "SELECT MAX(Pop_EncryptionType) FROM Table_Pop"));
+                    // One row stays for each address: the newest, and of one date the highest GUID.
+                    Assert.Equal(3, Scalar(connection, "SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_Email IN ('a@x','b@x','c@x')"));
+                    Assert.Equal(3, Scalar(connection, "SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_GUID IN ('a2','b2','c2')"));
                 }
                 finally
                 {
