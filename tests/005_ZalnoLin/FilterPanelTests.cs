@@ -32,6 +32,11 @@ namespace TalsaNix.Tests
 
                 Assert.Equal("Subs_Email LIKE '%o''brien%' OR NOT Subs_Name = 'Ann'", panel.Sql);
                 Assert.Equal(panel.Sql, C_FilterPanel.GetSql(panel.XmlString));
+
+                // Clear keeps one row, empty.
+                panel.Clear();
+                Assert.Single(panel.Controls);
+                Assert.Null(panel.Sql);
             }
         }
     }

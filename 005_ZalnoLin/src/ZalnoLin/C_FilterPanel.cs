@@ -343,7 +343,8 @@ namespace ZalnoLin
             C_FilterBoxRow boxRow = null;
             if (Controls.Count > 0)
             {
-                boxRow = Controls[0] as C_FilterBoxRow;
+                // The first row stands last in Controls and is the one kept below.
+                boxRow = Controls[Controls.Count - 1] as C_FilterBoxRow;
                 boxRow.Clear();
             }
             while (this.Controls.Count > 1)
