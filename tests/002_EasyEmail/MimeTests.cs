@@ -82,5 +82,21 @@ namespace TalsaNix.Tests
             Assert.Contains("<p>Hello</p><img src=\"cid:" + Assert.Single(mime.Attachments).ContentId + "\"", mime.BodyHtml);
             Directory.Delete(dir, true);
         }
+
+        // The editor lists the attachments that the HTML does not show for the message shown now only.
+        [Fact]
+        public void AttachmentsOutsideTheHtmlAreListedForTheShownMessageOnly()
+        {
+            using (C_EmailEditorControl editor = new C_EmailEditorControl())
+            {
+                editor.TempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                foreach (string body in new[] { "<p>First</p>", "<p>Second</p>" })
+                {
+                    editor.InnerHtml = body;
+                    editor.ShowEmbededImages(new List<Attachment> { new Attachment(new MemoryStream(new byte[] { 1 }), "report.txt") });
+                }
+                Assert.Single(editor.AttachmentsNoEmbeded);
+            }
+        }
     }
 }

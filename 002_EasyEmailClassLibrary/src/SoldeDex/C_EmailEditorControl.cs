@@ -100,6 +100,7 @@ namespace SoldeDex
                 }
             }
             _embededImagesUrl = new SortedList<string, string>();
+            _attachmentsNoEmbeded = new List<Attachment>();
             foreach (Attachment embededAttach in _embededAttachments)
             {
                 try
