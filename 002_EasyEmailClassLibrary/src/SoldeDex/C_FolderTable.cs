@@ -66,6 +66,16 @@ namespace SoldeDex
 
             account.EmailAddress = C_Functions.GetFieldValueString(row, "Pop_Email");
 
+            try
+            {
+                // Same rule again: an empty or unknown name becomes None.
+                account.EncryptionType = (C_Email.EncryptionType)Enum.Parse(typeof(C_Email.EncryptionType), C_Functions.GetFieldValueString(row, "Pop_EncryptionType"));
+            }
+            catch
+            {
+                account.EncryptionType = C_Email.EncryptionType.None;
+            }
+
             // A missing value means enabled and remembered, but not the default account.
             account.EnableReceiving = C_Functions.GetFieldValueBoolean(row, "Pop_Enabled", true);
             account.RememberPassword = C_Functions.GetFieldValueBoolean(row, "Pop_RememberPassword", true);
