@@ -188,9 +188,9 @@ namespace TalsaNix
         public int PageCurrent
         {
             get { return _PageCurrent; }
-            // Values above TotalPageCount are cut to the last page. When the page really changes
-            // and events are not suppressed, the first row becomes (page - 1) * size + 1 and
-            // OnPageChange fires; for example page 3 at 20 rows gives row 41.
+            // Values above TotalPageCount are cut to the last page. When the page really changes,
+            // the first row becomes (page - 1) * size + 1, and OnPageChange fires unless events
+            // are suppressed; for example page 3 at 20 rows gives row 41.
             set
             {
                 int lastPageCurrent = _PageCurrent;
@@ -198,14 +198,15 @@ namespace TalsaNix
                 if (_PageCurrent > this.TotalPageCount)
                     _PageCurrent = TotalPageCount;
                 SetCurrentPageControls();
-                if (lastPageCurrent != _PageCurrent && PageChangeRunEvent)
+                if (lastPageCurrent != _PageCurrent)
                 {
                     int newStartRowNoOnCurrentPage = (_PageCurrent - 1) * this.RecordViewOnPage + 1;
                     // _PageCurrent is already updated here, so the nested StartRowNoOnCurrentPage
                     // setter finds the page matching and does not come back into this setter.
                     if (this.StartRowNoOnCurrentPage != newStartRowNoOnCurrentPage)
                         this.StartRowNoOnCurrentPage = newStartRowNoOnCurrentPage;
-                    PageChange();
+                    if (PageChangeRunEvent)
+                        PageChange();
                 }
                 // Reset even when the page did not change, so a suppressed PageFirst or PageLast
                 // on the current page still restores events for the next move.

@@ -67,6 +67,11 @@ namespace TalsaNix.Tests
                 Assert.Equal(1, navigator.PageCurrent);
                 Assert.Equal(1, navigator.StartRowNoOnCurrentPage);
                 Assert.Equal(1, changes);
+
+                // A move with its event suppressed still moves the start row to the new page.
+                navigator.PageLast(false);
+                Assert.Equal(91, navigator.StartRowNoOnCurrentPage);
+                Assert.Equal(1, changes);
             }
         }
 
