@@ -45,6 +45,12 @@ namespace TalsaNix.Tests
             Attachment attachment = Assert.Single(mime.Attachments);
             Assert.Equal("report.txt", C_Attachment.GetAttachmentFileName(attachment));
             Assert.Equal("Hello attachment", new StreamReader(attachment.ContentStream).ReadToEnd());
+
+            // A text part named on its Content-Type, with no disposition, is an attachment too.
+            C_Mime named = Parse(Ordinary.Replace("application/octet-stream", "text/plain")
+                .Replace("Content-Disposition: attachment; filename=\"report.txt\"\r\n", ""));
+            Assert.DoesNotContain("Hello attachment", named.BodyText);
+            Assert.Equal("report.txt", C_Attachment.GetAttachmentFileName(Assert.Single(named.Attachments)));
         }
 
         [Fact]

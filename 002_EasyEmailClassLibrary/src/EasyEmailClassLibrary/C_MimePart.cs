@@ -184,13 +184,13 @@ namespace EasyEmailClassLibrary
                         }
                         if (isAttachmentBoolean)
                         {
-                            // Looks up headers literally named "name" and "filename", not
-                            // parameters of Content-Type. This is why a named text part usually
-                            // still ends up as body text.
-                            string fileName = this.GetContentValue("name", false);
+                            // The name and filename parameters of Content-Type mark a named text
+                            // part, which then becomes an attachment and not body text.
+                            string fileName;
+                            contentType.Parameters.TryGetValue("name", out fileName);
                             if (string.IsNullOrEmpty(fileName))
                             {
-                                fileName = this.GetContentValue("filename", false);
+                                contentType.Parameters.TryGetValue("filename", out fileName);
                             }
                             if (string.IsNullOrEmpty(fileName))
                             {
@@ -224,10 +224,11 @@ namespace EasyEmailClassLibrary
                         }
                         if (isAttachmentBoolean)
                         {
-                            string fileName = this.GetContentValue("name", false);
+                            string fileName;
+                            contentType.Parameters.TryGetValue("name", out fileName);
                             if (string.IsNullOrEmpty(fileName))
                             {
-                                fileName = this.GetContentValue("filename", false);
+                                contentType.Parameters.TryGetValue("filename", out fileName);
                             }
                             if (string.IsNullOrEmpty(fileName))
                             {
