@@ -1412,7 +1412,16 @@ namespace DraleZo
             messageBytes = C_Mime.RepairMessageCrLf(messageBytes, System.Text.Encoding.UTF8);
 
             MemoryStream messageMemory = new MemoryStream(messageBytes);
-            Mail_Message email = Mail_Message.ParseFromStream(messageMemory);
+            // A message the library cannot parse still reaches OnMessageData, whose args parse
+            // the bytes with their own fallbacks.
+            Mail_Message email = null;
+            try
+            {
+                email = Mail_Message.ParseFromStream(messageMemory);
+            }
+            catch
+            {
+            }
 
             try
             {
@@ -1430,7 +1439,10 @@ namespace DraleZo
                 messageMemory.Dispose();
                 messageMemory = null;
 
-                email.Dispose();
+                if (email != null)
+                {
+                    email.Dispose();
+                }
                 email = null;
                 messageBytes = null;
             }            
@@ -2405,8 +2417,8 @@ namespace DraleZo
         }
 
         /// <summary>
-        /// Joins the UIDs with commas into a UID set and replaces their flags with exactly the
-        /// given ones, clearing any flag not listed. It always returns 0 and rethrows any failure.
+        /// Selects the folder, joins the UIDs with commas into a UID set and replaces their flags
+        /// with exactly the given ones, clearing any flag not listed. It always returns 0 and rethrows any failure.
         /// </summary>
         public int ChangeFlags(C_Account account, C_Folder folder, string[] messageUid, string[] flags)
         {
@@ -2415,6 +2427,7 @@ namespace DraleZo
             try
             {
                 IMAP_Client imapClient = ConnectClientIMAP(account);
+                imapClient.SelectFolder(folder.FullPath);
 
                 IMAP_SequenceSet seqSet = new IMAP_SequenceSet();
                 string messagesStr = string.Empty;
