@@ -85,9 +85,11 @@ public class C_Functions
             control.Top = top;
             //
             int width = 0;
-            // A missing value sets the width to 0. Windows Forms then applies the control's
-            // minimum size.
-            int.TryParse(Convert.ToString(key.GetValue("Width")), out width);
+            if (!int.TryParse(Convert.ToString(key.GetValue("Width")), out width))
+            {
+                // A missing width keeps the control's own width.
+                width = control.Width;
+            }
             control.Width = width;
             //
             int height = 0;
@@ -546,14 +548,13 @@ public class C_Functions
                     bool found = false;
                     foreach (DataGridViewRow row in _dataGridView.Rows)
                     {
-                        // Ids must be boxed longs. Any other type, or a null scroll id, throws an
-                        // invalid cast that the empty catch swallows, stopping the restore partway
-                        // through.
-                        if ((long)row.Cells[_columnIdName].Value == (long)_scrollToId)
+                        // Ids are compared as values, so id cells of any type match, and the empty
+                        // new row or a null scroll id matches nothing.
+                        if (object.Equals(row.Cells[_columnIdName].Value, _scrollToId))
                         {
                             _scrollIndex = row.Index;
                         }
-                        if ((long)row.Cells[_columnIdName].Value == (long)_currentId)
+                        if (object.Equals(row.Cells[_columnIdName].Value, _currentId))
                         {
                             // Scrolls only when the current row is found. A scroll row that comes
                             // after the current row is not reached before the break, so the old

@@ -35,9 +35,8 @@ namespace TalsaNix
         public static string GetEmailAddress(string email, bool throwException = true)
         {
             string ret = null;
-            // With throwException false a host without a dot yields null here, but an unparsable
-            // address still throws, because the MailAddress helper rethrows from its catch
-            // regardless of the flag.
+            // With throwException false a host without a dot or an unparsable address yields
+            // null here.
             var mailAddress = C_Functions.MailAddress(email, null, null, throwException);
             if (mailAddress != null)
             {
@@ -53,8 +52,8 @@ namespace TalsaNix
         /// </summary>
         public static MailAddress MailAddress(string email, string displayName = null, Encoding encoding = null, bool throwException = true)
         {
-            // Stays null when the host has no dot and throwException is false, so callers must
-            // handle a null return.
+            // Stays null when the address is unparsable or its host has no dot and throwException
+            // is false, so callers must handle a null return.
             MailAddress ret = null;
             try
             {
@@ -76,7 +75,10 @@ namespace TalsaNix
             {
                 // Every failure, including a null or empty input, is reported under this one
                 // message, and the original exception is not kept as InnerException.
-                throw new Exception(string.Format(Properties.Resources.WrongEmailAddress, email));
+                if (throwException)
+                {
+                    throw new Exception(string.Format(Properties.Resources.WrongEmailAddress, email));
+                }
             }
             return ret;
         }       
@@ -161,9 +163,11 @@ namespace TalsaNix
                 control.Top = iTop;
 
                 int iWidth = 0;
-                // A missing Width parses as 0, so the control shrinks to whatever minimum size
-                // WinForms enforces.
-                int.TryParse(Convert.ToString(key.GetValue("Width")), out iWidth);
+                if (!int.TryParse(Convert.ToString(key.GetValue("Width")), out iWidth))
+                {
+                    // A missing Width keeps the control's own width.
+                    iWidth = control.Width;
+                }
                 control.Width = iWidth;
                 int iHeight = 0;
                 if (!int.TryParse(Convert.ToString(key.GetValue("Height")), out iHeight))
@@ -796,9 +800,7 @@ namespace TalsaNix
                             oldUrl = oldUrl.Split(' ', '\t', '\r', '\n')[0];
                         }
 
-                        // ignoreParameters is not passed on, so it has no effect when called from
-                        // here.
-                        var newUrl = AddRemoveUrlParameters(oldUrl, parameters, remove);
+                        var newUrl = AddRemoveUrlParameters(oldUrl, parameters, remove, ignoreParameters);
                         ret = ret.Remove(iHref + offset + hrefStr.Length + hrefQuotes.Length, oldUrl.Length);
                         ret = ret.Insert(iHref + offset + hrefStr.Length + hrefQuotes.Length, newUrl);
                         // If the URL grows by 12 characters, later matches are shifted 12 places
@@ -881,9 +883,16 @@ namespace TalsaNix
                             {
                                 paramText = paramText + '&';
                             }
-                            // The query is rebuilt without URL encoding, so values decoded by
-                            // ParseQueryString come back out unescaped.
-                            paramText = paramText + paramCollection.Keys[i] + '=' + paramCollection[i];
+                            // Values decoded by ParseQueryString are URL-encoded again, so an
+                            // encoded '&', '=', space or quote stays inside its value; a value
+                            // holding a [[...]] variable is kept as it is, so the variable is still
+                            // found when the mail is sent.
+                            string paramValue = paramCollection[i];
+                            if (paramValue != null && !paramValue.Contains("[["))
+                            {
+                                paramValue = HttpUtility.UrlEncode(paramValue);
+                            }
+                            paramText = paramText + paramCollection.Keys[i] + '=' + paramValue;
                             first = false;
                         }
                         if (paramText != null)
@@ -1186,13 +1195,13 @@ namespace TalsaNix
                         bool currentIdFound = false;
                         foreach (DataGridViewRow row in _dataGridView.Rows)
                         {
-                            // Both IDs are unboxed as long, so ID cells must hold Int64; any other
-                            // type or a null scroll ID throws and is swallowed by the catch.
-                            if ((long)row.Cells[_columnIdName].Value == (long)_scrollToId)
+                            // IDs are compared as values, so ID cells of any type match, and the
+                            // empty new row or a null scroll ID matches nothing.
+                            if (object.Equals(row.Cells[_columnIdName].Value, _scrollToId))
                             {
                                 _scrollIndex = row.Index;
                             }
-                            if ((long)row.Cells[_columnIdName].Value == (long)_currentId)
+                            if (object.Equals(row.Cells[_columnIdName].Value, _currentId))
                             {
                                 // The scroll row must come before the current row for its new
                                 // index to be used; otherwise the old index is applied.
