@@ -73,8 +73,9 @@ namespace TalsaNix
             }
             catch
             {
-                // Every failure, including a null or empty input, is reported under this one
-                // message, and the original exception is not kept as InnerException.
+                // With throwException set, every failure, including a null or empty input, is
+                // reported under this one message, and the original exception is not kept as
+                // InnerException.
                 if (throwException)
                 {
                     throw new Exception(string.Format(Properties.Resources.WrongEmailAddress, email));

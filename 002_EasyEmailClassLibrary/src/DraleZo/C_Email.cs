@@ -2418,7 +2418,8 @@ namespace DraleZo
 
         /// <summary>
         /// Selects the folder, joins the UIDs with commas into a UID set and replaces their flags
-        /// with exactly the given ones, clearing any flag not listed. It always returns 0 and rethrows any failure.
+        /// with exactly the given ones, clearing any flag not listed. It always returns 0 and
+        /// rethrows any failure.
         /// </summary>
         public int ChangeFlags(C_Account account, C_Folder folder, string[] messageUid, string[] flags)
         {
